@@ -1,0 +1,36 @@
+using System.ComponentModel.DataAnnotations;
+using CompoundDataModels.Interfaces;
+using DataModels;
+using Parser;
+using EventAuxiliaries;
+using ClipboardEvents.Paste;
+
+namespace ClipboardEventsIde.PasteIde
+{
+	public class PasteIde : ParentEventIde
+	{
+		public InternalEventParameters _InternalParameters { get; set; } = new InternalEventParameters("Paste", "Paste", "data:image/svg+xml;base64,PD94bWwgdmVyc2lvbj0iMS4wIiBlbmNvZGluZz0idXRmLTgiPz4NCjwhLS0gR2VuZXJhdG9yOiBBZG9iZSBJbGx1c3RyYXRvciAyMi4wLjAsIFNWRyBFeHBvcnQgUGx1Zy1JbiAuIFNWRyBWZXJzaW9uOiA2LjAwIEJ1aWxkIDApICAtLT4NCjxzdmcgdmVyc2lvbj0iMS4xIiBpZD0iQ2FwYV8xIiB4bWxucz0iaHR0cDovL3d3dy53My5vcmcvMjAwMC9zdmciIHhtbG5zOnhsaW5rPSJodHRwOi8vd3d3LnczLm9yZy8xOTk5L3hsaW5rIiB4PSIwcHgiIHk9IjBweCINCgkgdmlld0JveD0iMCAwIDM2IDM2IiBzdHlsZT0iZW5hYmxlLWJhY2tncm91bmQ6bmV3IDAgMCAzNiAzNjsiIHhtbDpzcGFjZT0icHJlc2VydmUiPg0KPHN0eWxlIHR5cGU9InRleHQvY3NzIj4NCgkuc3Qwe2ZpbGw6IzMyNEE1RTtzdHJva2U6IzMyNEE1RTtzdHJva2Utd2lkdGg6MC43NTtzdHJva2UtbWl0ZXJsaW1pdDoxMDt9DQoJLnN0MXtmaWxsOiMzMjRBNUU7fQ0KPC9zdHlsZT4NCjxwYXRoIGlkPSJUcmF6YWRvXzE0MzUiIGNsYXNzPSJzdDAiIGQ9Ik0yNS4xLDUuMmMwLTEuMS0wLjktMi4xLTIuMS0yLjFoLTEuNmMtMC41LTEuOS0yLjUtMy00LjMtMi42Yy0xLjMsMC4zLTIuMywxLjMtMi42LDIuNkgxMw0KCWMtMS4yLDAtMi4xLDAuOS0yLjEsMi4xdjMuMmgxNC4yQzI1LjEsOC40LDI1LjEsNS4yLDI1LjEsNS4yeiBNMjMuMyw2LjdIMTIuN1Y1LjJjMC0wLjIsMC4xLTAuMywwLjMtMC4zaDMuMlY0YzAtMSwwLjgtMS44LDEuOC0xLjgNCglTMTkuOCwzLDE5LjgsNHYwLjlIMjNjMC4yLDAsMC4zLDAuMSwwLjMsMC4zbDAsMEwyMy4zLDYuN3oiLz4NCjxwYXRoIGlkPSJUcmF6YWRvXzE0MzRfMV8iIGNsYXNzPSJzdDAiIGQ9Ik0yNy45LDQuOWgtMy41VjdoMy4ydjI2LjRIOC40VjYuOWgzLjNWNC45SDguNEM3LjUsNC43LDYuNyw1LjUsNi42LDYuNQ0KCWMwLDAuMSwwLDAuMSwwLDAuMnYyNy4xYzAsMSwwLjcsMS44LDEuNSwxLjhsMCwwaDE5LjljMC44LDAsMS41LTAuOCwxLjUtMS44bDAsMFY2LjdDMjkuNCw1LjcsMjguOCw0LjksMjcuOSw0LjlMMjcuOSw0Ljl6Ii8+DQo8Zz4NCgk8Zz4NCgkJPHBhdGggaWQ9IlRyYXphZG9fMTQyOF8xMF8iIGNsYXNzPSJzdDEiIGQ9Ik0xMC45LDE1LjhoMTQuM3YxLjlIMTAuOVYxNS44eiIvPg0KCQk8cGF0aCBpZD0iVHJhemFkb18xNDI4XzRfIiBjbGFzcz0ic3QxIiBkPSJNMTAuOSwxOS44aDE0LjN2MS45SDEwLjlWMTkuOHoiLz4NCgkJPHBhdGggaWQ9IlRyYXphZG9fMTQyOF8zXyIgY2xhc3M9InN0MSIgZD0iTTEwLjksMjMuOGgxNC4zdjEuOUgxMC45VjIzLjh6Ii8+DQoJCTxwYXRoIGlkPSJUcmF6YWRvXzE0MjhfMl8iIGNsYXNzPSJzdDEiIGQ9Ik0xMC44LDI3LjhoMTQuM3YxLjlIMTAuOFYyNy44eiIvPg0KCQk8cGF0aCBpZD0iVHJhemFkb18xNDI4XzFfIiBjbGFzcz0ic3QxIiBkPSJNMTAuOSwxMS44aDE0LjN2MS45SDEwLjlWMTEuOHoiLz4NCgk8L2c+DQo8L2c+DQo8L3N2Zz4NCg==", "BasicPackage", "Event");
+		public IEnumerable<string> _Collections { get; set; } = new List<string>() { "Clipboard" };
+		public IEnumerable<string> _Tags { get; set; } = new List<string>() { "copy", "paste", "text" };
+
+		public override void LoadActivityParametersFromJson(BaseActivity activity, List<Variable> variables, List<IEventIde> activities)
+		{
+			base.LoadActivityParametersFromJson(activity, variables, activities);
+
+			PasteParameters parameters = JsonActivityParser.MapJsonToClass<PasteParameters>(activity.ActivityParameters);
+			LoadValuesFromJson(parameters);
+		}
+
+		public override void LoadActivityParametersDefault(bool dualOut = true)
+		{
+			base.LoadActivityParametersDefault(false);
+			base.LoadActivityFlowParametersDefault(true, false);
+		}
+
+		private void LoadValuesFromJson(PasteParameters parameters)
+		{
+			EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue);
+		}
+
+	}
+}

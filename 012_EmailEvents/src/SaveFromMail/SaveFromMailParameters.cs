@@ -1,0 +1,20 @@
+using DataModels.Parameters;
+using System.Text.Json.Serialization;
+
+namespace EmailEvents.SaveFromMail
+{
+    public class SaveFromMailParameters
+    {
+        public Guid? IdNextActivityTrue { get; set; }
+        public Guid? IdNextActivityFalse { get; set; }
+        public string MailVariable { get; set; }
+        [ParameterWithVariables]
+        public string DownloadPathAttachment { get; set; }
+        [JsonIgnore]
+        public string _DownloadPathAttachment { get; set; }
+        [ParameterWithVariables]
+        public string DownloadPathEml { get; set; }
+        [JsonIgnore]
+        public string _DownloadPathEml { get; set; }
+    }
+}

@@ -1,0 +1,90 @@
+using CompoundDataModels.Constants;
+using CompoundDataModels.Interfaces;
+using CompoundDataModels.Parameters;
+using DataModels;
+using DataModels.Parameters;
+using EmailEvents.ReplyEmail;
+using EventAuxiliaries;
+using Parser;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace EmailEventsIde.ReplyEmailIde
+{
+    internal class ReplyEmailIde : ParentEventIde
+    {
+        public override void LoadActivityParametersFromJson(BaseActivity activity, List<Variable> variables, List<IEventIde> activities)
+        {
+            base.LoadActivityParametersFromJson(activity, variables, activities);
+            var _eventParameters = JsonActivityParser.MapJsonToClass<ReplyEmailParameters>(activity.ActivityParameters);
+            LoadValuesFromJson(_eventParameters);
+        }
+
+        public override void LoadActivityParametersDefault(bool dualOut = true)
+        {
+            base.LoadActivityParametersDefault(true);
+            LoadActivityFlowParametersDefault(true, true);
+            EventParameters.AddRange(ReplyEmailIdeParameters.Parameters(this));
+            ParameterGroups.AddRange(ReplyEmailIdeParameters.Groups());
+        }
+
+        public override BaseActivity GetBaseActivityFromParameters()
+        {
+            List<KeyValuePair<string, object>> parameters = new();
+            List<KeyValuePair<string, object>> _internalParameters = new();
+
+            parameters.AddRange(ActivitySerializer.GetCommonParameterPairs(InternalParameters, EventParameters, ParameterGroups));
+            KeyValuePair<string, object> attachmentPath = new("AttachmentPath", (EventParameters["AttachmentPath"].ParameterData as WinExplorerType).FilePaths);
+            _internalParameters.Add(attachmentPath);
+
+            var filtered = EventParameters.Where(p => !ParameterGroups["Common"].ParameterLeaves.Any(l => l.ParameterName.Equals(p.ParameterName)));
+
+            foreach (var _eventParameter in filtered) 
+            {
+                if (_eventParameter.ParameterType.ToString() == "WindowsExplorerFileOrFolder")
+                {
+                    continue;
+                }
+                else
+                {
+                    _internalParameters.Add(new(_eventParameter.ParameterName, _eventParameter.ParameterData));
+                }
+            }
+
+            string serializedParameters = _internalParameters.ActivityParametersToJsonFormat();
+            BaseActivity baseActivity = parameters.GetBaseActivity();
+            baseActivity.DebugParameters = Debug;
+            baseActivity.VisualParameters = this.VisualParameters;
+
+            baseActivity.ActivityParameters = serializedParameters;
+
+            return baseActivity;
+        }
+
+        private void LoadValuesFromJson(ReplyEmailParameters parameters)
+        {
+            EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue);
+            EventParameters["SMTPHost"].UpdateValue(parameters.SMTPHost);
+            EventParameters["SMTPPort"].UpdateValue(parameters.SMTPPort);
+            EventParameters["User"].UpdateValue(parameters.User);
+            EventParameters["Password"].UpdateValue(parameters.Password);
+            EventParameters["SecurePassword"].UpdateValue(parameters.SecurePassword);
+            EventParameters["AccountVariableName"].UpdateValue(parameters.AccountVariableName);
+            EventParameters["EmailToReply"].UpdateValue(parameters.EmailToReply);
+            EventParameters["FromName"].UpdateValue(parameters.FromName);
+            EventParameters["Body"].UpdateValue(parameters.Body);
+            (EventParameters["AttachmentPath"].ParameterData as WinExplorerType).FilePaths = parameters.AttachmentPath;
+        }
+
+        public new InternalEventParameters _InternalParameters { get; set; } = new InternalEventParameters(
+            "ReplyEmail",
+            "[Mail] Reply email",
+            "data:image/svg+xml;base64,PD94bWwgdmVyc2lvbj0iMS4wIiBlbmNvZGluZz0idXRmLTgiPz4NCjwhLS0gR2VuZXJhdG9yOiBBZG9iZSBJbGx1c3RyYXRvciAyMi4wLjAsIFNWRyBFeHBvcnQgUGx1Zy1JbiAuIFNWRyBWZXJzaW9uOiA2LjAwIEJ1aWxkIDApICAtLT4NCjxzdmcgdmVyc2lvbj0iMS4xIiBpZD0iQ2FwYV8xIiB4bWxucz0iaHR0cDovL3d3dy53My5vcmcvMjAwMC9zdmciIHhtbG5zOnhsaW5rPSJodHRwOi8vd3d3LnczLm9yZy8xOTk5L3hsaW5rIiB4PSIwcHgiIHk9IjBweCINCgkgdmlld0JveD0iMCAwIDUzIDUzIiBzdHlsZT0iZW5hYmxlLWJhY2tncm91bmQ6bmV3IDAgMCA1MyA1MzsiIHhtbDpzcGFjZT0icHJlc2VydmUiPg0KPHN0eWxlIHR5cGU9InRleHQvY3NzIj4NCgkuc3Qwe2ZpbGw6IzMyNEE1RTtzdHJva2U6IzMyNEE1RTtzdHJva2Utd2lkdGg6MC41O30NCgkuc3Qxe2ZpbGw6bm9uZTtzdHJva2U6IzMyNEE1RTtzdHJva2Utd2lkdGg6Mi41O30NCgkuc3Qye2ZpbGw6IzMyNEE1RTt9DQo8L3N0eWxlPg0KPGcgaWQ9ImVudmlhbmRvIiB0cmFuc2Zvcm09InRyYW5zbGF0ZSgwLjM3NSAtMzIuMTMyKSI+DQoJPHBhdGggY2xhc3M9InN0MCIgZD0iTTQ4LjgsNDZIMzguNmMwLjEsMC42LDAuMSwxLjMsMC4xLDEuOWgxMC4xYzAuOSwwLDEuNiwwLjgsMS42LDEuN3YzLjVMMjYuMSw3MC4zTDEuOSw1My4xdi0zLjUNCgkJYzAtMC44LDAuNi0xLjYsMS42LTEuN2gxMWMtMC4yLTAuNi0wLjMtMS4zLTAuMy0xLjlIMy41Yy0xLjksMC4xLTMuNSwxLjgtMy40LDMuOHYyOS40QzAsODEsMS41LDgyLjcsMy41LDgyLjloNDUuMw0KCQljMS45LTAuMSwzLjUtMS44LDMuNC0zLjhWNDkuNkM1Mi4xLDQ3LjYsNTAuNyw0Niw0OC44LDQ2eiBNNTAuMiw1NS40djE3LjdsLTEyLjMtOC45TDUwLjIsNTUuNHogTTEuOSw1NS41bDEyLjMsOC44bC0xMi4zLDkNCgkJQzEuOSw3My4zLDEuOSw1NS41LDEuOSw1NS41eiBNNTAuMyw3OS4xYy0wLjEsMC45LTAuOCwxLjctMS42LDEuN0gzLjVjLTAuOSwwLTEuNi0wLjgtMS42LTEuN3YtMy41bDE0LTEwLjFsOS43LDcNCgkJYzAuMywwLjMsMC42LDAuMywxLDBsOS43LTdsMTQsMTAuMVY3OS4xeiIvPg0KPC9nPg0KPGNpcmNsZSBjbGFzcz0ic3QxIiBjeD0iMjYuNSIgY3k9IjE0IiByPSIxMi4yIi8+DQo8ZyBpZD0ic2VuZCIgdHJhbnNmb3JtPSJ0cmFuc2xhdGUoLTEuNSAtNC41MDEpIj4NCgk8cGF0aCBpZD0iVHJhemFkb18xNzIyIiBjbGFzcz0ic3QyIiBkPSJNMzQuMSwxMkwzNC4xLDEybC0xNCw0LjVjLTAuMiwwLjEtMC40LDAuMy0wLjUsMC41Yy0wLjEsMC4zLDAsMC41LDAuMiwwLjdsMi4zLDIuNw0KCQljMC4yLDAuMywwLjYsMC40LDEsMC4ybDYuNS0zLjhjMC4xLDAsMC4xLDAsMC4yLDB2MC4xbC00LjgsNmMtMC4yLDAuMy0wLjIsMC43LDAsMWwyLjMsMi43YzAuMiwwLjIsMC40LDAuMywwLjcsMC4zDQoJCWMwLjEsMCwwLjMtMC4xLDAuNC0wLjJzMC4xLTAuMiwwLjItMC4ybDYuNy0xMy4xbDAsMGMwLjMtMC41LDAtMS4xLTAuNS0xLjRDMzQuNiwxMS45LDM0LjQsMTEuOSwzNC4xLDEyeiIvPg0KPC9nPg0KPC9zdmc+DQo=",
+            "BasicPackage",
+            "Event");
+
+        public new IEnumerable<string> _Collections { get; set; } = new List<string>() { "Mail management", "Email" };
+        public new IEnumerable<string> _Tags { get; set; } = new List<string>() { "e-mail", "reply" };
+    }
+}

@@ -1,0 +1,25 @@
+using DataModels;
+using DataModels.ExecutionContext.V1;
+using DataModels.Interfaces;
+using Logger;
+using System.Threading.Tasks;
+
+namespace ExecuteAppEvents.MaximizeApp;
+
+public class MinimizeApp : IEvent
+{
+    public string EventName { get; set; } = "MaximizeApp";
+    public string Description { get; set; } = "Evento de maximizar aplicación";
+
+    public async Task<ActivityResult> Execute(IExecutionContextData contextExecutionData, BaseActivity activity, ILogger logger, CancellationToken cancellationToken)
+    {
+        MinimizeAppActivity eventActivity = new(activity, contextExecutionData.Variables);
+        return eventActivity.RunMaximizeApp(contextExecutionData.Variables, logger);
+    }
+
+    public object Clone()
+    {
+        MinimizeApp minimizeApp = (MinimizeApp)MemberwiseClone();
+        return minimizeApp;
+    }
+}

@@ -1,0 +1,51 @@
+using DataModels.ExecutionContext.V1;
+using DataModels.Interfaces;
+using Exceptions;
+using Exceptions.generic;
+using Logger;
+using System.Threading.Tasks;
+using DataModels;
+
+using Parser;
+using Translator;
+
+namespace FilesEvents.Files.CompressFiles
+{
+    /// <summary>
+    /// Compress file configuration and execution event.
+    /// </summary>
+    public class CompressFiles : DataModels.Interfaces.IEvent
+    {
+
+        /// <summary>
+        /// Executes customized event logic.
+        /// </summary>
+        public async Task<ActivityResult> Execute(IExecutionContextData contextExecutionData, BaseActivity activity, ILogger logger, System.Threading.CancellationToken cancellationToken)
+        {
+            CompressFilesActivity eventActivity = new CompressFilesActivity(activity, contextExecutionData.Variables);
+
+            return eventActivity.RunCompress(contextExecutionData.Variables, logger);
+        }
+
+        /// <summary>Makes a shallow copy of this event instance.</summary>
+        /// <returns>Type: <see cref="T:System.Object" />  
+        /// A new object that is a copy of this instance.</returns>
+        /// <filterpriority>2</filterpriority>
+        public object Clone()
+        {
+            CompressFiles eventForClone = (CompressFiles)this.MemberwiseClone();
+
+            return eventForClone;
+        }
+
+        /// <summary>
+        /// Holds event name.
+        /// </summary>
+        public string EventName { get; set; } = "CompressFiles";
+
+        /// <summary>
+        /// Holds event description.
+        /// </summary>
+        public string Description { get; set; } = "Compress file Events";
+    }
+}

@@ -1,0 +1,10 @@
+namespace AuxForms
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.Text.Json.Serialization;
+using DataModels.Parameters;
+
+namespace ListEvents.IndexOf
+{
+    public class IndexOfParameters
+    {
+        public string Output { get; set; } = "";
+
+        [ParameterWithVariables]
+        public string Item { get; set; }
+
+        [JsonIgnore]
+        public object? _Item { get; set; }
+
+        public string VariableName { get; set; }
+
+        public Guid? IdNextActivityTrue { get; set; } //Siguiente a ejecutar
+
+        public Guid? IdNextActivityFalse { get; set; } //Siguiente a ejecutar
+    }
+}

@@ -1,0 +1,57 @@
+using CompoundDataModels.Interfaces;
+using CompoundDataModels.Parameters;
+using DataModels;
+using DataModels.Parameters;
+using GlobalVariables;
+
+namespace ListEventsIde.JoinIde
+{
+    public static class JoinIdeParameters
+    {
+
+        public static ParameterTemplateCollection Parameters(IEventIde parentEvent)
+        {
+            ParameterTemplateCollection parameterTemplates = new ParameterTemplateCollection();
+            var types = Globals.VariableTypes.Where(v => v.AllowsList).Select(n => n.Name).ToList();
+            List<ParameterTemplate> parameterList = new List<ParameterTemplate>
+            {
+                #region Datos de Entrada
+                new ParameterTemplateVariable(fieldName: "VariableName", inputType: InputTypes.Variable, value: null, label: "Introduzca el nombre de la variable de lista...", is_optional: null, dataDescription: "String"
+                    , types, parentEvent: parentEvent, isVariableList: true
+                    , validationParameters: new ParameterValidationParameters(isRequired: true)),
+
+                new ParameterTemplateEmbeddedVariable(fieldName: "Delimiter", inputType: InputTypes.Input, value: null, label: "Delimitador de lista...", parentEvent: parentEvent,
+                    validationParameters: new ParameterValidationParameters(isRequired: true)),
+                #endregion
+
+                #region Dato de Salida
+                new ParameterTemplateVariable(fieldName: "Output", inputType: InputTypes.Variable, value: null, label: "Introduzca el nombre de la variable de salida...", is_optional: null, dataDescription: "String",
+                    new List<string>{"String"}, parentEvent: parentEvent, isVariableList: false,
+                    validationParameters: new ParameterValidationParameters(isRequired: true)),
+                #endregion
+            };
+
+            parameterTemplates.AddRange(parameterList);
+            return parameterTemplates;
+        }
+
+
+        #region Grupo de Parámetros
+        public static ParameterGroupCollection Groups()
+        {
+            ParameterGroupCollection parameterGroups = new ParameterGroupCollection();
+
+            ParameterGroup GroupInputData = new ParameterGroup("Entry Data", true);
+            GroupInputData.ParameterLeaves.Add(new ParameterGroupLeaf("VariableName", "Variable name", "Name of the list variable"));
+            GroupInputData.ParameterLeaves.Add(new ParameterGroupLeaf("Delimiter", "Delimiter", "ExpandedType of delimiter"));
+
+            ParameterGroup GroupOutputData = new ParameterGroup("Output", true);
+            GroupOutputData.ParameterLeaves.Add(new ParameterGroupLeaf("Output", "Output variable name", "Name of the output variable"));
+
+            parameterGroups.Add(GroupInputData);
+            parameterGroups.Add(GroupOutputData);
+            return parameterGroups;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using CompoundDataModels.Interfaces;
+using CompoundDataModels.Parameters;
+using DataModels;
+using DataModels.Parameters;
+using static GlobalVariables.Globals;
+
+namespace ListEventsIde.SortIde
+{
+    [SuppressMessage("ReSharper", "RedundantAssignment")]
+    public static class SortParametersIdeParameters
+    {
+        public static ParameterTemplateCollection Parameters(IEventIde parentEvent)
+        {
+            var eventParameters = new ParameterTemplateCollection();
+
+            var listVariableTypes = VariableTypes.Where(v => v.AllowsList)
+                .Select(n => n.Name)
+                .ToList();
+
+            var additionalParameters = new List<ParameterTemplate>
+            {
+                new ParameterTemplateVariable(
+                    name: "VariableName",
+                    type: InputTypes.ComboBoxCustom,
+                    value: null,
+                    helperText: "Introduzca el nombre de la variable de lista...",
+                    suggestedValueType: "String",
+                    additionalOptions: listVariableTypes,
+                    parentEvent: parentEvent,
+                    validationParameters: new ParameterValidationParameters(isRequired:true, singleWordOnly:false)
+                ),
+                new ParameterTemplate("Reverse", InputTypes.CheckBox, false)
+            };
+
+            eventParameters.AddRange(additionalParameters);
+            return eventParameters;
+        }
+
+        public static ParameterGroupCollection Groups()
+        {
+            var parameterGroups = new ParameterGroupCollection();
+            var individualGroup = new ParameterGroup("Entry Data", true);
+
+            individualGroup.ParameterLeaves.Add(
+                new ParameterGroupLeaf("VariableName", "Variable name",
+                    "Name of the list variable",
+                    true, true));
+            individualGroup.ParameterLeaves.Add(
+                new ParameterGroupLeaf("Reverse", "Reverse",
+                    "Check if you want to sort the list DESC",
+                    true, true));
+
+            parameterGroups.Add(individualGroup);
+            return parameterGroups;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TableEventsIde
+{
+    internal class EnumDataTableLists
+    {
+    }
+}

@@ -1,0 +1,55 @@
+using DataModels;
+using Exceptions.generic;
+using Extensions;
+using Localization = Translator.Localization;
+using Parser;
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Logger;
+
+namespace TextManipulationEvents.Contains
+{
+    internal class ContainsActivity : BaseActivity
+    {
+        private ContainsParameters _parameters;
+
+        public ContainsActivity(BaseActivity activity, List<Variable> variables)
+        {
+            foreach (PropertyInfo propertyInfo in activity.GetType().GetProperties())
+                this.GetType().GetProperty(propertyInfo.Name)
+                    .SetValue(this, propertyInfo.GetValue(activity, null), null);
+
+
+
+
+            var tempParameters = JsonActivityParser.MapJsonToClass<ContainsParameters>(this.ActivityParameters);
+
+            _parameters = tempParameters.ParseActivity2(variables, true);
+        }
+
+        public ActivityResult RunContains(List<Variable> variables, ILogger logger)
+        {
+            string Text;
+            bool Contains;
+
+            try
+            {
+                Text = variables.GetVariableValue(_parameters.Text).ToString();
+
+                Contains = Methods.Contains.ContainsMethod(Text, _parameters._Text2.TrimEnd().TrimStart());
+
+                if (Contains)
+                    return BuildActivityResult(true, false, false, 0, _parameters.IdNextActivityTrue, null);
+                else
+                    return BuildActivityResult(false, false, this.SingleOutput, 0, null, _parameters.IdNextActivityFalse);
+
+            }
+            catch (Exception ex)
+            {
+                return BuildActivityResult(false, true, this.SingleOutput, 0, _parameters.IdNextActivityTrue,
+                    Exception: new TextManipulationException(Localization.Translate("TextManipulation_ExceptionGeneric", "BasicPackageTranslator"), ex));
+            }
+        }
+    }
+}

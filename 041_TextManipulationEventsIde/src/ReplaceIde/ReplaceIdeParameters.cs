@@ -1,0 +1,64 @@
+using CompoundDataModels.Interfaces;
+using CompoundDataModels.Parameters;
+using DataModels;
+using DataModels.Parameters;
+
+namespace TextManipulationEventsIde.ReplaceIde
+{
+    public class ReplaceIdeParameters
+    {
+        public static ParameterTemplateCollection Parameters(IEventIde parentEvent)
+        {
+            var eventParameters = new ParameterTemplateCollection
+            {
+                (new ParameterTemplateVariable("Text", InputTypes.InputText, showInputName: false, order: "Indique el texto donde buscar", supportedTypes: "String", parentEvent: parentEvent, validations: new ParameterValidationParameters
+                {
+                    Mandatory = true
+                })),
+
+                (new ParameterTemplateEmbeddedVariable("Text2", InputTypes.TextArea, order: "Introduzca el texto que quieres buscar", parentEvent: parentEvent, validations: new ParameterValidationParameters
+                {
+                    Mandatory = true
+                })),
+
+                (new ParameterTemplateEmbeddedVariable("ReplaceNewValue", InputTypes.TextArea, order: "Indique la cadena de texto por la que se va a reemplazar", parentEvent: parentEvent)),
+
+                (new ParameterTemplateVariable("Output", InputTypes.InputText, null, "Indique el nombre de la variable de salida", "Text", supportedTypes: "String", parentEvent: parentEvent, showInputName: false, validations: new ParameterValidationParameters
+                {
+                    Mandatory = true
+                })),
+            };
+
+            return eventParameters;
+        }
+
+        public static ParameterGroupCollection Groups()
+        {
+            var groupsList = new ParameterGroupCollection
+            {
+                new ParameterGroup("In", optionsGroup: true)
+                {
+                    ParameterLeaves = new(){new("Text","Text")}
+                },
+
+                new ParameterGroup("Options", optionsGroup: true)
+                {
+                    ParameterLeaves = new()
+                    {
+                        new("Text2","Text to replace"),
+                        new("ReplaceNewValue","Replace with text")
+                    }
+
+                },
+
+                new ParameterGroup("Out", optionsGroup: true)
+                {
+                    ParameterLeaves = new(){new("Output","Result Variable")}
+                }
+
+            };
+
+            return groupsList;
+        }
+    }
+}
