@@ -38,7 +38,7 @@ namespace FilesEvents.Files.Decompression
             try
             {
                 // Decompress file
-                if (File.Exists(this._parameters._Path + "\\" + this._parameters._FileName))
+                if (File.Exists(Path.Combine(this._parameters._Path, this._parameters._FileName)))
                 {
                     Decompress.DecompressMethod(Path.Combine(this._parameters._Path, this._parameters._FileName), this._parameters._DestinationFolder);
 

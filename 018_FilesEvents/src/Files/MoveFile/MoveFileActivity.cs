@@ -38,7 +38,7 @@ namespace FilesEvents.Files.MoveFile
                 {
                     return BuildActivityResult(false, false, SingleOutput, 0, _parameters.IdNextActivityTrue, _parameters.IdNextActivityFalse);
                 }
-                File.Move(Path.Combine(_parameters._Path, _parameters._FileName), $"{_parameters._DestinationFolder}\\{_parameters._FileName}");
+                File.Move(Path.Combine(_parameters._Path, _parameters._FileName), Path.Combine(_parameters._DestinationFolder, _parameters._FileName));
                 return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)

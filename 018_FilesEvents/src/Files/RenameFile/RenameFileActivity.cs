@@ -44,7 +44,7 @@ namespace FilesEvents.Files.RenameFile
                 }
 
                 var file = new FileInfo(Path.Combine(_parameters._Path, _parameters._FileName));
-                file.MoveTo($"{file.Directory.FullName}\\{_parameters._NewFileName}");
+                file.MoveTo(Path.Combine(file.Directory.FullName, _parameters._NewFileName));
                 
                 return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
                 

@@ -13,7 +13,7 @@ namespace FilesEvents.Folders.ClearFolder
     {
         #region Attributes
 
-        DeleteFolderParameters _parameters;
+        ClearFolderParameters _parameters;
 
         #endregion
 
@@ -28,9 +28,9 @@ namespace FilesEvents.Folders.ClearFolder
 
             }
 
-            var jsonParameters = Parser.JsonActivityParser.MapJsonToClass<DeleteFolderParameters>(this.ActivityParameters);
+            var jsonParameters = Parser.JsonActivityParser.MapJsonToClass<ClearFolderParameters>(this.ActivityParameters);
 
-            _parameters = Parser.JsonActivityParser.ParseActivity2<DeleteFolderParameters>(  jsonParameters, variables, true);
+            _parameters = Parser.JsonActivityParser.ParseActivity2<ClearFolderParameters>(  jsonParameters, variables, true);
 
         }
         #endregion

@@ -11,8 +11,8 @@ namespace FilesEvents.Files.Decompression.Methods
         internal static void DecompressMethod(string fileName, string destinationFolder)
         {
 
-            string path = fileName.Substring(0, fileName.LastIndexOf("\\"));
-            fileName = fileName.Substring(fileName.LastIndexOf("\\") + 1);
+            string path = Path.GetDirectoryName(fileName);
+            fileName = Path.GetFileName(fileName);
 
             if (!Directory.Exists(destinationFolder))
             {
@@ -30,7 +30,7 @@ namespace FilesEvents.Files.Decompression.Methods
             {
                 try
                 {
-                    System.IO.Compression.ZipFile.ExtractToDirectory(path + "\\" + fileName, destinationFolder + "\\");
+                    System.IO.Compression.ZipFile.ExtractToDirectory(Path.Combine(path, fileName), destinationFolder);
                     return true;
                 }
                 catch (Exception)

@@ -1,0 +1,22 @@
+using System;
+using DataModels.Parameters;
+using Newtonsoft.Json;
+
+namespace FilesEvents.Folders.ValidateFolder
+{
+    public class ValidateFolderParameters
+    {
+        [ParameterWithVariables]
+        public string Path { get; set; }
+        [JsonIgnore]
+        public string _Path { get; set; }
+
+        [ParameterWithVariables]
+        public string FolderName { get; set; }
+        [JsonIgnore]
+        public string _FolderName { get; set; }
+
+        public Guid? IdNextActivityTrue { get; set; }
+        public Guid? IdNextActivityFalse { get; set; }
+    }
+}
