@@ -35,7 +35,7 @@ internal class CloseAppActivity : BaseActivity
         }
         catch (Exception ex)
         {
-            return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, null, new ExecuteAppException(Localization.Translate("ExecuteApp_ExceptionExecutingApp", "BasicPackageTranslator"), ex));
+            return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, null, new ExecuteAppException(Localization.Translate("ExecuteApp_ExceptionClosingApp", "BasicPackageTranslator"), ex));
         }
     }
 }

@@ -100,7 +100,7 @@ namespace FilesEvents.Files.TextFiles.NumberOfMatchesInText
             if (matchUppercase)
                 rgxOptions = RegexOptions.None;
 
-            return Regex.Matches(text, Regex.Escape(textToSearch), rgxOptions).Count();
+            return Regex.Matches(text, Regex.Escape(textToSearch.Replace(" ", "")), rgxOptions).Count();
         }
 
         #endregion

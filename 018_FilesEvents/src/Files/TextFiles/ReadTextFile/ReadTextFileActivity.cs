@@ -68,7 +68,10 @@ namespace FilesEvents.Files.TextFiles.ReadTextFile
 
             var variableValue = File.ReadAllText(filePath);
 
-            VariableExtensions.ModifyVariable(variables, variableValue, textVariableName);
+            if (variables.ContainsVariable(textVariableName))
+                VariableExtensions.ModifyVariable(variables, variableValue, textVariableName);
+            else
+                variables.AddVariable(new Variable(textVariableName, GlobalVariables.Globals.VariableTypes["String"], variableValue));
         }
 
         #endregion
