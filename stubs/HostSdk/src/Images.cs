@@ -68,19 +68,20 @@ namespace Engine.Images
             var offset = Point.Empty;
             if (anchor != null)
             {
-                var anchorFound = Find(screenPixels, screen.Size, anchor, Point.Empty);
+                var anchorFound = Find(screenPixels, screen.Size, anchor, Point.Empty, out _);
                 if (anchorFound.X < 0) return new Point(-1, -1);
                 offset = new Point(anchorFound.X - anchor.ImagePosition.X, anchorFound.Y - anchor.ImagePosition.Y);
             }
-            var found = Find(screenPixels, screen.Size, image, offset);
+            var found = Find(screenPixels, screen.Size, image, offset, out var size);
             if (found.X < 0) return found;
-            return new Point(found.X + image.ImageSize.Width / 2, found.Y + image.ImageSize.Height / 2);
+            return new Point(found.X + size.Width / 2, found.Y + size.Height / 2);
         }
 
         /// <summary>Top-left corner where the image matches, or (-1,-1).</summary>
-        private static Point Find(int[] screen, Size screenSize, ImageData data, Point offset)
+        private static Point Find(int[] screen, Size screenSize, ImageData data, Point offset, out Size size)
         {
             using var bitmap = new Bitmap(new MemoryStream(Convert.FromBase64String(data.ImageBase64)));
+            size = bitmap.Size;
             var pixels = Pixels(bitmap);
             int w = bitmap.Width, h = bitmap.Height;
             int x0 = data.ImagePosition.X + offset.X, y0 = data.ImagePosition.Y + offset.Y;
