@@ -13,7 +13,7 @@ namespace ClipboardEventsIde.CopyIde
 
 			List<ParameterTemplate> items = new List<ParameterTemplate>()
 			{
-				new ParameterTemplateVariable("OutputVariableName", InputTypes.TEXTWITHDROPDOWN, placeholder: "Elemento a guardar en la lista...", type: "String", parentEvent: parentEvent, parameterValidation: new ParameterValidationParameters(blockOnFalseResult: true)),
+				new ParameterTemplateVariable("OutputVariableName", InputTypes.TEXTWITHDROPDOWN, placeholder: "Elemento a guardar en la lista...", variableType: "String", parentEvent: parentEvent, validationParameters: new ParameterValidationParameters(true)),
 
 				new ParameterTemplate("Delay", InputTypes.NUMBER, 100),
 			};

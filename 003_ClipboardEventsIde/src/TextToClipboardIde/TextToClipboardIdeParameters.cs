@@ -16,9 +16,9 @@ namespace ClipboardEventsIde.TextToClipboardIde
 				new ParameterTemplateEmbeddedVariable(
 					"TextClipboard",
 					InputTypes.TEXT,
-					outputLabel: "Texto a guardar en el portapapeles",
+					placeholder: "Texto a guardar en el portapapeles",
 					parentEvent: parentEvent,
-					parameterValidation: new ParameterValidationParameters(blockOnFalseResult: true)
+					validationParameters: new ParameterValidationParameters(true)
 					)
 			};
 
