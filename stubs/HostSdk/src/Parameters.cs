@@ -16,8 +16,6 @@ namespace DataModels.Parameters
     /// <summary>A list of nested objects, each resolved.</summary>
     [AttributeUsage(AttributeTargets.Property)] public class ClassListWithVariablesAttribute : Attribute { }
 
-    public enum InputTypes { TEXTBOX, PASSWORD, SELECTOR_TABLE }
-
     [AttributeUsage(AttributeTargets.Property)]
     public class InputTypeAttribute : Attribute
     {
