@@ -141,7 +141,9 @@ public class FilesEventsTests : IDisposable
     public void MoveFile_ExistingTargetFails()
     {
         Write("a.txt", "new"); Write("out/a.txt", "old");
-        Assert.True(Run("MoveFile", new { Path = "{d}", FileName = "a.txt", DestinationFolder = "{d}/out" }).Failed);
+        var r = Run("MoveFile", new { Path = "{d}", FileName = "a.txt", DestinationFolder = "{d}/out" });
+        Assert.True(r.Failed);
+        Assert.Equal(Translator.Localization.Translate("Files_ExceptionAccessingFiles", "BasicPackageTranslator"), r.Steps[^1].Result.Exception.Message);
         Assert.Equal("old", File.ReadAllText(P("out/a.txt")));
     }
 

@@ -43,7 +43,7 @@ namespace FilesEvents.Files.MoveFile
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, _parameters.IdNextActivityFalse, new FilesException(Localization.Translate("Files_ExceptionLocatingFiles", "BasicPackageTranslator"), ex));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, _parameters.IdNextActivityFalse, new FilesException(Localization.Translate("Files_ExceptionAccessingFiles", "BasicPackageTranslator"), ex));
             }
         }
     }
