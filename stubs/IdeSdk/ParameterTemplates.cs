@@ -45,7 +45,13 @@ namespace CompoundDataModels.Parameters
         }
 
         public string ParameterName { get; set; }
-        public InputTypes ParameterType { get; set; }
+        InputTypes parameterType;
+        /// <summary>The input type; the file pickers WinExplorer/WinFileExplorer are kept as WindowsExplorerFileOrFolder.</summary>
+        public InputTypes ParameterType
+        {
+            get => parameterType;
+            set => parameterType = value is InputTypes.WinExplorer or InputTypes.WinFileExplorer ? InputTypes.WindowsExplorerFileOrFolder : value;
+        }
         public object ParameterData { get; set; }
         public string Placeholder { get; set; }
         public bool CanBeVariable { get; set; }

@@ -19,7 +19,7 @@ namespace DataModels
         TEXTBOX, PASSWORD, SELECTOR_TABLE,
         /// <summary>A file/folder picker whose data is a <see cref="WinExplorerType"/>; the serializers write its FilePaths.</summary>
         WindowsExplorerFileOrFolder,
-        WinExplorer = WindowsExplorerFileOrFolder,
-        WinFileExplorer = WindowsExplorerFileOrFolder,
+        // the designer's parameters store these two as WindowsExplorerFileOrFolder (an enum alias would not keep that name in ToString)
+        WinExplorer, WinFileExplorer,
     }
 }
