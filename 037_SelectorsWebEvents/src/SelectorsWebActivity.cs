@@ -33,7 +33,7 @@ namespace SelectorsWebEvents
 
             SelectorsWebParameters parameters = JsonActivityParser.MapJsonToClass<SelectorsWebParameters>(ActivityParameters);
 
-            _parameters = JsonActivityParser.ParseActivity2(parameters, variables, multiThread: true);
+            _parameters = JsonActivityParser.ParseActivity2(parameters, variables, true);
         }
 
         public async Task<ActivityResult> RunSelectorsWeb(List<Variable> variables, CancellationToken cancellationToken)

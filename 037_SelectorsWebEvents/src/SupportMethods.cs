@@ -85,7 +85,7 @@ namespace SelectorsWebEvents
                         chromeOptions.AcceptInsecureCertificates = acceptInsecureCertificates;
                         if (useProxy) chromeOptions.Proxy = proxy;
 
-                        var chromeService = ChromeDriverService.CreateDefaultService(driverPath + @"\\chromedriver.exe");
+                        var chromeService = ChromeDriverService.CreateDefaultService(Path.Combine(driverPath, "chromedriver.exe"));
                         chromeService.HideCommandPromptWindow = true;
 
                         driverInstance = new ChromeDriver(chromeService, chromeOptions);
@@ -100,7 +100,7 @@ namespace SelectorsWebEvents
                         firefoxOptions.AcceptInsecureCertificates = acceptInsecureCertificates;
                         if (useProxy) firefoxOptions.Proxy = proxy;
 
-                        var geckoService = FirefoxDriverService.CreateDefaultService(driverPath + @"\\geckodriver.exe");
+                        var geckoService = FirefoxDriverService.CreateDefaultService(Path.Combine(driverPath, "geckodriver.exe"));
                         geckoService.HideCommandPromptWindow = true;
 
                         driverInstance = new FirefoxDriver(geckoService, firefoxOptions);
@@ -115,7 +115,7 @@ namespace SelectorsWebEvents
                         edgeOptions.AcceptInsecureCertificates = acceptInsecureCertificates;
                         if (useProxy) edgeOptions.Proxy = proxy;
 
-                        var edgeService = EdgeDriverService.CreateDefaultService(driverPath + @"\\msedgedriver.exe");
+                        var edgeService = EdgeDriverService.CreateDefaultService(Path.Combine(driverPath, "msedgedriver.exe"));
                         edgeService.HideCommandPromptWindow = true;
 
                         driverInstance = new EdgeDriver(edgeService, edgeOptions);

@@ -26,7 +26,7 @@ namespace SelectorsWebEvents.CloseBrowser
 
             CloseBrowserParameters parameters = JsonActivityParser.MapJsonToClass<CloseBrowserParameters>(ActivityParameters);
 
-            _parameters = JsonActivityParser.ParseActivity2(parameters, variables, multiThread: true);
+            _parameters = JsonActivityParser.ParseActivity2(parameters, variables, true);
         }
 
         public ActivityResult RunCloseBrowserEvent(List<Variable> variables, ILogger logger)

@@ -29,7 +29,7 @@ namespace SelectorsWebEvents.Navigate
 
             NavigateParameters parameters = JsonActivityParser.MapJsonToClass<NavigateParameters>(ActivityParameters);
 
-            _parameters = JsonActivityParser.ParseActivity2(parameters, variables, multiThread: true);
+            _parameters = JsonActivityParser.ParseActivity2(parameters, variables, true);
         }
 
         public async Task<ActivityResult> RunNavigate(List<Variable> variables, CancellationToken cancellationToken)

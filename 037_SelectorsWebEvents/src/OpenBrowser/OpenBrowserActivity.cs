@@ -27,7 +27,7 @@ namespace SelectorsWebEvents.OpenBrowser
 
             OpenBrowserParameters parameters = JsonActivityParser.MapJsonToClass<OpenBrowserParameters>(ActivityParameters);
 
-            _parameters = JsonActivityParser.ParseActivity2(parameters, variables, multiThread: true);
+            _parameters = JsonActivityParser.ParseActivity2(parameters, variables, true);
         }
 
         public ActivityResult RunOpenBrowserEvent(List<Variable> variables, ILogger logger)
