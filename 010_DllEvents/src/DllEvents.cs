@@ -78,7 +78,7 @@ namespace DllEvents
                                                                         BindingFlags.CreateInstance, 
                                                                         null, 
                                                                         ConvertParameters(_parameters._ParametersConstructor.ToArray(), 
-                                                                                         typeClass.GetConstructors().Where(c => c.ToString().Equals(_parameters.Constructor)).FirstOrDefault().GetParameters()), 
+                                                                                         typeClass.GetConstructors().Where(c => c.ToString().Equals(_parameters.Constructor)).FirstOrDefault()?.GetParameters()), 
                                                                          null, 
                                                                          null);
                     result = method.Invoke(instance, ConvertParameters(_parameters._ParametersMethod.ToArray(),method.GetParameters()));
