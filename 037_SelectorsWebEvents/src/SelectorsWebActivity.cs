@@ -76,7 +76,7 @@ namespace SelectorsWebEvents
                             try
                             {
                                 By by = SupportMethods.SetBy(target.TargetType, target._TargetData);
-                                element = SupportMethods.SearchWElement(browser, by, timeOut <= 0 ? 10000 : timeOut, frame, cancellationToken);
+                                element = SupportMethods.SearchWElement(browser, by, timeOut <= 0 ? 10000 : timeOut * 1000, frame, cancellationToken);
 
                                 if (element != null)
                                     return await ExecuteAction(variables, element, action, browser, by, target, url, attributeToRetrieve, text, elementName, timeOut, directory, fileName, frame, acceptAlertValue, selectorType, itemToSelect, clipboard, outputVariableName, cancellationToken);

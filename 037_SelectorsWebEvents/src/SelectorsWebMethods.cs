@@ -404,7 +404,7 @@ namespace SelectorsWebEvents
             try
             {
                 Directory.CreateDirectory(path);
-                browser.TakeScreenshot().SaveAsFile(path + @"\" + fileName + ".png");
+                browser.TakeScreenshot().SaveAsFile(Path.Combine(path, fileName + ".png"));
                 return true;
             }
             catch (Exception e)
