@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using System.Text;
 using BasicPackageCommonData;
 using Exceptions.generic;
+using Newtonsoft.Json.Linq;
 using Robot;
 using Xunit;
 using static BasicPackage.Tests.DllEventsTests;
@@ -78,15 +79,15 @@ namespace BasicPackage.Tests
         static (string, object) Close() => ("SelectorsWebEventsCloseBrowser", new { Browser = "b" });
         static (string, object) Web(string action, string targetType, string targetData, object more = null)
         {
-            var p = Newtonsoft.Json.Linq.JObject.FromObject(more ?? new { });
+            var p = JObject.FromObject(more ?? new { });
             p["BrowserVariableName"] = "b";
             p["Action"] = action;
-            p["Targets"] = Newtonsoft.Json.Linq.JArray.FromObject(new[] { new { TargetType = targetType, TargetData = targetData } });
+            p["Targets"] = JArray.FromObject(new[] { new { TargetType = targetType, TargetData = targetData } });
             return ("SelectorsWeb", p);
         }
         static (string, object) Nav(string action, object more = null)
         {
-            var p = Newtonsoft.Json.Linq.JObject.FromObject(more ?? new { });
+            var p = JObject.FromObject(more ?? new { });
             p["Browser"] = "b";
             p["Action"] = action;
             return ("SelectorsWebEventsNavigateActivity", p);
@@ -106,7 +107,7 @@ namespace BasicPackage.Tests
             FlowResult r = Run(Open(),
                 ("SelectorsWeb", new
                 {
-                    BrowserVariableName = "b", Action = "Type", Text = "{who}", TimeOut = "5",
+                    BrowserVariableName = "b", Action = "Type", Text = "{who}", TimeOut = "1",
                     Targets = new object[] { new { TargetType = "ID", TargetData = "missing", Priority = 1 }, new { TargetType = "CSS", TargetData = "#name", Priority = 2 } },
                 }),
                 Web("Click", "XPATH", "//button[@id='btn']"),
