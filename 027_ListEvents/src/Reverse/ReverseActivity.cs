@@ -1,0 +1,66 @@
+using Parser;
+using Translator;
+using DataModels;
+using Exceptions.generic;
+using Extensions;
+using ListEvents.ListEvents;
+using Logger;
+using System.Collections;
+
+namespace ListEvents.Reverse
+{
+    public class ReverseActivity : BaseActivity
+    {
+        private ReverseParameters _parameters;
+        public ReverseActivity(BaseActivity activity, List<Variable> variables)
+        {
+            foreach (var property in activity.GetType().GetProperties())
+            {
+                GetType().GetProperty(property.Name).SetValue(this, property.GetValue(activity, null), null);
+            }
+
+            var mappParamaters = JsonActivityParser.MapJsonToClass<ReverseParameters>(ActivityParameters);
+
+            _parameters = JsonActivityParser.ParseActivity2(mappParamaters, variables, true);
+        }
+
+        public ActivityResult RunReverse(List<Variable> variables, ILogger logger)
+        {
+            try
+            {
+                var isTrue = ReverseMethod(ref variables, _parameters.VariableName);
+
+                return BuildActivityResult(isTrue,
+                                           false,
+                                           SingleOutput,
+                                           0,
+                                           _parameters.IdNextActivityTrue);
+            }
+            catch (ListException e)
+            {
+                return BuildActivityResult(false,
+                                           true,
+                                           SingleOutput,
+                                           0,
+                                           _parameters.IdNextActivityTrue,
+                                           exception: e);
+            }
+            catch (Exception e)
+            {
+                return BuildActivityResult(false,
+                                           true,
+                                           SingleOutput,
+                                           0,
+                                           _parameters.IdNextActivityTrue,
+                                           exception: new ListException(Localization.Translate("Lists_ExceptionGeneric", "BasicPackageTranslator"), e));
+            }
+        }
+
+        internal static bool ReverseMethod(ref List<Variable> variables, string variableName)
+        {
+            ArrayList.Adapter((IList)variables.GetVariable(variableName).Value).Reverse();
+
+            return true;
+        }
+    }
+}

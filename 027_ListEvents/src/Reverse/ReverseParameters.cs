@@ -1,0 +1,9 @@
+namespace ListEvents.Reverse
+{
+    public class ReverseParameters
+    {
+        public string VariableName { get; set; }
+
+        public Guid? IdNextActivityTrue { get; set; } //Siguiente a ejecutar
+    }
+}

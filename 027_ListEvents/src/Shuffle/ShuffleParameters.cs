@@ -1,0 +1,9 @@
+namespace ListEvents.Shuffle
+{
+    public class ShuffleParameters
+    {
+        public string VariableName { get; set; }
+
+        public Guid? IdNextActivityTrue { get; set; } //Siguiente a ejecutar
+    }
+}

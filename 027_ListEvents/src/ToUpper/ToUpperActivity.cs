@@ -1,0 +1,74 @@
+using Parser;
+using Translator;
+using DataModels;
+using Exceptions.generic;
+using Extensions;
+using ListEvents.ListEvents;
+using Logger;
+using System.Collections;
+
+namespace ListEvents.ToUpper
+{
+    public class ToUpperActivity : BaseActivity
+    {
+        private ToUpperParameters _parameters;
+        public ToUpperActivity(BaseActivity activity, List<Variable> variables)
+        {
+            foreach (var property in activity.GetType().GetProperties())
+            {
+                GetType().GetProperty(property.Name).SetValue(this, property.GetValue(activity, null), null);
+            }
+
+            var mappParamaters = JsonActivityParser.MapJsonToClass<ToUpperParameters>(ActivityParameters);
+
+            _parameters = JsonActivityParser.ParseActivity2(mappParamaters, variables, true);
+        }
+
+        public ActivityResult RunToUpper(List<Variable> variables, ILogger logger)
+        {
+            try
+            {
+                var isTrue = ToUpperMethod(ref variables, _parameters.VariableName);
+
+                return BuildActivityResult(isTrue,
+                                           false,
+                                           SingleOutput,
+                                           0,
+                                           _parameters.IdNextActivityTrue);
+            }
+            catch (ListException e)
+            {
+                return BuildActivityResult(false,
+                                           true,
+                                           SingleOutput,
+                                           0,
+                                           _parameters.IdNextActivityTrue,
+                                           exception: e);
+            }
+            catch (Exception e)
+            {
+                return BuildActivityResult(false,
+                                           true,
+                                           SingleOutput,
+                                           0,
+                                           _parameters.IdNextActivityTrue,
+                                           exception: new ListException(Localization.Translate("Lists_ExceptionGeneric", "BasicPackageTranslator"), e));
+            }
+        }
+
+        internal static bool ToUpperMethod(ref List<Variable> variables, string variableName)
+        {
+            var variable = variables.GetVariable(variableName);
+
+            if (!variable.ExpandedType.Name.Equals("String"))
+                throw new ListException(Localization.Translate("Lists_ExceptionStringType", "BasicPackageTranslator"));
+
+            var list = (List<string>)variable.Value;
+
+            for (int i = 0; i < list.Count; i++)
+                list[i] = list[i]?.ToUpper();
+
+            return true;
+        }
+    }
+}

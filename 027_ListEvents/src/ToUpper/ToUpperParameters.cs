@@ -1,0 +1,9 @@
+namespace ListEvents.ToUpper
+{
+    public class ToUpperParameters
+    {
+        public string VariableName { get; set; }
+
+        public Guid? IdNextActivityTrue { get; set; } //Siguiente a ejecutar
+    }
+}
