@@ -22,6 +22,7 @@ namespace RegexEvents.RegexReplace
         public string? Text {  get; set; }
         [JsonIgnore]
         public string? _Text { get; set; }
+        [ParameterWithVariables]
         public string? Replacement { get; set; }
         [JsonIgnore]
         public string? _Replacement { get; set; }

@@ -26,7 +26,7 @@ namespace TextManipulationEvents.EndsWith
 
             var tempParameters = JsonActivityParser.MapJsonToClass<EndsWithParameters>(this.ActivityParameters);
 
-            _parameters = tempParameters.ParseActivity2(variables, true);
+            _parameters = JsonActivityParser.ParseActivity2(tempParameters, variables, true);
         }
 
         public ActivityResult RunEndsWith(List<Variable> variables, ILogger logger)
@@ -42,7 +42,7 @@ namespace TextManipulationEvents.EndsWith
 
                 if (EndsText)
                     return BuildActivityResult(true, false, false, 0, _parameters.IdNextActivityTrue,
-                                               Exception: null);
+                                               exception: null);
                 else
                     return BuildActivityResult(false, false, this.SingleOutput, 0, null,
                                               _parameters.IdNextActivityFalse, null);
@@ -51,7 +51,7 @@ namespace TextManipulationEvents.EndsWith
             catch (Exception ex)
             {
                 return BuildActivityResult(false, true, this.SingleOutput, 0, _parameters.IdNextActivityTrue,
-                        Exception: new TextManipulationException(Localization.Translate("TextManipulation_ExceptionGeneric", "BasicPackageTranslator"), ex));
+                        exception: new TextManipulationException(Localization.Translate("TextManipulation_ExceptionGeneric", "BasicPackageTranslator"), ex));
             }
         }
     }

@@ -25,7 +25,7 @@ namespace TextManipulationEvents.Equals
 
             var tempParameters = JsonActivityParser.MapJsonToClass<EqualsParameters>(this.ActivityParameters);
 
-            _parameters = tempParameters.ParseActivity2(variables, true);
+            _parameters = JsonActivityParser.ParseActivity2(tempParameters, variables, true);
         }
 
         public ActivityResult RunEquals(List<Variable> variables, ILogger logger)
@@ -48,7 +48,7 @@ namespace TextManipulationEvents.Equals
             catch (Exception ex)
             {
                 return BuildActivityResult(false, true, this.SingleOutput, 0, _parameters.IdNextActivityTrue,
-                    Exception: new TextManipulationException(Localization.Translate("TextManipulation_ExceptionGeneric", "BasicPackageTranslator"), ex));
+                    exception: new TextManipulationException(Localization.Translate("TextManipulation_ExceptionGeneric", "BasicPackageTranslator"), ex));
             }
         }
     }

@@ -25,7 +25,7 @@ namespace TextManipulationEvents.IndexOf
 
             var tempParameters = JsonActivityParser.MapJsonToClass<IndexOfParameters>(this.ActivityParameters);
 
-            _parameters = tempParameters.ParseActivity2(variables, true);
+            _parameters = JsonActivityParser.ParseActivity2(tempParameters, variables, true);
         }
 
         public ActivityResult RunIndexOf(List<Variable> variables, ILogger logger)
@@ -46,7 +46,7 @@ namespace TextManipulationEvents.IndexOf
             catch (Exception ex)
             {
                 return BuildActivityResult(false, true, this.SingleOutput, 0, _parameters.IdNextActivityTrue,
-                        Exception: new TextManipulationException(Localization.Translate("TextManipulation_ExceptionGeneric", "BasicPackageTranslator"), ex));
+                        exception: new TextManipulationException(Localization.Translate("TextManipulation_ExceptionGeneric", "BasicPackageTranslator"), ex));
 
 
             }

@@ -59,6 +59,8 @@ namespace TextManipulationEvents.Replace
     }
     public class ReplaceParameters
     {
+        public static string NameStatic = "Replace", DisplayNameStatic = "Replace", ImageSVGBase64Static = "", FolderStatic = "BasicPackage", TypeStatic = "Event";
+
         public Guid? IdNextActivityTrue { get; set; }
         public string Text { get; set; }
         [ParameterWithVariables]

@@ -59,6 +59,8 @@ namespace TextManipulationEvents.Reverse
     }
     public class ReverseParameters
     {
+        public static string NameStatic = "Reverse", DisplayNameStatic = "Reverse", ImageSVGBase64Static = "", FolderStatic = "BasicPackage", TypeStatic = "Event";
+
         public Guid? IdNextActivityTrue { get; set; }
         public string Text { get; set; }
         public string Output { get; set; }

@@ -59,6 +59,8 @@ namespace TextManipulationEvents.Split
     }
     public class SplitParameters
     {
+        public static string NameStatic = "Split", DisplayNameStatic = "Split", ImageSVGBase64Static = "", FolderStatic = "BasicPackage", TypeStatic = "Event";
+
         public Guid? IdNextActivityTrue { get; set; }
         [ParameterWithVariables]
         public string Text { get; set; }

@@ -1,0 +1,7 @@
+namespace TextManipulationEvents
+{
+    public static class Collections
+    {
+        public static string TextManipulation = "Text Manipulation";
+    }
+}
