@@ -72,7 +72,7 @@ namespace XMLEvents.XMLOpen
         {
             if (!fileName.EndsWith(".xml")) fileName += ".xml";
             
-            string filePath = path + @"\" + fileName;
+            string filePath = System.IO.Path.Combine(path, fileName);
 
             if (!System.IO.File.Exists(filePath))
             {
