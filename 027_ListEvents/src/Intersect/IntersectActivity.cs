@@ -8,6 +8,7 @@ using System.Collections;
 using System.Linq.Expressions;
 using Translator;
 using Parser;
+using ListEvents.ListEvents;
 
 namespace ListEvents.Intersect
 {

@@ -6,6 +6,7 @@ using System.Reflection;
 using Extensions;
 using Translator;
 using Parser;
+using ListEvents.ListEvents;
 
 namespace ListEvents.Join
 {

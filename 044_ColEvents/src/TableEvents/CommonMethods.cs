@@ -6,9 +6,9 @@ using Extensions;
 
 namespace TableEvents
 {
-    public class CommonMethods
+    public static class CommonMethods
     {
-        public static Variable GetDataTableVariable(List<Variable> variables, string name)
+        public static Variable GetDataTableVariable(this List<Variable> variables, string name)
         {
             if(variables.ContainsVariable(name))
             {

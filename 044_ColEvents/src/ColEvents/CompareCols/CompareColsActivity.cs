@@ -34,11 +34,11 @@ namespace ColEvents.CompareCols
                                                                                                 _parameters._ColumnNameComparison, _parameters._ResultTrue, _parameters._ResultFalse,
                                                                                                 _parameters._ResultTrueCustom, _parameters._ResultFalseCustom);
                 variables.ModifyVariable(tableVariable.Value, tableVariable.Name);
-                return BuildActivityResult(outcome: true, failure: false, SingleOutput, 0, _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(outcome: false, failure: true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
             }
         }
     }

@@ -39,11 +39,11 @@ namespace ColEvents.DeleteCol
                     tableVariable.Value = ((System.Data.DataTable)tableVariable.Value).RemoveColumn(_parameters._RealPos);
                 }
                 variables.ModifyVariable(tableVariable.Value, tableVariable.Name);
-                return BuildActivityResult(outcome: true, failure: false, SingleOutput, 0, _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(outcome: false, failure: true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
             }
         }
     }

@@ -40,11 +40,11 @@ namespace ColEvents.JoinCols
                     tableVariable.Value = ((System.Data.DataTable)tableVariable.Value).JoinCols(_parameters._ColumnsName, _parameters._Separator, _parameters._NewColName, _parameters.KeepOriginal);
                 }
                 variables.ModifyVariable(tableVariable.Value, tableVariable.Name);
-                return BuildActivityResult(outcome: true, failure: false, SingleOutput, 0, _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(outcome: false, failure: true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
             }
         }
     }

@@ -39,11 +39,11 @@ namespace ColEvents.MoveCol
                     tableVariable.Value = ((System.Data.DataTable)tableVariable.Value).MoveColumn(_parameters._ColumnName, _parameters._RealPosEnd);
                 }
                 variables.ModifyVariable(tableVariable.Value, tableVariable.Name);
-                return BuildActivityResult(outcome: true, failure: false, SingleOutput, 0, _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(outcome: false, failure: true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
             }
         }
     }

@@ -97,7 +97,7 @@ namespace ColEvents.RenameHeader
                 bool executeNextActivity = false;
                 Guid? nextActivity = _parameters.IdNextActivityTrue;
 
-                return BuildActivityResult(resultExecution, executeNextActivity, SingleOutput, numTry: 0, nextNodeId: nextActivity, errorHandlingActivity: null, null);
+                return BuildActivityResult(resultExecution, executeNextActivity, SingleOutput, 0, nextActivity, null, null);
 
             }
             catch (Exception ex)
@@ -107,7 +107,7 @@ namespace ColEvents.RenameHeader
                 bool executeNextActivity = true;
                 Guid? nextActivity = _parameters.IdNextActivityTrue;
 
-                return BuildActivityResult(resultExecution, executeNextActivity, SingleOutput, numTry: 0, nextNodeId: nextActivity, errorHandlingActivity: null, new TableEventsException(Localization.Translate("Table_ExceptionGeneric", "BasicPackageTranslator"), ex));
+                return BuildActivityResult(resultExecution, executeNextActivity, SingleOutput, 0, nextActivity, null, new TableEventsException(Localization.Translate("Table_ExceptionGeneric", "BasicPackageTranslator"), ex));
             }
         }
 

@@ -59,7 +59,7 @@ namespace TableEvents.ConcatenateTables
 
                 var resultTable = ((DataTable)Table1.Value).ConcatTables((DataTable)Table2.Value, _parameters.PreserveChanges, _parameters._NewTableName);
                 var newVariable = new Variable(_parameters.NewTableName, GlobalVariables.Globals.VariableTypes["Table"], resultTable, false, false, true);
-                newVariable.Value.ModifyVariable(variables, _parameters._NewTableName);
+                variables.ModifyVariable(newVariable.Value, _parameters._NewTableName);
                 if(!_parameters.KeepOriginal)
                 {
                     variables.Remove(Table1);

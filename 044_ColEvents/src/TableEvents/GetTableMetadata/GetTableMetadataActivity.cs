@@ -41,11 +41,11 @@ namespace TableEvents.GetTableMetadata
                 {
                     variables.ModifyVariable(((System.Data.DataTable)tableVariable.Value).GetNumberOfRows(), _parameters._NumberOfRowsVariableName);
                 }
-                return BuildActivityResult(outcome: true, failure: false, SingleOutput, 0, _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(outcome: false, failure: true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
             }
         }
     }

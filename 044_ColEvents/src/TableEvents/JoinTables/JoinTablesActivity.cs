@@ -46,15 +46,15 @@ namespace TableEvents.JoinTables
                 }
                 DataTable newTable = ((System.Data.DataTable)tableVariable1.Value).JoinTables((System.Data.DataTable)tableVariable2.Value, _parameters._ColumnNameTable1,_parameters._ColumnNameTable2, _parameters._NewTableName);
                 variables.Add(new Variable(_parameters.NewTableName, Globals.VariableTypes["Table"], newTable));
-                return BuildActivityResult(outcome: true, failure: false, SingleOutput, 0, _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch(TableEventsException ex)
             {
-                return BuildActivityResult(outcome: false, failure: true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: ex);
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: ex);
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(outcome: false, failure: true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new TableEventsException(Localization.Translate("Table_ExceptionGeneric"), ex));
             }
         }
     }

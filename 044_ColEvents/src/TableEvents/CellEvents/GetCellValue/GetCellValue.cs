@@ -65,7 +65,7 @@ namespace TableEvents.CellEvents.GetCellValue
 
                     resultValue = ((DataTable)Table.Value).GetCellValue(_parameters._RealColPos, _parameters._RealRowPos);
                 }
-                resultValue.ModifyVariable(variables, _parameters.OutputVariable);
+                variables.ModifyVariable(resultValue, _parameters.OutputVariable);
                    
                 return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }

@@ -1,0 +1,75 @@
+using System.Text.RegularExpressions;
+using Exceptions.generic;
+using Robot;
+using Xunit;
+
+namespace BasicPackage.Tests;
+
+public class RegexEventsTests
+{
+    static FlowResult Run(params (string Event, string Json)[] activities) =>
+        ActivityFlow.Run(new[] { ActivityFlow.Var("s", "String", "a1 b22 c333") }, activities);
+
+    [Fact]
+    public void FindStoresTheMatchAndTheMatches()
+    {
+        var r = Run(("RegexFind", @"{Text:'{s}',RegularExpression:'\\d+',MatchNumber:'2',OutputVariable:'m',RegexOutputVariable:'all'}"));
+        Assert.False(r.Failed, r.Output);
+        Assert.True(r.Last().Success);
+        Assert.Equal("22", r.Var("m").Value);
+        Assert.Equal(3, Assert.IsType<MatchCollection>(r.Var("all").Value).Count);
+    }
+
+    [Fact]
+    public void FindWithoutMatchTakesTheFalseExit()
+    {
+        var r = Run(("RegexFind", "{Text:'{s}',RegularExpression:'x',OutputVariable:'m'}"));
+        Assert.False(r.Failed, r.Output);
+        Assert.False(r.Last().Success);
+        Assert.Equal(ActivityFlow.False, r.Last().NextActivityFalse);
+    }
+
+    [Fact]
+    public void GetGroupReadsAGroupOfAStoredMatch()
+    {
+        var r = Run(("RegexFind", @"{Text:'{s}',RegularExpression:'(\\w)(\\d+)',RegexOutputVariable:'all'}"),
+            ("RegexGetGroup", "{RegexInputVariable:'all',MatchNumber:'3',Group:'1',OutputVariable:'g'}"));
+        Assert.False(r.Failed, r.Output);
+        Assert.Equal("c", r.Var("g").Value);
+    }
+
+    [Theory]
+    [InlineData(@"b\\d+", true)]
+    [InlineData(@"^\\d", false)]
+    public void MatchTakesTheMatchingExit(string pattern, bool exit)
+    {
+        var r = Run(("RegexMatch", $"{{Text:'{{s}}',RegularExpression:'{pattern}'}}"));
+        Assert.False(r.Failed, r.Output);
+        Assert.Equal(exit, r.Last().Success);
+    }
+
+    [Theory]
+    [InlineData("REPLACE_ALL", "a# b# c#")]
+    [InlineData("REPLACE_FIRST", "a# b22 c333")]
+    [InlineData("REPLACE_LAST", "a1 b22 c#")]
+    public void ReplaceChangesTheChosenMatches(string option, string expected)
+    {
+        var r = ActivityFlow.Run(new[] { ActivityFlow.Var("s", "String", "a1 b22 c333"), ActivityFlow.Var("h", "String", "#") },
+            ("RegexReplace", $@"{{Text:'{{s}}',RegularExpression:'\\d+',Replacement:'{{h}}',Replace_Option:'{option}',OutputVariable:'o'}}"));
+        Assert.False(r.Failed, r.Output);
+        Assert.Equal(expected, r.Var("o").Value);
+    }
+
+    [Theory]
+    [InlineData("RegexFind", "{Text:'{s}',RegularExpression:'(',OutputVariable:'m'}", "Regex_ExceptionGeneric")]
+    [InlineData("RegexMatch", "{Text:'{s}',RegularExpression:'['}", "Regex_ExceptionGeneric")]
+    [InlineData("RegexReplace", "{Text:'{s}',RegularExpression:'(',OutputVariable:'o'}", "Regex_ExceptionGeneric")]
+    [InlineData("RegexFind", "{Text:'{s}',RegularExpression:'b',MatchNumber:'5',OutputVariable:'m'}", "Regex_ExceptionMatchNumber")]
+    public void RejectsWithTheRuleMessage(string ev, string json, string key)
+    {
+        var r = Run((ev, json));
+        Assert.True(r.Failed);
+        var ex = Assert.IsType<RegexException>(r.Last().Exception);
+        Assert.StartsWith(Translator.Localization.Translate(key, "BasicPackageTranslator"), ex.Message);
+    }
+}
