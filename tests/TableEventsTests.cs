@@ -73,6 +73,18 @@ public class TableEventsTests
     }
 
     [Theory]
+    [InlineData("Datetime:Different", "2024-01-01")]
+    [InlineData("Datetime:Greater or equal than", "2024-02-01")]
+    [InlineData("Datetime:Less or equal than", "2024-01-01,2024-02-01")]
+    public void RowFilterComparesDatesByColumnPosition(string op, string expected)
+    {
+        var r = ActivityFlow.Run(new[] { Table("d", "[{D:'2024-01-01'},{D:'2024-02-01'}]") }, ("DataTableRowFilter",
+            $"{{TableName:'d',Column:'ColumnPosition',Condition:{{ConditionGroups:[{{Conditions:[{{CondInitial:'0',Operator:'{op}',CondEnd:'2024-02-01'}}]}}]}}}}"));
+        Assert.False(r.Failed, r.Output);
+        Assert.Equal(expected, string.Join(",", ((DataTable)r.Var("d").Value).Rows.Cast<DataRow>().Select(row => row[0])));
+    }
+
+    [Theory]
     [InlineData("{ColumnName:'B',RowPosition:'2',OutputVariable:'o'}", "y-2")]
     [InlineData("{ColumnPosition:'3',RowPosition:'1',OutputVariable:'o'}", "2")]
     public void GetCellValueReadsOneCell(string json, string expected)

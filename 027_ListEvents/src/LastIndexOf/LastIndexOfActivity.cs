@@ -48,9 +48,9 @@ namespace ListEvents.LastIndexOf
 
                 var list = cVariable.Value as IList;
                 var index = Enumerable.Range(0, list.Count)
-                            .FirstOrDefault(i => list[list.Count - i - 1].Equals(item));
+                            .FirstOrDefault(i => list[list.Count - i - 1].Equals(item), -1);
 
-                var res = list.Count - index - 1;
+                var res = index == -1 ? -1 : list.Count - index - 1;
 
                 BasicMethods.AddOutputVariable(ref variables, res, output, Globals.VariableTypes["Integer"]);
                 

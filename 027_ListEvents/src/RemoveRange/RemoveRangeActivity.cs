@@ -44,6 +44,7 @@ namespace ListEvents.RemoveRange
                 var cVariable = variables.GetVariable(variableName);
 
                 var cVariableIList = ((IList)cVariable.Value);
+                rangeStartPosition--;
 
                 if (cVariableIList.Count >= rangeStartPosition + rangeLength)
                 {

@@ -30,6 +30,7 @@ internal class Split
     internal static bool SplitStringMethod(ref List<Variable> variables, string text, string delimiter,
         int position, string output)
     {
+        if (!variables.ContainsVariable(output)) variables.AddVariable(new Variable(output, GlobalVariables.Globals.VariableTypes["String"], null));
         variables.ModifyVariable(text.Split(delimiter)[position], output);
         return true;
     }
@@ -46,6 +47,7 @@ internal class Split
         }
 
 
+        if (!variables.ContainsVariable(output)) variables.AddVariable(new Variable(output, GlobalVariables.Globals.VariableTypes["String"], null, false, true));
         variables.ModifyVariable(items,output);
 
         return true;

@@ -79,7 +79,7 @@ namespace ColEvents.RenameHeader
 
 
                 Variable variable = variables.GetDataTableVariable(_parameters.TableName);
-                if (_parameters._ColumnName=="-1")
+                if (string.IsNullOrEmpty(_parameters._ColumnName))
                 {
                     variable.Value = ((DataTable)variable.Value).ChangeHeaderName(_parameters._RealPos, _parameters._NewName);
                 }

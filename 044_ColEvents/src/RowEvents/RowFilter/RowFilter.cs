@@ -111,7 +111,7 @@ namespace RowEvents.RowFilter
 
 
                     // If filtering criteria is met then add the row to 'Outupt' table
-                    if (ConditionalEvaluator.EvaluateCondition(condition, variables)) dtOut.Rows.Add(row.ItemArray);
+                    if (ConditionalEvaluator.EvaluateCondition(condition, variables, true)) dtOut.Rows.Add(row.ItemArray);
                 }
 
                 variables.ModifyVariable(dtOut,variable.Name);

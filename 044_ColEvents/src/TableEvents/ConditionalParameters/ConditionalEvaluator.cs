@@ -118,7 +118,7 @@ namespace TableEvents.ConditionalParameters
                     result = double.Parse(Condition._CondInitial).Equals(double.Parse(Condition._CondEnd));
                     break;
 
-                case "Numeric:Distinct":
+                case "Numeric:Different":
                     result = !(double.Parse(Condition._CondInitial).Equals(double.Parse(Condition._CondEnd)));
                     break;
 
@@ -142,7 +142,7 @@ namespace TableEvents.ConditionalParameters
                     result = DateTime.Parse(Condition._CondInitial).Equals(DateTime.Parse(Condition._CondEnd));
                     break;
 
-                case "Datetime:Distinct":
+                case "Datetime:Different":
                     result = !DateTime.Parse(Condition._CondInitial).Equals(DateTime.Parse(Condition._CondEnd));
                     break;
 
@@ -150,7 +150,7 @@ namespace TableEvents.ConditionalParameters
                     result = DateTime.Parse(Condition._CondInitial) > DateTime.Parse(Condition._CondEnd);
                     break;
 
-                case "Datetime:Greater than or equal":
+                case "Datetime:Greater or equal than":
                     result = DateTime.Parse(Condition._CondInitial) >= DateTime.Parse(Condition._CondEnd);
                     break;
 
@@ -158,7 +158,7 @@ namespace TableEvents.ConditionalParameters
                     result = DateTime.Parse(Condition._CondInitial) < DateTime.Parse(Condition._CondEnd);
                     break;
 
-                case "Datetime:Less than or equal":
+                case "Datetime:Less or equal than":
                     result = DateTime.Parse(Condition._CondInitial) <= DateTime.Parse(Condition._CondEnd);
                     break;
 

@@ -45,7 +45,8 @@ namespace TableEvents.JoinTables
                     throw new TableEventsException(Localization.Translate("Table_ExceptionOutputTableName"));
                 }
                 DataTable newTable = ((System.Data.DataTable)tableVariable1.Value).JoinTables((System.Data.DataTable)tableVariable2.Value, _parameters._ColumnNameTable1,_parameters._ColumnNameTable2, _parameters._NewTableName);
-                variables.Add(new Variable(_parameters.NewTableName, Globals.VariableTypes["Table"], newTable));
+                if (variables.ContainsVariable(_parameters.NewTableName)) variables.ModifyVariable(newTable, _parameters.NewTableName);
+                else variables.Add(new Variable(_parameters.NewTableName, Globals.VariableTypes["Table"], newTable));
                 return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch(TableEventsException ex)
