@@ -20,7 +20,6 @@ namespace ListEvents.Trim
             }
 
             var mappParamaters = JsonActivityParser.MapJsonToClass<TrimParameters>(ActivityParameters);
-
             _parameters = JsonActivityParser.ParseActivity2(mappParamaters, variables, true);
         }
 
@@ -29,30 +28,15 @@ namespace ListEvents.Trim
             try
             {
                 var isTrue = TrimMethod(ref variables, _parameters.VariableName, _parameters.TrimType);
-
-                return BuildActivityResult(isTrue,
-                                           false,
-                                           SingleOutput,
-                                           0,
-                                           _parameters.IdNextActivityTrue);
+                return BuildActivityResult(isTrue, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (ListException e)
             {
-                return BuildActivityResult(false,
-                                           true,
-                                           SingleOutput,
-                                           0,
-                                           _parameters.IdNextActivityTrue,
-                                           exception: e);
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: e);
             }
             catch (Exception e)
             {
-                return BuildActivityResult(false,
-                                           true,
-                                           SingleOutput,
-                                           0,
-                                           _parameters.IdNextActivityTrue,
-                                           exception: new ListException(Localization.Translate("Lists_ExceptionGeneric", "BasicPackageTranslator"), e));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new ListException(Localization.Translate("Lists_ExceptionGeneric", "BasicPackageTranslator"), e));
             }
         }
 
