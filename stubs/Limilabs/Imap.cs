@@ -65,6 +65,5 @@ namespace Limilabs.Client.IMAP
     }
 }
 
-// Namespaces 012 imports without using any member of them.
+// Namespace 012 imports without using any member of it (Mail is in HostSdk).
 namespace Limilabs.Mail { public sealed class NamespacePlaceholder { } }
-namespace Mail { public sealed class NamespacePlaceholder { } }

@@ -71,7 +71,7 @@ namespace EmailEvents.ConfigureMailAccount
                     }                        
                     else
                     {
-                        _parameters._Password = StringExtensions.Encrypt(_parameters._Password, "ENCRYPTION_KEY_PLACEHOLDER");
+                        _parameters._Password = StringExtensions.Encrypt(_parameters._Password);
                     }
 
                     // Generate MailAccount

@@ -84,18 +84,18 @@ namespace EmailEvents.ForwardEmail
                     }
                     catch (Exception innerException)
                     {
-                        return BuildActivityResult(false, true, _idNextActivityOutOne:_parameters.IdNextActivityTrue,
+                        return BuildActivityResult(false, true, false, 0, _parameters.IdNextActivityTrue,
                                                exception:new EmailException(Localization.Translate("Mail_ExceptionNoOutputSelected", "BasicPackageTranslator"), innerException));
                     }
                    
                     Forward.ForwardMethod(_parameters, email, client);
                     client.Disconnect(true);
                 }
-                return BuildActivityResult(true, false, _idNextActivityOutOne: _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, false, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception e)
             {
-                return BuildActivityResult(false, true, _idNextActivityOutOne: _parameters.IdNextActivityTrue,
+                return BuildActivityResult(false, true, false, 0,  _parameters.IdNextActivityTrue,
                                         exception: new EmailException(Localization.Translate("Mail_Exceptionsending", "BasicPackageTranslator"), e));
             }
         }

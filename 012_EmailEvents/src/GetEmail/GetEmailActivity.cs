@@ -103,14 +103,14 @@ namespace EmailEvents.GetEmail
                 //If mail list is not empty
                 if (lmails.Any())
                 {
-                    return BuildActivityResult(true, false, _idNextActivityOutOne:_parameters.IdNextActivityTrue);
+                    return BuildActivityResult(true, false, false, 0, _parameters.IdNextActivityTrue);
                 }
 
-                return BuildActivityResult(false, false, _idNextActivityOutTwo:_parameters.IdNextActivityFalse);
+                return BuildActivityResult(false, false, false, 0, null, _parameters.IdNextActivityFalse);
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(false, true, _idNextActivityOutOne:_parameters.IdNextActivityTrue, exception:new EmailException(Localization.Translate("Mail_ExceptionReadingMail", "BasicPackageTranslator"), ex));
+                return BuildActivityResult(false, true, false, 0, _parameters.IdNextActivityTrue, exception:new EmailException(Localization.Translate("Mail_ExceptionReadingMail", "BasicPackageTranslator"), ex));
             }
 
 

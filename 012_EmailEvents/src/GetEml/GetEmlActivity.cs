@@ -49,18 +49,18 @@ namespace EmailEvents.GetEml
                 {
                     check = true;
                     string fileName = ToFileName(mail.Subject);
-                    using (var stream = new FileStream(_parameters._DownloadPathEml + @"\" + @"\" + fileName + ".eml", FileMode.Create))
+                    using (var stream = new FileStream(Path.Combine(_parameters._DownloadPathEml, fileName + ".eml"), FileMode.Create))
                     {
                         mail.WriteTo(stream);
                     }
                 }
                 
 
-                return BuildActivityResult(true, false, SingleOutput, idNextActivity: _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(false, true, SingleOutput, idNextActivity: _parameters.IdNextActivityTrue, exception: new EmailException(Localization.Translate("Mail_ExceptionSaving"), ex));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new EmailException(Localization.Translate("Mail_ExceptionSaving"), ex));
             }
         }
 

@@ -85,11 +85,11 @@ namespace EmailEvents.ModifyStateOfMail
                     clientImap.Disconnect(true);
                 }
 
-                return BuildActivityResult(true, false, SingleOutput, idNextActivity: _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(false, true, SingleOutput, idNextActivity: _parameters.IdNextActivityTrue, exception: new EmailException(Localization.Translate("Mail_ExceptionReadingMail"), ex));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new EmailException(Localization.Translate("Mail_ExceptionReadingMail"), ex));
             }
         }
 

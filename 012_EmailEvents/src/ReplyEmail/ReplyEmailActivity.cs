@@ -78,16 +78,16 @@ namespace EmailEvents.ReplyEmail
                     }
                     catch (Exception ex)
                     {
-                        return BuildActivityResult(false, true, SingleOutput, idNextActivity: _parameters.IdNextActivityTrue, exception: new EmailException(Localization.Translate("Mail_ExceptionConnectingSMTPClient"), ex));
+                        return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new EmailException(Localization.Translate("Mail_ExceptionConnectingSMTPClient"), ex));
                     }
-                    Methods.Reply.ReplyMethod(_parameters, mail, clientSmtp, projectPath);
+                    Reply.ReplyMethod(_parameters, mail, clientSmtp, projectPath);
                     clientSmtp.Disconnect(true);
                 }
-                return BuildActivityResult(true, false, SingleOutput, idNextActivity: _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)
             {
-                return BuildActivityResult(false, true, SingleOutput, idNextActivity: _parameters.IdNextActivityTrue, exception: new EmailException(Localization.Translate("Mail_ExceptionSending"), ex));
+                return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new EmailException(Localization.Translate("Mail_ExceptionSending"), ex));
             }
         }
         private static void SMTPConnection(SmtpClient clientSmtp, string user, string pass, string smtpHost, int smtpPort)

@@ -79,7 +79,7 @@ namespace EmailEvents.SaveAttachment
             var name = Path.GetFileName(fileName ?? string.Empty);
             if (string.IsNullOrEmpty(name) || name == "." || name == "..")
                 throw new ArgumentException("Invalid file name: " + fileName);
-            return folder + "\\\\" + name;
+            return Path.Combine(folder, name);
         }
     }
 }

@@ -91,7 +91,7 @@ namespace EmailEvents.SaveFromMail
             var name = Path.GetFileName(fileName ?? string.Empty);
             if (string.IsNullOrEmpty(name) || name == "." || name == "..")
                 throw new ArgumentException("Invalid file name: " + fileName);
-            return folder + "\\\\" + name;
+            return Path.Combine(folder, name);
         }
     }
 }

@@ -63,8 +63,8 @@ namespace EmailEvents.Send
                 }
                 catch (Exception ex)
                 {
-                    return BuildActivityResult(isSuccess: false, isBreakPoint: true, singleOutput: SingleOutput, idNextActivity: 0, idNextActivityTrue: _parameters.IdNextActivityTrue, idNextActivityFalse: null, 
-                        customException: new EmailException(message: Localization.Translate("Mail_ExceptionConnectingIMAPClient"), innerException: ex));
+                    return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, null, 
+                        new EmailException(message: Localization.Translate("Mail_ExceptionConnectingIMAPClient"), innerException: ex));
                 }
 
                 using (SmtpClient clientSmt = new SmtpClient())
@@ -75,8 +75,8 @@ namespace EmailEvents.Send
                     }
                     catch (Exception ex)
                     {
-                        return BuildActivityResult(isSuccess: false, isBreakPoint: true, singleOutput: SingleOutput, idNextActivity: 0, idNextActivityTrue: _parameters.IdNextActivityTrue, idNextActivityFalse: null, 
-                            customException: new EmailException(message: Localization.Translate("Mail_ExceptionConnectingSMTPClient"), innerException: ex));
+                        return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, null, 
+                            new EmailException(message: Localization.Translate("Mail_ExceptionConnectingSMTPClient"), innerException: ex));
                     }
 
                     bool sucess = _parameters.Action.ToUpper() switch
@@ -91,12 +91,12 @@ namespace EmailEvents.Send
 
                 clientIm.Disconnect(true);
 
-                return BuildActivityResult(isSuccess: true, isBreakPoint: false, singleOutput: SingleOutput, idNextActivity: 0, idNextActivityTrue: _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception e)
             {
-                return BuildActivityResult(isSuccess: false, isBreakPoint: true, singleOutput: SingleOutput, idNextActivity: 0,
-                       idNextActivityTrue: _parameters.IdNextActivityTrue, null, new EmailException(message: Localization.Translate("Mail_ExceptionSending"), innerException: e));
+                return BuildActivityResult(false, true, SingleOutput, 0,
+                       _parameters.IdNextActivityTrue, null, new EmailException(message: Localization.Translate("Mail_ExceptionSending"), innerException: e));
             }
         }
 
