@@ -57,7 +57,7 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             using var client = Connect();
             var target = GetFolder(client, destinationFolderId);
-            foreach (var group in itemIds.GroupBy(i => i.Folder))
+            foreach (var group in itemIds.GroupBy(i => i.Folder).Where(g => g.Key != target.FullName))
             {
                 var folder = client.GetFolder(group.Key);
                 folder.Open(FolderAccess.ReadWrite);

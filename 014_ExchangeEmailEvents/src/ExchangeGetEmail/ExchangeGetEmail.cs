@@ -5,7 +5,7 @@ using Exceptions.generic;
 using Exceptions;
 using Extensions;
 using Logger;
-using static DataModels.Parameters;
+using DataModels.Parameters;
 using Microsoft.Exchange.WebServices.Data;
 using System.Text.Json.Serialization;
 using System.Text.Json;

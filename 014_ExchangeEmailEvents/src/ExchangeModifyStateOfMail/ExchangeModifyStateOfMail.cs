@@ -14,7 +14,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Threading;
 using Parser;
-using static DataModels.Parameters;
+using DataModels.Parameters;
 using Translator;
 using System.Net.Mail;
 using ExchangeEmailEvents.ExchangeModifyStateOfMail.Methods;
@@ -138,7 +138,7 @@ namespace ExchangeEmailEvents.ExchangeModifyStateOfMail
             };
             try
             {
-                service.Credentials = new WebCredentials(user, StringExtensions.Decrypt(pass, "<DECRYPTION_KEY>"), domain);
+                service.Credentials = new WebCredentials(user, StringExtensions.Decrypt(pass), domain);
             }
             catch
             {

@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Threading;
 using Parser;
-using static DataModels.Parameters;
+using DataModels.Parameters;
 using Translator;
 using static System.Net.Mime.MediaTypeNames;
 

@@ -5,7 +5,7 @@ using Exceptions.generic;
 using Exceptions;
 using Extensions;
 using Logger;
-using static DataModels.Parameters;
+using DataModels.Parameters;
 using Microsoft.Exchange.WebServices.Data;
 using System.Text.Json.Serialization;
 using System.Text.Json;
@@ -45,19 +45,19 @@ namespace ExchangeEmailEvents.Read
         public Guid? IdNextActivityFalse { get; set; }
 
         [DisplayName("User")]
-        [InputType(Parameters.InputTypes.TEXTBOX), ParameterWithVariables]
+        [InputType(InputTypes.TEXTBOX), ParameterWithVariables]
         public string? User { get; set; }
 
         [DisplayName("Password")]
-        [InputType(Parameters.InputTypes.PASSWORD), ParameterWithVariables]
+        [InputType(InputTypes.PASSWORD), ParameterWithVariables]
         public string? _Password { get; set; }
 
         [DisplayName("Domain")]
-        [InputType(Parameters.InputTypes.TEXTBOX), ParameterWithVariables]
+        [InputType(InputTypes.TEXTBOX), ParameterWithVariables]
         public string Domain { get; set; }
 
         [DisplayName("Filter")]
-        [InputType(Parameters.InputTypes.SELECTOR_TABLE), TableOptions(new[] { "type_filter", "value_filter" }, new[] { "combo_box_types", "" })]
+        [InputType(InputTypes.SELECTOR_TABLE), TableOptions(new[] { "type_filter", "value_filter" }, new[] { "combo_box_types", "" })]
         public string? TypeFilter { get; set; }
 
         [JsonIgnore]
@@ -66,7 +66,7 @@ namespace ExchangeEmailEvents.Read
         [JsonIgnore]
         public string? __TypeFilter { get; set; }
 
-        [InputType(Parameters.InputTypes.SELECTOR_TABLE), TableOptions(new[] { "type_filter", "value_filter" }, new[] { "combo_box_types", "TYPE_VALUE" })]
+        [InputType(InputTypes.SELECTOR_TABLE), TableOptions(new[] { "type_filter", "value_filter" }, new[] { "combo_box_types", "TYPE_VALUE" })]
         public string? ValueFilter { get; set; }
 
         [JsonIgnore]

@@ -13,7 +13,7 @@ namespace ExchangeEmailEvents.Read.Methods
             try
             {
                 ExchangeService service = new ExchangeService(ExchangeVersion.Exchange2013_SP1);
-                service.Credentials = new WebCredentials(_parameters.User, StringExtensions.Decrypt(_parameters._Password, "<DECRYPTION_KEY>"),_parameters.Domain);
+                service.Credentials = new WebCredentials(_parameters.User, StringExtensions.Decrypt(_parameters._Password),_parameters.Domain);
                 service.Url = new Uri("https://outlook.office365.com/ews/exchange.asmx");
                 if (service != null)
                 {
