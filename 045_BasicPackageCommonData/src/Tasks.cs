@@ -1,0 +1,2 @@
+// named only in a using (011 DLLIdeParameters.cs): the namespace must exist
+namespace BasicPackageCommonData.Tasks { public sealed class NamespacePlaceholder { } }
