@@ -231,7 +231,7 @@ namespace InvokeCodeEventsIde
                     dllReference.IsInternal = true;
                     dllReference.Version = 1;
                     dllReference.Name = dllName;
-                    dllReference.MainDll = new DllFile(dllName + ".dll", 1, Path.Combine(tempPath, @"bin\debug\net8.0\" + dllName + ".dll"));
+                    dllReference.MainDll = new DllFile(dllName + ".dll", 1, Path.Combine(tempPath, "bin", "Debug", "net8.0", dllName + ".dll"));
                     dllReference.AddReference(DataIde.DataManagementInstance.SelectedWorkflow.Id, DataIde.DataManagementInstance.SelectedActivity.InternalParameters.Id.Value);
 
                     DataIde.DllReferenceDataManagement.CreateDllReference(dllReference);
@@ -241,7 +241,7 @@ namespace InvokeCodeEventsIde
                 else
                 {
                     //Actualizar dll
-                    dllReference.MainDll.UpdatePath = Path.Combine(tempPath, @"bin\debug\net8.0\" + dllName + ".dll");
+                    dllReference.MainDll.UpdatePath = Path.Combine(tempPath, "bin", "Debug", "net8.0", dllName + ".dll");
                     dllReference.Version += 1;
                     dllReference.MainDll.Version += 1;
 

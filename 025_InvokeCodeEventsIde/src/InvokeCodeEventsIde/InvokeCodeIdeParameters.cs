@@ -26,7 +26,7 @@ public class InvokeCodeIdeParameters
 
         new ParameterTemplate("CompilationOk", InputTypes.Boolean, false),
 
-        new ParameterTemplateVariable("ReturnArgument", InputTypes.Text, placeHolder: "Indique el nombre de la variable", hint: "Datetime_diff", kindOfVariable: "Datetime", kindsOfVariables: new List<string> { "String", "Integer", "Datetime", "Numeric", "Decimal", "Boolean", "Password", "Mail", "BrowserData", "Excel_Workbook", "Excel_Worksheet" }, currentEvent: parentEvent)
+        new ParameterTemplateVariable("ReturnArgument", InputTypes.Text, null, "Indique el nombre de la variable", "Datetime_diff", "Datetime", new List<string> { "String", "Integer", "Datetime", "Numeric", "Decimal", "Boolean", "Password", "Mail", "BrowserData", "Excel_Workbook", "Excel_Worksheet" }, parentEvent)
 
     };
 
