@@ -9,7 +9,7 @@ using Microsoft.AspNetCore.Components.Sections;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using RegexEvents.RegexFind;
-using KeyEventArgs = Microsoft.AspNetCore.Components.Web.KeyEventArgs;
+using KeyEventArgs = Microsoft.AspNetCore.Components.Web.KeyboardEventArgs;
 using System.Text.RegularExpressions;
 
 namespace RegexEventsIde.RegexFindIde

@@ -44,7 +44,7 @@ public class RegexMatchAssistant : ComponentBase
 		new ButtonParams(
             text: Localization.Translate("Cancel"),
             func: OnClose,
-            closeModal: true)
+            isCancel: true)
         });
 		base.OnInitialized();
 	}

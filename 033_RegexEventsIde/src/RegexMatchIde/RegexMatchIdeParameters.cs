@@ -15,12 +15,12 @@ public class RegexMatchIdeParameters
         List<ParameterTemplate> ps =
         [
             new ParameterTemplate("RegularExpression", InputTypes.TextBox, null,
-                tooltipMessage: "Regular expression to match in the text",
-                parameterValidationParameters: new ParameterValidationParameters(true)),
+                "Regular expression to match in the text",
+                validationParameters: new ParameterValidationParameters(true)),
             new ParameterTemplateEmbeddedVariable("Text", InputTypes.EmbeddedVariable, null, "Text",
                 parentEvent, new ParameterValidationParameters(true)),
             new ParameterTemplate("Patterns", InputTypes.ListDictionary, null,
-                parameterValidationParameters: new ParameterValidationParameters(true)),
+                validationParameters: new ParameterValidationParameters(true)),
             new ParameterTemplate("StartOfString", InputTypes.CheckBox, false),
             new ParameterTemplate("EndOfString", InputTypes.CheckBox, false),
             new ParameterTemplate("IgnoreCase", InputTypes.CheckBox, false)
@@ -38,7 +38,7 @@ public class RegexMatchIdeParameters
         ParameterGroup g = new("In", true);
 
         g.ParameterLeaves.Add(new ParameterGroupLeaf("RegularExpression", "Regular expression",
-            "Regular expression to match in the text", true, isParameterLight: false));
+            "Regular expression to match in the text", true, false));
         g.ParameterLeaves.Add(new ParameterGroupLeaf("Text", "Text", "Text", true, true));
         g.ParameterLeaves.Add(new ParameterGroupLeaf("Patterns", "", "", false, false));
         g.ParameterLeaves.Add(new ParameterGroupLeaf("StartOfString", "", "", false, false));
