@@ -62,7 +62,7 @@ namespace SelectorsWebEventsIde.NavigateIde
                 new ButtonParams(
                     Translator.Localization.Translate("Accept"),
                     Button_Save,
-                    isDefault: true),
+                    isVisible: true),
                 new ButtonParams(
                     Translator.Localization.Translate("Cancel"),
                     Button_Cancel,

@@ -30,7 +30,7 @@ public class NavigateIdeParameters
             "ScrollToBottom",
             "ScrollToTop",
             "CloseAlert",
-            "ScreenShot",
+            "Screenshot",
             "Maximize"
         };
 
@@ -79,11 +79,11 @@ public class NavigateIdeParameters
                 new ParameterValidationParameters { MinimumInputLength = 0 }),
             new(nameof(NavigateParameters.AcceptAlert), InputTypes.Toggle, false,
                 "Indica si debemos aceptar la alerta pop up o no"),
-            new(nameof(NavigateParameters.Clipboard), InputTypes.Toggle, false,
+            new("Clipboard", InputTypes.Toggle, false,
                 "Indica si debemos guardar el output de la función en el portapapeles"),
             new(nameof(NavigateParameters.CloseBrowser), InputTypes.Toggle, false,
                 "Indica si debemos cerrar el navegador al finalizar la ejecución o no"),
-            new ParameterTemplateEmbeddedVariable(nameof(NavigateParameters.Output), InputTypes.InputText, null,
+            new ParameterTemplateEmbeddedVariable("Output", InputTypes.InputText, null,
                 "Indique el nombre de la variable de salida", parentEvent)
         };
 

@@ -57,7 +57,7 @@ public partial class OpenBrowserAssistant
         Parent.SetButtons(new List<ButtonParams>
         {
             new ButtonParams(Localization.Translate("Accept"), buttonAccept),
-            new ButtonParams(Localization.Translate("Cancel"), buttonCancel, isSecondaryColor:true)
+            new ButtonParams(Localization.Translate("Cancel"), buttonCancel, isCancel:true)
         });
 
     }

@@ -17,7 +17,7 @@ namespace SelectorsWebEventsIde.OpenBrowserIde
                 new ParameterTemplateVariable("BrowserName", InputTypes.DropDown, null, "Browser variable name", "BrowserData", parentEvent, null, false, new ParameterValidationParameters(true)),
                 new ParameterTemplate("BrowserType", InputTypes.DropDown, "Chrome", dropDownItem: new DropDownItem(browserTypes, false, false)),
                 new ParameterTemplate("AcceptInsecureCertificates", InputTypes.CheckBox, false),
-                new ParameterTemplateEmbeddedVariable("Url", InputTypes.String, null, "Url", new ParameterValidationParameters { AllowableVariableTypes = ["_url"] }),
+                new ParameterTemplateEmbeddedVariable("Url", InputTypes.String, null, "Url", null, new ParameterValidationParameters { AllowableVariableTypes = ["_url"] }),
             ];
             output.AddRange(parameters);
             return output;

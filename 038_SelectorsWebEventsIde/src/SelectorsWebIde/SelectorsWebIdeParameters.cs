@@ -16,7 +16,7 @@ public class SelectorsWebIdeParameters
             { "NavigateTo", "Click", "CloseAlert", "CloseTab", "CloseWindow", "DoubleClick", 
             "GetAttribute", "GetSelectedOption", "GetSelectedValues", "IsSelected", "IsDisplayed",
             "IsEnabled", "MoveToElement", "Refresh", "Screenshot", "ScrollToBottom", "ScrollToTop",
-            "Select", "Submit","ExpandedType" };
+            "Select", "Submit","Type" };
          var selectorTypeItems = new List<string>
             { "", "Index", "Text", "Value" };
      
@@ -24,108 +24,108 @@ public class SelectorsWebIdeParameters
         List<ParameterTemplate> datosAUsar = new()
         {
             new ParameterTemplateVariable(name: "BrowserVariableName",
-                valueType: InputTypes.DropDown, placeHolder: "Indique el nombre de la variable del navegador..",
-                valueTypeFilter: "BrowserData", parentEvent: parentEvent,
-                parameterValidationParameters: new ParameterValidationParameters(isRequired: true)),
+                inputType: InputTypes.DropDown, placeholder: "Indique el nombre de la variable del navegador..",
+                variableType: "BrowserData", parentEvent: parentEvent,
+                validationParameters: new ParameterValidationParameters(isRequired: true)),
             new ParameterTemplate(name: "Action",
-                valueType: InputTypes.DropDown, defaultValue: "Click",
-                dropDownItems: new DropDownItem(actionItems,
+                inputType: InputTypes.DropDown, defaultValue: "Click",
+                dropDownItem: new DropDownItem(actionItems,
                     isWritable: false)),
             new ParameterTemplateEmbeddedVariable(name: "Url",
-                valueType: InputTypes.String, placeHolder: "URL a navegar", parentEvent: parentEvent,
-                parameterValidationParameters: new ParameterValidationParameters(
+                inputType: InputTypes.String, placeholder: "URL a navegar", parentEvent: parentEvent,
+                validationParameters: new ParameterValidationParameters(
                     isRequired: false,
-                    dependsOnParameter:
+                    validationRules:
                     new Dictionary<string, List<dynamic>>
                     {
                         { "Action", [ "NavigateTo" ] }
-                    }, allowedExtensions: ["_url"])),
+                    }, suffixes: ["_url"])),
            
             new ParameterTemplateEmbeddedVariable("AttributeToRetrieve",
-                valueType: InputTypes.String, placeHolder: "Atributo a extraer del elemento",
+                inputType: InputTypes.String, placeholder: "Atributo a extraer del elemento",
                 parentEvent: parentEvent,
-                parameterValidationParameters: new ParameterValidationParameters(isRequired: false,
-                    dependsOnParameter: new Dictionary<string, List<dynamic>>
+                validationParameters: new ParameterValidationParameters(isRequired: false,
+                    validationRules: new Dictionary<string, List<dynamic>>
                     {
                         { "Action", [ "GetAttribute" ] }
                     })),
             new ParameterTemplate(name: "SelectorType",
-                valueType: InputTypes.DropDown, defaultValue: null,
-                dropDownItems: new DropDownItem(selectorTypeItems,
+                inputType: InputTypes.DropDown, defaultValue: null,
+                dropDownItem: new DropDownItem(selectorTypeItems,
                     isWritable: false)),
             new ParameterTemplateEmbeddedVariable("ItemToSelect",
-                valueType: InputTypes.String, placeHolder: "Item del desplegable a seleccionar",
+                inputType: InputTypes.String, placeholder: "Item del desplegable a seleccionar",
                 parentEvent: parentEvent,
-                parameterValidationParameters: new ParameterValidationParameters(isRequired: false,
-                    dependsOnParameter: new Dictionary<string, List<dynamic>>
+                validationParameters: new ParameterValidationParameters(isRequired: false,
+                    validationRules: new Dictionary<string, List<dynamic>>
                     {
                         { "Action", [ "Select" ] }
                     })),
              new ParameterTemplateEmbeddedVariable("Path",
-                valueType: InputTypes.String, placeHolder: "Indica la ruta donde guardar la captura de pantalla del método Screenshot", parentEvent: parentEvent,
-                parameterValidationParameters: new ParameterValidationParameters(isRequired: false,
-                    dependsOnParameter:
+                inputType: InputTypes.String, placeholder: "Indica la ruta donde guardar la captura de pantalla del método Screenshot", parentEvent: parentEvent,
+                validationParameters: new ParameterValidationParameters(isRequired: false,
+                    validationRules:
                     new Dictionary<string, List<dynamic>>
                     {
                         { "Action", [ "Screenshot" ] }
-                    }, allowedExtensions: ["_folderPath"])),
+                    }, suffixes: ["_folderPath"])),
             new ParameterTemplateEmbeddedVariable("FileName",
-                valueType: InputTypes.String, placeHolder: "Indica nombre del archivo de la captura de pantalla del método Screensho", parentEvent: parentEvent,
-                parameterValidationParameters: new ParameterValidationParameters(isRequired: false,
-               dependsOnParameter:
+                inputType: InputTypes.String, placeholder: "Indica nombre del archivo de la captura de pantalla del método Screensho", parentEvent: parentEvent,
+                validationParameters: new ParameterValidationParameters(isRequired: false,
+               validationRules:
                    new Dictionary<string, List<dynamic>>
                    {
                         { "Action", [ "Screenshot" ] }
-                   }, allowedExtensions: ["_file"])),
+                   }, suffixes: ["_file"])),
                new ParameterTemplateEmbeddedVariable("Text",
-                valueType: InputTypes.String, placeHolder: "Texto a introducir en el elemento", parentEvent: parentEvent,
-                parameterValidationParameters: new ParameterValidationParameters(isRequired: false,
-                    dependsOnParameter: new Dictionary<string, List<dynamic>>
+                inputType: InputTypes.String, placeholder: "Texto a introducir en el elemento", parentEvent: parentEvent,
+                validationParameters: new ParameterValidationParameters(isRequired: false,
+                    validationRules: new Dictionary<string, List<dynamic>>
                     {
-                        { "Action", [ "ExpandedType" ] }
+                        { "Action", [ "Type" ] }
                     })),
             new ParameterTemplateEmbeddedVariable("ElementName",
-                valueType: InputTypes.String,
-                placeHolder: "Atributo 'name' HTML del elemento a tratar", parentEvent: parentEvent,
-                parameterValidationParameters: new ParameterValidationParameters(isRequired: false,
-                    dependsOnParameter: new Dictionary<string, List<dynamic>>
+                inputType: InputTypes.String,
+                placeholder: "Atributo 'name' HTML del elemento a tratar", parentEvent: parentEvent,
+                validationParameters: new ParameterValidationParameters(isRequired: false,
+                    validationRules: new Dictionary<string, List<dynamic>>
                     {
                         { "Action", [ "GetSelectedValues" ] }
                     })),
                      new ParameterTemplateEmbeddedVariable("ImageBase64",
-                valueType: InputTypes.String,
-                placeHolder: "", parentEvent: parentEvent,
-                parameterValidationParameters: new ParameterValidationParameters(isRequired: false,
-                    dependsOnParameter: new Dictionary<string, List<dynamic>>
+                inputType: InputTypes.String,
+                placeholder: "", parentEvent: parentEvent,
+                validationParameters: new ParameterValidationParameters(isRequired: false,
+                    validationRules: new Dictionary<string, List<dynamic>>
                     {
                         { "Action", [ "GetSelectedValues" ] }
                     })),
             new ParameterTemplate(name: "TabUrl",
-                valueType: InputTypes.String, placeHolder: "Url de la pestaña en la que buscar el elemento web",
-                parameterValidationParameters: new ParameterValidationParameters(
-                    allowedExtensions: ["_url"])),
+                inputType: InputTypes.String, placeholder: "Url de la pestaña en la que buscar el elemento web",
+                validationParameters: new ParameterValidationParameters(
+                    suffixes: ["_url"])),
             new ParameterTemplate(name: "Targets",
-                valueType: InputTypes.Targets),
+                inputType: InputTypes.Targets),
             new ParameterTemplate(name: "OpeningTag",
-                valueType: InputTypes.String),
+                inputType: InputTypes.String),
            new ParameterTemplate(name: "IsClickable",
-                valueType: InputTypes.CheckBox),
+                inputType: InputTypes.CheckBox),
             new ParameterTemplate(name: "IsEditable",
-                valueType: InputTypes.CheckBox),
+                inputType: InputTypes.CheckBox),
             new ParameterTemplate(name: "IsSelectable",
-                valueType: InputTypes.CheckBox),
+                inputType: InputTypes.CheckBox),
             new ParameterTemplateEmbeddedVariable("TimeOut",
-                valueType: InputTypes.String,
-                placeHolder: "Indica el tiempo que tenemos para que se ejecute el evento", parentEvent: parentEvent),
+                inputType: InputTypes.String,
+                placeholder: "Indica el tiempo que tenemos para que se ejecute el evento", parentEvent: parentEvent),
             new ParameterTemplate("Clipboard", InputTypes.CheckBox, false,
                 "Indica si debemos guardar el output de la función en el portapapeles"),
            new ParameterTemplate("CloseBrowser", InputTypes.CheckBox, false,
                "Indica si debemos cerrar el navegador al finalizar la ejecución o no"),
 
             new ParameterTemplateVariable(name: "Output",
-                valueType: InputTypes.String, placeHolder: "Indique el nombre de la variable de salida",
-                valueTypeFilter: "String", parentEvent: parentEvent,
-                parameterValidationParameters: new ParameterValidationParameters(isRequired: false, dependsOnParameter: new Dictionary<string, List<dynamic>>
+                inputType: InputTypes.String, placeholder: "Indique el nombre de la variable de salida",
+                variableType: "String", parentEvent: parentEvent,
+                validationParameters: new ParameterValidationParameters(isRequired: false, validationRules: new Dictionary<string, List<dynamic>>
                 {
                     { "Action", [ "GetSelectedValues","GetAttribute","GetSelectedValues" ] }
                 }))
