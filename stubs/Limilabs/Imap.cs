@@ -37,7 +37,7 @@ namespace Limilabs.Client.IMAP
         }
 
         public List<FolderInfo> GetFolders() =>
-            _client.GetFolders(_client.PersonalNamespaces[0], StatusItems.None, true).Select(f => new FolderInfo(f)).ToList();
+            _client.GetFolders(_client.PersonalNamespaces[0]).Select(f => new FolderInfo(f)).ToList();
 
         public void DeleteMessageByUID(long uid)
         {

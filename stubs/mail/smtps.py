@@ -18,6 +18,12 @@ def authenticator(server, session, envelope, mechanism, auth_data):
     return AuthResult(success=accounts().get(user) == "{PLAIN}" + pwd, handled=False)
 
 class Deliver:
+    async def handle_RCPT(self, server, session, envelope, address, rcpt_options):
+        if "@" not in address:
+            return "501 5.1.3 Bad recipient address syntax"
+        envelope.rcpt_tos.append(address)
+        return "250 OK"
+
     async def handle_DATA(self, server, session, envelope):
         known = accounts()
         for rcpt in envelope.rcpt_tos:

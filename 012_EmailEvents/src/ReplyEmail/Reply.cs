@@ -51,7 +51,7 @@ namespace EmailEvents.ReplyEmail
                     quoted.WriteLine(_parameters._Body);
                     quoted.WriteLine(string.Empty);
                     quoted.WriteLine("<br><div>El " + email.Date.ToString("ddd dd MMM yyyy HH:mm") + ", " + sender.Name + "(" + sender.Address + ") escribió: </div>");
-                    using (var reader = new StringReader(email.HtmlBody))
+                    using (var reader = new StringReader(email.HtmlBody ?? email.TextBody))
                     {
                         string line;
 

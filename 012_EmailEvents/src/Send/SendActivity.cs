@@ -86,6 +86,7 @@ namespace EmailEvents.Send
                         "REPLY" => Methods.Reply.ReplyMethod(_parameters, mails, clientSmt),
                         _ => throw new EmailException($"{Localization.Translate("Mail_ExceptionUnknownAction")} {_parameters.Action}")
                     };
+                    if (!sucess) throw new EmailException(Localization.Translate("Mail_ExceptionSending"));
                     clientSmt.Disconnect(true);
                 }
 

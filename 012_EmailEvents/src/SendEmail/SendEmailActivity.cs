@@ -35,7 +35,7 @@ namespace EmailEvents.SendEmail
                 if (!string.IsNullOrEmpty(_parameters.AccountVariableName))
                 {
                     MailAccount _mailset = (MailAccount)variables.GetVariableValue(_parameters.AccountVariableName);
-                    _parameters._Password = (string)GetParameterValue(_mailset.Password.Decrypt(), typeof(string), false, variables);
+                    _parameters._Password = (string)GetParameterValue(_mailset.Password, typeof(string), false, variables);
                     _parameters._SmtpPort = (int)GetParameterValue(_mailset.SmtpPort.ToString(), typeof(int), false, variables);
                     _parameters._SmtpHost = (string)GetParameterValue(_mailset.SmtpHost, typeof(string), false, variables);
                     _parameters._Username = (string)GetParameterValue(_mailset.Username, typeof(string), false, variables);
@@ -64,7 +64,7 @@ namespace EmailEvents.SendEmail
                     exception: new EmailException(Localization.Translate("Mail_ExceptionConnectingSMTPClient"), ex));
                 }
 
-                Send.SendMethod(_parameters, client, projectPath);
+                if (!Send.SendMethod(_parameters, client, projectPath)) throw new EmailException(Localization.Translate("Mail_ExceptionSending"));
                 client.Disconnect(true);
                 return BuildActivityResult(success: true, exceptionIsWarning: false, singleOutput: this.SingleOutput, nextActivityOutput: _parameters.IdNextActivityTrue, exception: null);
             }

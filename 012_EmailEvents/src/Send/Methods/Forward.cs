@@ -62,9 +62,9 @@ namespace EmailEvents.Send.Methods
                         ////////////CC
                         if (emailToForward.Cc != null)
                         {
-                            foreach (var domian in emailToForward.Cc)
+                            foreach (var domian in emailToForward.Cc.Mailboxes)
                             {
-                                var cc = new MailboxAddress("", domian.Name);
+                                var cc = new MailboxAddress("", domian.Address);
                                 message.Cc.Add(cc);
                             }
                         }
