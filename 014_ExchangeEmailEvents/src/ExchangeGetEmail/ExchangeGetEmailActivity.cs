@@ -59,7 +59,7 @@ namespace ExchangeEmailEvents.ExchangeGetEmail
                 CreateListMailVariable(ref variables, _parameters.VariableName, EmailMessages);
                 CreateEmailConnectionVariable(ref variables, "_User_ExchangeGetEmailEvent", _parameters._User, "String");
                 CreateEmailConnectionVariable(ref variables, "_Domain_ExchangeGetEmailEvent", _parameters._Domain, "String");
-                CreateEmailConnectionVariable(ref variables, "_Pass_ExchangeGetEmailEvent", _parameters._Password.Encrypt(), "String");
+                CreateEmailConnectionVariable(ref variables, "_Pass_ExchangeGetEmailEvent", _parameters._Password, "String");
                 bool stepResult = true;
                 bool evalResult = false;
                 Guid? nextId = _parameters.IdNextActivityTrue;
@@ -85,7 +85,7 @@ namespace ExchangeEmailEvents.ExchangeGetEmail
             string Password;
             if (!string.IsNullOrEmpty(_parameters.SecurePassword))
             {
-                Password = _parameters.SecurePassword.Decrypt();
+                Password = _parameters._Password.Decrypt();
             }
             else
             {
