@@ -76,7 +76,7 @@ namespace CmdEvents
             }
             catch (Exception ex)
             {
-                var exceptionMessage = Localization.Translate("CMD_ExceptionExecutingCommand", nameof(BasicPackageTranslator));
+                var exceptionMessage = Localization.Translate("CMD_ExceptionExecutingCommand", "BasicPackageTranslator");
                 return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, _parameters.IdNextActivityFalse, new CmdException(exceptionMessage, ex));
             }
         }
@@ -133,7 +133,7 @@ namespace CmdEvents
                 }
                 catch (Exception ex)
                 {
-                    throw new CmdException($"{Localization.Translate("CMD_ExceptionExecutingPSFile", nameof(BasicPackageTranslator))} {ex}");
+                    throw new CmdException($"{Localization.Translate("CMD_ExceptionExecutingPSFile", "BasicPackageTranslator")} {ex}");
                 }
             }
         }
@@ -153,7 +153,7 @@ namespace CmdEvents
 
                 if (string.IsNullOrEmpty(cmdCommand))
                 {
-                    throw new CmdException(Localization.Translate("CMD_ExceptionProcessingCommand", nameof(BasicPackageTranslator)));
+                    throw new CmdException(Localization.Translate("CMD_ExceptionProcessingCommand", "BasicPackageTranslator"));
                 }
 
                 // Configurar el proceso
@@ -182,7 +182,7 @@ namespace CmdEvents
                 }
                 catch (Exception ex)
                 {
-                    throw new CmdException($"{Localization.Translate("CMD_ExceptionExecutingCMD", nameof(BasicPackageTranslator))} {ex}");
+                    throw new CmdException($"{Localization.Translate("CMD_ExceptionExecutingCMD", "BasicPackageTranslator")} {ex}");
                 }
 
                 SaveResult(ref variables, response);

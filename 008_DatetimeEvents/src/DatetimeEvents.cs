@@ -269,7 +269,7 @@ namespace DatetimeEvents.Methods
 			}
 			catch (Exception exception)
 			{
-				throw new DatetimeException(Localization.Translate("Datetime_ExceptionDifference", "BasicPackageTranslator"), exception);
+				throw new DatetimeException(Localization.Translate("Datetime_ExceptionDiff", "BasicPackageTranslator"), exception);
 			}
 		}
 
