@@ -149,7 +149,7 @@ namespace CmdEvents
                 if (!string.IsNullOrEmpty(_parameters.Command))
                     cmdCommand = _parameters.Command;
                 else if (!string.IsNullOrEmpty(path))
-                    cmdCommand = _parameters.Path;
+                    cmdCommand = path;
 
                 if (string.IsNullOrEmpty(cmdCommand))
                 {

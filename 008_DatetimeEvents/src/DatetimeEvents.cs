@@ -407,7 +407,7 @@ namespace DatetimeEvents.Methods
 					break;
 			}
 
-			date = new DateTime(cal.GetYear(date), cal.GetMonth(date), cal.GetDayOfMonth(date), cal.GetHour(date), cal.GetMinute(date), cal.GetSecond(date), cal.GetEra(date));
+			date = new DateTime(cal.GetYear(date), cal.GetMonth(date), cal.GetDayOfMonth(date), cal.GetHour(date), cal.GetMinute(date), cal.GetSecond(date), date.Millisecond);
 			return date.ToString(format, culture);
 		}
 

@@ -51,13 +51,13 @@ internal class DecryptActivity : BaseActivity
         {
             var textToDecrypt = (string)variables.GetVariable(_parameters.InputText).Value;
 
-            if (string.IsNullOrEmpty(_parameters.EncryptInputPassword))
+            if (string.IsNullOrEmpty(_parameters._EncryptInputPassword))
             {
                 decryptedString = textToDecrypt.Decrypt("ThisIsASecurePassword");
             }
             else
             {
-                decryptedString = textToDecrypt.Decrypt(_parameters.EncryptInputPassword);
+                decryptedString = textToDecrypt.Decrypt(_parameters._EncryptInputPassword);
             }
 
             CreateVariable(ref variables, _parameters.DecryptedOutputText, decryptedString);

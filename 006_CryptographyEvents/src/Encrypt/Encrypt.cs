@@ -50,13 +50,13 @@ internal class EncryptActivity : BaseActivity
         {
             var textToEncrypt = _parameters._InputText;
 
-            if (string.IsNullOrEmpty(_parameters.EncryptInputPassword))
+            if (string.IsNullOrEmpty(_parameters._EncryptInputPassword))
             {
                 encryptedString = textToEncrypt.Encrypt("ThisIsASecurePassword");
             }
             else
             {
-                encryptedString = textToEncrypt.Encrypt(_parameters.EncryptInputPassword);
+                encryptedString = textToEncrypt.Encrypt(_parameters._EncryptInputPassword);
             }
 
             CreateVariable(ref variables, _parameters.EncryptedOutputText, encryptedString);

@@ -107,13 +107,13 @@ namespace DatetimeEvents.DatetimeSubstract
         public int _Years { get; set; }
 
 		[ParameterWithVariables]
-        public string Months { get; set; } = "1";
+        public string Months { get; set; } = "0";
 
 		[JsonIgnore]
 		public int _Months { get; set; }
 
 		[ParameterWithVariables]
-        public string Days { get; set; } = "1";
+        public string Days { get; set; } = "0";
 
 		[JsonIgnore]
 		public int _Days { get; set; }

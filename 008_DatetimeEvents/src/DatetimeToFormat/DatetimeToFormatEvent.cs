@@ -112,7 +112,7 @@ namespace DatetimeEvents.DatetimeToFormat
 			}
 
 			if (string.IsNullOrEmpty(format)) format = "yyyy-MM-dd HH:mm:ss";
-			date = new DateTime(cal.GetYear(date), cal.GetMonth(date), cal.GetDayOfMonth(date), cal.GetHour(date), cal.GetMinute(date), cal.GetSecond(date), cal.GetEra(date));
+			date = new DateTime(cal.GetYear(date), cal.GetMonth(date), cal.GetDayOfMonth(date), cal.GetHour(date), cal.GetMinute(date), cal.GetSecond(date), date.Millisecond);
 			return date.ToString(format, culture);
 		}
 		internal static long Julian(DateTime date)
