@@ -145,7 +145,7 @@ namespace ImagesEvents
                     ClickReleaseImage();
                 }
 
-                return BuildActivityResult(true, false, SingleOutput, 0, nextActivityTrueId: _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)
             {

@@ -25,6 +25,7 @@ using DataModels.Parameters;
 using Exceptions.generic;
 
 using ILogger = Logger.ILogger;
+using ImageFormat = System.Drawing.Imaging.ImageFormat;
 
 namespace OcrEvents
 {
@@ -87,7 +88,7 @@ namespace OcrEvents
                     OCRResult = OCRWithCoordinates(_parameters);
                 }
                 // Guardar en el portapapeles el resultado si el usuario se lo pidió
-                if (_parameters.SaveToClipboard) ClipboardEngine.ClipboardSetData(DataFormats.Text, OCRResult);
+                if (_parameters.SaveToClipboard) ClipboardEngine.ClipboardSetText(OCRResult);
 
                 // Guardar resultado retornado 
                 if (variables.ContainsVariable(_parameters.VariableName))
@@ -119,7 +120,7 @@ namespace OcrEvents
             {
                 if (extension.ToLower() != ".pdf")
                 {
-                    TesseractEngine engine = new(@".\tessdata", language);
+                    TesseractEngine engine = new(@"./tessdata", language);
                     Pix imagePix = Pix.LoadFromFile(_parameters.ScreenData._FilePath);
                     Page page = engine.Process(imagePix);
 
@@ -150,7 +151,7 @@ namespace OcrEvents
         }
         public byte[] PerformOCRTesseract(byte[] image)
         {
-            var datadir = @".\tessdata";
+            var datadir = @"./tessdata";
             var rnd = Path.Combine(datadir, Path.GetRandomFileName());
 
             try
@@ -227,7 +228,7 @@ namespace OcrEvents
                 language = "eng";
             }
 
-            TesseractEngine engine = new(@".\tessdata", language);
+            TesseractEngine engine = new(@"./tessdata", language);
             byte[] imageBytes;
 
             using (MemoryStream ms = new())

@@ -51,7 +51,7 @@ namespace ScreenshotEvents.Screenshot {
 
 				return this.BuildActivityResult(true, false, this.SingleOutput, 0, _parameters.IdNextActivityTrue, null, null);
 			} catch(Exception ex) {
-				return this.BuildActivityResult(false, true, this.SingleOutput, 0, _parameters.IdNextActivityTrue, null, ex: new ExecuteAppException(Localization.Translate("Screenshot_ExceptionGeneric","BasicPackageTranslator"), ex));
+				return this.BuildActivityResult(false, true, this.SingleOutput, 0, _parameters.IdNextActivityTrue, null, new ExecuteAppException(Localization.Translate("Screenshot_ExceptionGeneric","BasicPackageTranslator"), ex));
 			}
 		}
 
