@@ -158,6 +158,7 @@ namespace ImagesEvents
             try
             {
                 var imagePosition = new Point(-1, -1);
+                activityImages = activityImages.Where(image => _parameters.ImageIds.Contains(image.Id));
 
                 for (int i = 0; i < activityImages.Count(); i++)
                 {
