@@ -1,0 +1,71 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using Engine.Clipboard;
+using Robot;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
+using Xunit;
+
+public class OcrEventsTests
+{
+    static FlowResult Run(string screenData, string language = "English") => FlowRunner.Run($$$"""
+        { "Activities": [ {"Id":"00000000-0000-0000-0000-000000000001","EventName":"Ocr","Parameters":
+            {"ScreenData":{{{screenData}}},"VariableName":"text","SaveToClipboard":true,"Language":"{{{language}}}"}} ] }
+        """);
+
+    static string FromFile(string path) => $$"""{"ReadFromPath":true,"FilePath":"{{path}}"}""";
+
+    static string TempFile(string extension) => Path.Combine(Path.GetTempPath(), $"ocr-{Guid.NewGuid():N}{extension}");
+
+    [Theory]
+    [InlineData("English")]
+    [InlineData("Español")]
+    public void TextOfAPngGoesToTheVariableAndTheClipboard(string language)
+    {
+        string path = TempFile(".png");
+        using (var bitmap = new Bitmap(420, 90))
+        {
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.Clear(Color.White);
+                graphics.DrawString("Hello OCR 42", new Font(FontFamily.GenericSansSerif, 32), Brushes.Black, 10, 15);
+            }
+            bitmap.Save(path, ImageFormat.Png);
+        }
+        var result = Run(FromFile(path), language);
+        Assert.False(result.Failed, result.Output);
+        Assert.Equal("Hello OCR 42", ((string)result.Var("text").Value).Trim());
+        Assert.Equal(result.Var("text").Value, ClipboardEngine.ClipboardGetText());
+    }
+
+    [Fact]
+    public void TextOfAPdfIsReadThroughDocumentCore()
+    {
+        string path = TempFile(".pdf");
+        var builder = new PdfDocumentBuilder();
+        builder.AddPage(595, 842).AddText("Invoice number 42", 12, new PdfPoint(50, 700), builder.AddStandard14Font(Standard14Font.Helvetica));
+        File.WriteAllBytes(path, builder.Build());
+        var result = Run(FromFile(path));
+        Assert.False(result.Failed, result.Output);
+        Assert.Equal("Invoice number 42", ((string)result.Var("text").Value).Trim());
+    }
+
+    [Fact]
+    public void UnreadableImageFileFails()
+    {
+        string path = TempFile(".png");
+        File.WriteAllText(path, "not an image");
+        var result = Run(FromFile(path));
+        Assert.True(result.Failed);
+        Assert.IsType<Exceptions.generic.OcrException>(result.Steps[^1].Result.Exception);
+    }
+
+    [Fact]
+    public void ScreenRectangleNeedsWindowsForms()
+    {
+        var result = Run("""{"ReadFromPath":false,"PositionX":0,"PositionY":0,"Width":100,"Height":50}""");
+        Assert.True(result.Failed);
+        Assert.IsType<FileNotFoundException>(result.Steps[^1].Result.Exception.InnerException);
+    }
+}
