@@ -272,10 +272,10 @@ public class GetEmailAssistant : ComponentBase
 
     private async void AddVariable()
     {
-        bool variableCreated = await DataIde.AddVariableFromParameter((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["FullVariableValue"]);
+        bool variableCreated = await DataIde.AddVariableFromParameter((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["VariableName"]);
         if (!variableCreated) return;
 
-        variableName = (string)(((ParameterTemplate)((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["FullVariableValue"])).ParameterData);
+        variableName = (string)(((ParameterTemplate)((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["VariableName"])).ParameterData);
 
         StateHasChanged();
     }
@@ -344,7 +344,7 @@ public class GetEmailAssistant : ComponentBase
 
     private List<Variable> GetWorkflowVariables()
     {
-        return DataIde.DataManagementInstance.SelectedWorkflow.GetVariablesFromWorkflow(DataIde.DataManagementInstance.Variables);
+        return DataIde.DataManagementInstance.SelectedWorkflow.GetVariablesFromWorkflow(DataIde.DataManagementInstance.Variables).ToList();
     }
 
     private List<string> GetWorkflowVariableNames()

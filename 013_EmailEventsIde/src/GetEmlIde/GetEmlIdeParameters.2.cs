@@ -18,10 +18,10 @@ namespace EmailEventsIde.GetEmlIde
                 new ParameterTemplateVariable(
                     name: "MailVariable",
                     inputType: InputTypes.Mail,
-                    value: null,
-                    label: "Indique nombre de la variable de Email",
-                    group: "Mail",
-                    parent: parentEvent,
+                    defaultValue: null,
+                    placeholder: "Indique nombre de la variable de Email",
+                    variableType: "Mail",
+                    parentEvent: parentEvent,
                     null,
                     false,
                     new ParameterValidationParameters(true)),
@@ -29,9 +29,9 @@ namespace EmailEventsIde.GetEmlIde
                 new ParameterTemplateEmbeddedVariable(
                     name: "DownloadPathEml",
                     inputType: InputTypes.Directory,
-                    value: null,
-                    label: "",
-                    parent: parentEvent,
+                    defaultValue: null,
+                    placeholder: "",
+                    parentEvent: parentEvent,
                     new ParameterValidationParameters(false, false, null, new List<string> { "_folderPath" }))
 
             };

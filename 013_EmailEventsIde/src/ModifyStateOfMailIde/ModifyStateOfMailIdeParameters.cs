@@ -16,13 +16,13 @@ namespace EmailEventsIde.ModifyStateOfMailIde
             {
                 new ParameterTemplateVariable(
                     name: "MailVariable",
-                    type: InputTypes.DropDown,
-                    parameterDescription: "Indique nombre de la variable de Email",
+                    inputType: InputTypes.DropDown,
+                    placeholder: "Indique nombre de la variable de Email",
                     variableType: "Mail",
                     parentEvent: parentEvent,
-                    validationParameters: new (mandatory: true)
+                    validationParameters: new (true)
                 ),
-                new ParameterTemplate(name: "Action", InputTypes.DropDown, isMandatory:false,dropDownOptions: new(options: actions, includeEmptyValue: false, useSearchBox: false)),
+                new ParameterTemplate(name: "Action", InputTypes.DropDown, canBeVariable:false,dropDownItem: new(actions, false, false)),
         };
 
             parameters.AddRange(parametersToCreate);

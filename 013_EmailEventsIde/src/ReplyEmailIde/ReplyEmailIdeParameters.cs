@@ -17,12 +17,12 @@ namespace EmailEventsIde.ReplyEmailIde
 
             List<ParameterTemplate> parametersToCreate = new List<ParameterTemplate>()
             {
-                new ParameterTemplateEmbeddedVariable("SMTPHost", InputTypes.Text, null, "smtp.example.com", parentEvent, new(regex: new List<string>{ ipPattern }, constantNames: new() {"AccountVariableName"})),
-                new ParameterTemplateEmbeddedVariable("SMTPPort", InputTypes.Text, null, "Indique el puerto SMTP del servidor de correo",parentEvent,new ( minValue: 1, maxValue: 65535, constantNames: new List<string>{ "AccountVariableName" })),
-                new ParameterTemplateEmbeddedVariable("User", InputTypes.Text, null, "exampleuser@exampleserver.com",parentEvent,new(regex: new List<string>{ "_mail" }, constantNames: new() {"AccountVariableName"})),
-                new ParameterTemplateEmbeddedVariable("Password", InputTypes.Text, null, "Contraseña de la cuenta de correo", parentEvent,new(constantNames:new List<string>{"AccountVariableName", "SecurePassword"})),
-                new ParameterTemplateVariable("SecurePassword", InputTypes.DropDown, null, "Introduzca password...", "Password",parentEvent, null, false, new(constantNames:new List<string>{"AccountVariableName", "Password"})),
-                new ParameterTemplateVariable("AccountVariableName",InputTypes.DropDown, null, "Indique el nombre de la variable a la que asignar valor","variable", "MailAccountW",new List<string>{"MailAccountW","MailAccountRW"},parentEvent, null, false,new(constantNames: new(){ "SmtpHost","SmtpPort","Username","Password","SecurePassword"})),
+                new ParameterTemplateEmbeddedVariable("SMTPHost", InputTypes.Text, null, "smtp.example.com", parentEvent, new(suffixes: new List<string>{ ipPattern }, siblingParameters: new() {"AccountVariableName"})),
+                new ParameterTemplateEmbeddedVariable("SMTPPort", InputTypes.Text, null, "Indique el puerto SMTP del servidor de correo",parentEvent,new ( minValue: 1, maxValue: 65535, siblingParameters: new List<string>{ "AccountVariableName" })),
+                new ParameterTemplateEmbeddedVariable("User", InputTypes.Text, null, "exampleuser@exampleserver.com",parentEvent,new(suffixes: new List<string>{ "_mail" }, siblingParameters: new() {"AccountVariableName"})),
+                new ParameterTemplateEmbeddedVariable("Password", InputTypes.Text, null, "Contraseña de la cuenta de correo", parentEvent,new(siblingParameters:new List<string>{"AccountVariableName", "SecurePassword"})),
+                new ParameterTemplateVariable("SecurePassword", InputTypes.DropDown, null, "Introduzca password...", "Password",parentEvent, null, false, new(siblingParameters:new List<string>{"AccountVariableName", "Password"})),
+                new ParameterTemplateVariable("AccountVariableName",InputTypes.DropDown, null, "Indique el nombre de la variable a la que asignar valor","variable", "MailAccountW",new List<string>{"MailAccountW","MailAccountRW"},parentEvent, null, false,new(siblingParameters: new(){ "SMTPHost","SMTPPort","User","Password","SecurePassword"})),
                 new ParameterTemplateVariable("EmailToReply",InputTypes.DropDown, null, "Indique el nombre de la variable de correo electrónico","variable","Mail",new List<string>() {"Mail"},parentEvent, null, false),
                 new ParameterTemplateEmbeddedVariable("FromName",InputTypes.Text, null, "Indique el nombre del emisor que se mostrará en el correo",parentEvent),
                 new ParameterTemplateEmbeddedVariable("Body", InputTypes.TextArea, null, "Incluya el cuerpo del correo", parentEvent),

@@ -73,7 +73,7 @@ namespace EmailEventsIde.SendEmailIde
                 new ParameterTemplateEmbeddedVariable(
                     "Subject",
                     DataModels.InputTypes.TextBox, null,
-                    "Indique el nombre del emisor que se mostrará en el correo",
+                    "Indique el nombre del emisor que se mostrará en el correo", parentEvent,
                     new() {
                         IsMandatory = true
                     }
