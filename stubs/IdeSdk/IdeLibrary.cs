@@ -58,7 +58,7 @@ namespace IDELibrary.Services
         public string Name { get; set; } = "Main";
         /// <summary>The stand-in has one workflow: every variable is in its scope.</summary>
         public List<VariableIde> GetVariablesIdeFromWorkflow(List<VariableIde> all) => all.ToList();
-        public IEnumerable<Variable> GetVariablesFromWorkflow(List<VariableIde> all) => GetVariablesIdeFromWorkflow(all).Select(v => v.Variable);
+        public List<Variable> GetVariablesFromWorkflow(List<VariableIde> all) => GetVariablesIdeFromWorkflow(all).Select(v => v.Variable).ToList();
     }
 
     public class VariableDataManagement(DataManagement data)
