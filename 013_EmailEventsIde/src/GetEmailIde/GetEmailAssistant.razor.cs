@@ -344,7 +344,7 @@ public class GetEmailAssistant : ComponentBase
 
     private List<Variable> GetWorkflowVariables()
     {
-        return DataIde.DataManagementInstance.SelectedWorkflow.GetVariablesFromWorkflow(DataIde.DataManagementInstance.Variables).ToList();
+        return DataIde.DataManagementInstance.SelectedWorkflow.GetVariablesFromWorkflow(DataIde.DataManagementInstance.Variables);
     }
 
     private List<string> GetWorkflowVariableNames()

@@ -319,6 +319,30 @@ namespace ExchangeEmailEventsIde.ExchangeConfigureMailAccountIde
             domain = (string)domainSelected;
         }
 
+        private void updateVariableName(object args)
+        {
+            variableName = (string)args;
+            VariableIde variable = DataIde.DataManagementInstance.Variables.FirstOrDefault(var => var.Variable.Name == variableName);
+
+            if (variable?.Variable.Value is ExchangeMailAccount account)
+            {
+                user = account.User;
+                password = account.Password;
+                domain = account.Domain;
+                url = account.Url;
+            }
+            else
+            {
+                user = null;
+                password = null;
+                domain = null;
+                url = null;
+            }
+
+            refreshGuid = Guid.NewGuid();
+            StateHasChanged();
+        }
+
         private void UpdateUrl(object urlSelected)
         {
             url = (string)urlSelected;

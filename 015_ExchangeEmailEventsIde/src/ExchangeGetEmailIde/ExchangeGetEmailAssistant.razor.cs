@@ -260,11 +260,11 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
         }
         private async void AddVariable()
         {
-            ParameterTemplateVariable FullVariableValuePM = (ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["FullVariableValue"];
+            ParameterTemplateVariable FullVariableValuePM = (ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["VariableName"];
             bool variableCreated = await DataIde.AddVariableFromParameter(FullVariableValuePM);
             if (!variableCreated) return;
            
-            variableName = (string)((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["FullVariableValue"]).ParameterData;
+            variableName = (string)((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["VariableName"]).ParameterData;
             
             StateHasChanged();
         }

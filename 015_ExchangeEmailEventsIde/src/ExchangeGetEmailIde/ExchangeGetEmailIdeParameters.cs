@@ -25,8 +25,8 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
                     new ParameterTemplateEmbeddedVariable(
                         name: "User",
                         inputType: DataModels.InputTypes.textbox,
-                        value: null,
-                        description: $"Indique el usuario de la cuenta de correo",
+                        defaultValue: null,
+                        placeholder: $"Indique el usuario de la cuenta de correo",
                         parentEvent,
                         new ParameterValidationParameters(
                             false,
@@ -45,10 +45,10 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
                     new ParameterTemplateVariable(
                         name: "SecurePassword",
                         inputType: DataModels.InputTypes.dropdown,
-                        value: null,
+                        defaultValue: null,
                         placeholder: "Introduzca password...",
-                        auxTypeVariable: "Password",
-                        ParentEvent: parentEvent,
+                        variableType: "Password",
+                        parentEvent: parentEvent,
                         null,
                         false,
                         new ParameterValidationParameters(
@@ -68,8 +68,8 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
                     new ParameterTemplateEmbeddedVariable(
                         name: "Password",
                         inputType: DataModels.InputTypes.checkbox,
-                        value: null,
-                        description: $"Contraseña de la cuenta de correo",
+                        defaultValue: null,
+                        placeholder: $"Contraseña de la cuenta de correo",
                         parentEvent,
                         new ParameterValidationParameters(
                             false,
@@ -88,26 +88,26 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
                     new ParameterTemplateVariable(
                         name: "Domain",
                         inputType: InputTypes.textbox,
-                        value: null,
+                        defaultValue: null,
                         placeholder: "Introduzca dominio...",
-                        auxTypeVariable: "String",
-                        ParentEvent: parentEvent),
+                        variableType: "String",
+                        parentEvent: parentEvent),
                     new ParameterTemplateVariable(
                         name: "Url",
                         inputType: InputTypes.textbox,
-                        value: null,
+                        defaultValue: null,
                         placeholder: "Introduzca Url...",
-                        auxTypeVariable: "String",
-                        ParentEvent: parentEvent),
+                        variableType: "String",
+                        parentEvent: parentEvent),
                     new ParameterTemplateVariable(
                         name: "AccountVariableName",
                         inputType: DataModels.InputTypes.dropdown,
-                        value: null,
+                        defaultValue: null,
                         placeholder: "Indique el nombre de la variable a la que asignar valor",
-                        auxTypeVariable: "variable",
+                        tooltip: "variable",
                         "ExchangeMailAccount",
                         new List<string> { "ExchangeMailAccount"},
-                       ParentEvent: parentEvent),
+                       parentEvent: parentEvent),
 
                     new ParameterTemplate("Filters", DataModels.InputTypes.button,
                         new List<ExchangeEmailFilter>(), null, true),
@@ -115,20 +115,20 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
                     new ParameterTemplateEmbeddedVariable(
                         name: "NumberOfMessages",
                         inputType: DataModels.InputTypes.textbox,
-                        value: "1",
-                        description: null,
+                        defaultValue: "1",
+                        placeholder: null,
                         parentEvent,
                         null),
 
                     new ParameterTemplateVariable(
                         name: "VariableName",
                         inputType: DataModels.InputTypes.dropdown,
-                        value: null,
+                        defaultValue: null,
                         placeholder: "Introduzca nombre de variable",
-                        auxTypeVariable: "Mail",
-                        ParentEvent: parentEvent,
+                        variableType: "Mail",
+                        parentEvent: parentEvent,
                         null,
-                        isOut: true,
+                        canBeVariable: true,
                         new ParameterValidationParameters(
                             true,
                             false,

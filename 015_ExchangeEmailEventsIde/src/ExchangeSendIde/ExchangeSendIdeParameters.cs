@@ -44,9 +44,9 @@ namespace ExchangeEmailEventsIde.ExchangeSendIde
             List<ParameterTemplate> eventParameterCollection = new List<ParameterTemplate>
             {
                 new ParameterTemplateEmbeddedVariable(
-                    parameterName:"User",
+                    name:"User",
                     inputType:InputTypes.Text,
-                    inputDefaultValue: null,"exampleuser@exampleserver.com",
+                    defaultValue: null,"exampleuser@exampleserver.com",
                     parentEvent,
                     new ParameterValidationParameters
                     {
@@ -55,10 +55,10 @@ namespace ExchangeEmailEventsIde.ExchangeSendIde
                     }
                 ),
                 new ParameterTemplateEmbeddedVariable(
-                    parameterName:"Domain",
+                    name:"Domain",
                     inputType:InputTypes.Text,
-                    inputDefaultValue: null,
-                    inputExampleString:"domain.com",
+                    defaultValue: null,
+                    placeholder:"domain.com",
                     parentEvent,
                     new ParameterValidationParameters
                     {
@@ -67,10 +67,10 @@ namespace ExchangeEmailEventsIde.ExchangeSendIde
                     }
                 ),
                 new ParameterTemplateEmbeddedVariable(
-                    parameterName:"Url",
+                    name:"Url",
                     inputType:InputTypes.Text,
-                    inputDefaultValue: null,
-                    inputExampleString:"",
+                    defaultValue: null,
+                    placeholder:"",
                     parentEvent,
                     new ParameterValidationParameters
                     {
@@ -79,45 +79,45 @@ namespace ExchangeEmailEventsIde.ExchangeSendIde
                     }
                 ),
                 new ParameterTemplateVariable(
-                    parameterName: "SecurePassword",
+                    name: "SecurePassword",
                     InputTypes.BasicDropDownList,
-                    inputDefaultValue: null,
-                    inputExampleString: "Introduzca password...",
-                    tooltip: "Password",
+                    defaultValue: null,
+                    placeholder: "Introduzca password...",
+                    variableType: "Password",
                     parentEvent,
-                    dropDown: null,
+                    dropDownItem: null,
                     canBeVariable: false,
                     new ParameterValidationParameters{ ParentVariabilityList = new List<string>{ "ExchangeAccount" } }
                     ),
                 new ParameterTemplateVariable(
-                    parameterName: "Password",
+                    name: "Password",
                     InputTypes.BasicDropDownList,
-                    inputDefaultValue: null,
-                    inputExampleString: "Introduzca la contraseña de la cuenta de correo",
-                    tooltip: "String",
+                    defaultValue: null,
+                    placeholder: "Introduzca la contraseña de la cuenta de correo",
+                    variableType: "String",
                     parentEvent,
-                    dropDown: null,
+                    dropDownItem: null,
                     canBeVariable: false,
                     new ParameterValidationParameters{ ParentVariabilityList = new List<string>{ "ExchangeAccount" } }
                     ),
                 new ParameterTemplateVariable(
-                    parameterName: "ExchangeAccount",
+                    name: "ExchangeAccount",
                     InputTypes.BasicDropDownList,
-                    inputDefaultValue: null,
-                    inputExampleString: "Introduzca nombre de variable",
+                    defaultValue: null,
+                    placeholder: "Introduzca nombre de variable",
                     tooltip: "ExchangeAccount",
                     "ExchangeMailAccount",
-                    tooltipList: new List<string>{ "ExchangeMailAccount" },
+                    variableTypes: new List<string>{ "ExchangeMailAccount" },
                     parentEvent,
-                    dropDown: null,
+                    dropDownItem: null,
                     canBeVariable: false,
                     new ParameterValidationParameters { ParentVariabilityList = new List<string> { "ExchangeAccount", "User", "Domain", "Password", "SecurePassword" } }
                     ),
                 new ParameterTemplateEmbeddedVariable(
-                    parameterName:"To",
+                    name:"To",
                     inputType:InputTypes.Text,
-                    inputDefaultValue: null,
-                    inputExampleString:"Introduzca la dirección de correo del destinatario",
+                    defaultValue: null,
+                    placeholder:"Introduzca la dirección de correo del destinatario",
                     parentEvent,
                     new ParameterValidationParameters
                     {
@@ -126,10 +126,10 @@ namespace ExchangeEmailEventsIde.ExchangeSendIde
                     }
                     ),
                 new ParameterTemplateEmbeddedVariable(
-                    parameterName:"Subject",
+                    name:"Subject",
                     inputType:InputTypes.Text,
-                    inputDefaultValue: null,
-                    inputExampleString:"Indique el asunto del correo",
+                    defaultValue: null,
+                    placeholder:"Indique el asunto del correo",
                     parentEvent,
                     new ParameterValidationParameters
                     {
@@ -137,30 +137,30 @@ namespace ExchangeEmailEventsIde.ExchangeSendIde
                     }
                     ),
                 new ParameterTemplateEmbeddedVariable(
-                    parameterName:"Body",
+                    name:"Body",
                     inputType:InputTypes.TextArea,
-                    inputDefaultValue: null,
-                    inputExampleString:"Incluya el cuerpo del correo",
+                    defaultValue: null,
+                    placeholder:"Incluya el cuerpo del correo",
                     parentEvent
                     ),
                 new ParameterTemplate(
-                    parameterName:"AttachmentPath",
+                    name:"AttachmentPath",
                     inputType:InputTypes.WinExplorer,
-                    inputDefaultValue: new WinExplorerType(false, false,"All Files (*.*)|*.*","c:\\users",new List<string>(),true),
-                    inputExampleString:"Seleccione fichero/s...",
+                    defaultValue: new WinExplorerType(false, false,"All Files (*.*)|*.*","c:\\users",new List<string>(),true),
+                    placeholder:"Seleccione fichero/s...",
                     canBeVariable:false,
-                    RenderFragmentContent: null,
-                    DropDown: null,
-                    parameterValidationParameters: new ParameterValidationParameters
+                    function: null,
+                    dropDownItem: null,
+                    validationParameters: new ParameterValidationParameters
                     {
                         CanManageList = true,
                         ValidationRegexList =new List<string>{"_filePath"}
                     }),
                  new ParameterTemplateVariable(
-                    parameterName:"CcList",
+                    name:"CcList",
                     InputTypes.BasicDropDownList,
-                    inputDefaultValue: null,
-                    inputExampleString: null,
+                    defaultValue: null,
+                    placeholder: null,
                     false,
                     null,
                     null,
@@ -173,10 +173,10 @@ namespace ExchangeEmailEventsIde.ExchangeSendIde
                     null)
                     ,
                  new ParameterTemplateVariable(
-                    parameterName:"CcoList",
+                    name:"CcoList",
                     InputTypes.BasicDropDownList,
-                    inputDefaultValue: null,
-                    inputExampleString: null,
+                    defaultValue: null,
+                    placeholder: null,
                     false,
                     null,
                     null,
