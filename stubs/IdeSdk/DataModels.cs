@@ -113,7 +113,7 @@ namespace DataModels.Parameters
         public bool IsMandatory { get; set; }
         public bool VariableRequired { get; set; }
         public bool ValidateVariable { get; set; }
-        public bool ConditionalMandatory { get; set; }
+        public List<string> ConditionalMandatory { get; set; }
         public bool CanManageList { get; set; }
         public bool IsEnabled { get; set; }
         public int MinVal { get; set; }
