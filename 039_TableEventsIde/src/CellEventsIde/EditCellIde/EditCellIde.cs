@@ -34,7 +34,7 @@ namespace TableEventsIde.CellEventsIde.EditCellIde
     public override void LoadActivityParametersDefault(bool dualOut = true)
     {
       base.LoadActivityParametersDefault(false);
-      base.LoadActivityFlowParametersDefault(flow: true, dualFlow: false);
+      base.LoadActivityFlowParametersDefault(true, false);
 
       this.EventParameters.AddRange(EditCellIdeParameters.Parameters(this));
       this.ParameterGroups.AddRange(EditCellIdeParameters.Groups());

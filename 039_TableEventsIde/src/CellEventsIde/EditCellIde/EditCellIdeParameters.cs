@@ -15,55 +15,55 @@ namespace TableEventsIde.CellEventsIde.EditCellIde
       List<ParameterTemplate> list = new List<ParameterTemplate> {
         new ParameterTemplateVariable(
           name: "TableName",
-          type: InputTypes.EventSelector,
-          value: null,
+          inputType: InputTypes.EventSelector,
+          defaultValue: null,
           placeholder: "Indique el nombre de la tabla",
-          eventTag: "Table",
+          variableType: "Table",
           parentEvent: parentEvent,
           null,
           false,
           new ParameterValidationParameters(
-            notNull: true
+            isRequired: true
           )
         ),
         new ParameterTemplateEmbeddedVariable(
           name: "ColumnName",
-          type: InputTypes.Text,
-          value: null,
+          inputType: InputTypes.Text,
+          defaultValue: null,
           placeholder: "Introduzca el nombre de la columna",
           parentEvent: parentEvent,
           new ParameterValidationParameters(
-            exclusiveWith: new List<string> { "ColumnName", "ColumnPosition" }
+            siblingParameters: new List<string> { "ColumnName", "ColumnPosition" }
           )
         ),
         new ParameterTemplateEmbeddedVariable(
           name: "ColumnPosition",
-          type: InputTypes.Text,
-          value: null,
+          inputType: InputTypes.Text,
+          defaultValue: null,
           placeholder: "Indique la posición de la columna",
           parentEvent: parentEvent,
           new ParameterValidationParameters(
-            exclusiveWith: new List<string> { "ColumnName", "ColumnPosition" }
+            siblingParameters: new List<string> { "ColumnName", "ColumnPosition" }
           )
         ),
         new ParameterTemplateEmbeddedVariable(
           name: "RowPosition",
-          type: InputTypes.Text,
-          value: null,
+          inputType: InputTypes.Text,
+          defaultValue: null,
           placeholder: "Indique el número de fila (sin contar cabecera)",
           parentEvent: parentEvent,
           new ParameterValidationParameters(
-            notNull: true
+            isRequired: true
           )
         ),
         new ParameterTemplateEmbeddedVariable(
           name: "NewValue",
-          type: InputTypes.Text,
-          value: null,
+          inputType: InputTypes.Text,
+          defaultValue: null,
           placeholder: "Introduzca valor que quiere incluir en la celda seleccionada",
           parentEvent: parentEvent,
           new ParameterValidationParameters(
-            notNull: true
+            isRequired: true
           )
         ) };
 

@@ -37,8 +37,8 @@ namespace TableEventsIde.CellEventsIde.GetCellValueIde
 				null,
 				"Introduzca el nombre de la columna",
 				parentEvent,
-				new ParameterValidationParameters(DontAllowNull: false,
-					AtLeastOneListIsNotOmitted:["ColumnName", "ColumnPosition"]))
+				new ParameterValidationParameters(isRequired: false,
+					siblingParameters:["ColumnName", "ColumnPosition"]))
 
 			,new ParameterTemplateEmbeddedVariable
 			("ColumnPosition",
@@ -46,8 +46,8 @@ namespace TableEventsIde.CellEventsIde.GetCellValueIde
 				null,
 				"Indique la posición de la columna",
 				parentEvent,
-				new ParameterValidationParameters(DontAllowNull: false,
-					AtLeastOneListIsNotOmitted:["ColumnName", "ColumnPosition"]))
+				new ParameterValidationParameters(isRequired: false,
+					siblingParameters:["ColumnName", "ColumnPosition"]))
 
 			,new ParameterTemplateEmbeddedVariable
             ("RowPosition",

@@ -50,7 +50,7 @@ namespace TableEventsIde.ColEventsIde.AddColIde
 				DataModels.InputTypes.TextBlock,
 				"String",
 				"Introduzca el tipo de datos que tendrá la columna nueva",
-				isEmbedded:false,
+				canBeVariable:false,
 				null, null,
 				new DataModels.DropDownItem(["String", "Integer", "Decimal", "Datetime"])),
             ];

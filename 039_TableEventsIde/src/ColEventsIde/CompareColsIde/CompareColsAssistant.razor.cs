@@ -432,16 +432,16 @@ namespace TableEventsIde.ColEventsIde.CompareColsIde
 
             if (ResultFalse == "Custom")
                 parameters["ResultFalse"].UpdateValue(null);
-            if (ResultFalse == "Column1")
+            if (ResultFalse == "FirstColumn")
                 parameters["ResultFalse"].UpdateValue(Column1);
-            if (ResultFalse == "Column2")
+            if (ResultFalse == "SecondColumn")
                 parameters["ResultFalse"].UpdateValue(Column2);
 
             if (ResultTrue == "Custom")
                 parameters["ResultTrue"].UpdateValue(null);
-            if (ResultTrue == "Column1")
+            if (ResultTrue == "FirstColumn")
                 parameters["ResultTrue"].UpdateValue(Column1);
-            if (ResultTrue == "Column2")
+            if (ResultTrue == "SecondColumn")
                 parameters["ResultTrue"].UpdateValue(Column2);  
             
             parameters["OperatorComp"].UpdateValue(OperatorComp);

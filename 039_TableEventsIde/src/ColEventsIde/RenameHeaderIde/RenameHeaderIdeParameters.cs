@@ -17,31 +17,31 @@ namespace TableEventsIde.ColEventsIde.RenameHeaderIde
                 new ParameterTemplateVariable(
                     "TableName",
                     InputTypes.TableVariable,
-                    description: "Indique el nombre de la tabla de origen",
-                    tooltip: "Table",
-                    owner: parentEvent,
-                    validationParameters: new ParameterValidationParameters(notNull: true)
+                    placeholder: "Indique el nombre de la tabla de origen",
+                    variableType: "Table",
+                    parentEvent: parentEvent,
+                    validationParameters: new ParameterValidationParameters(isRequired: true)
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     "ColumnName",
                     InputTypes.TextBox,
-                    description: "Introduzca el nombre de la columna a move",
-                    owner: parentEvent,
-                    validationParameters: new ParameterValidationParameters(oneOfSet: new List<string>{"ColumnName","ColumnPosition"})
+                    placeholder: "Introduzca el nombre de la columna a move",
+                    parentEvent: parentEvent,
+                    validationParameters: new ParameterValidationParameters(list8: new List<string>{"ColumnName","ColumnPosition"})
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     "ColumnPosition",
                     InputTypes.TextBox,
-                    description: "Indique la posición inicial de la columna a mover",
-                    owner: parentEvent,
-                    validationParameters: new ParameterValidationParameters(oneOfSet: new List<string>{"ColumnName","ColumnPosition"})
+                    placeholder: "Indique la posición inicial de la columna a mover",
+                    parentEvent: parentEvent,
+                    validationParameters: new ParameterValidationParameters(list8: new List<string>{"ColumnName","ColumnPosition"})
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     "NewName",
                     InputTypes.TextBox,
-                    description: "Introduzca la posición final de la columna a mover",
-                    owner: parentEvent,
-                    validationParameters: new ParameterValidationParameters(notNull: true)
+                    placeholder: "Introduzca la posición final de la columna a mover",
+                    parentEvent: parentEvent,
+                    validationParameters: new ParameterValidationParameters(isRequired: true)
                 ),
             };
             
@@ -52,8 +52,8 @@ namespace TableEventsIde.ColEventsIde.RenameHeaderIde
         public static ParameterGroupCollection Groups()
         {
             var groups = new ParameterGroupCollection();
-            var inputGroup = new ParameterGroup("In", inParameters: true);
-            var outputGroup = new ParameterGroup("Out", inParameters: true);
+            var inputGroup = new ParameterGroup("In", expanded: true);
+            var outputGroup = new ParameterGroup("Out", expanded: true);
             
             inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf("TableName", "Table name", "Name of the table"));
             inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf("ColumnName", "Column name", "Name of the column"));

@@ -31,7 +31,7 @@ namespace TableEventsIde.ColEventsIde.SplitColIde
                 new ParameterTemplateEmbeddedVariable(
                     "SeparatorPosition", InputTypes.VariableOutStatic, null, "Introduzca la posición por la cual se dividirá la columna", parentEvent,
                     new ParameterValidationParameters(false, false, null, null, null, null, null, null, null,
-                    noRepeatValues: new List<string> { "Separator", "SeparatorPosition" },
+                    list10: new List<string> { "Separator", "SeparatorPosition" },
                     minValue: 1)),
                 new ParameterTemplate("KeepOriginal", InputTypes.Boolean, false, "¿Conservar la columna original?")                
             };

@@ -15,60 +15,60 @@ namespace TableEventsIde.ColEventsIde.SwapColsIde
                     name: "TableName",
                     inputType: DataModels.InputTypes.AutocompleteMenu,
                     defaultValue: null,
-                    hint: "Indique el nombre de la tabla de origen",
-                    type: "Table",
+                    placeholder: "Indique el nombre de la tabla de origen",
+                    variableType: "Table",
                     parentEvent: parentEvent,
                     validationParameters: new ParameterValidationParameters(
-                        required: true, 
-                        acceptsVariables: false
+                        isRequired: true, 
+                        multiLine: false
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "ColumnNameStart",
                     inputType: DataModels.InputTypes.Number,
                     defaultValue: null,
-                    hint: "Introduzca el nombre de la columna origen",
+                    placeholder: "Introduzca el nombre de la columna origen",
                     parentEvent: parentEvent,
                     validationParameters: new ParameterValidationParameters(
-                        required: false, 
-                        acceptsVariables: false,
-                        requiredAtOrdinalPosition: new List<string> { "ColumnNameStart", "PositionStart" } 
+                        isRequired: false, 
+                        multiLine: false,
+                        list8: new List<string> { "ColumnNameStart", "PositionStart" } 
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "PositionStart",
                     inputType: DataModels.InputTypes.Number,
                     defaultValue: null,
-                    hint: "Indique la posición origen de la columna",
+                    placeholder: "Indique la posición origen de la columna",
                     parentEvent: parentEvent,
                     validationParameters: new ParameterValidationParameters(
-                        required: false, 
-                        acceptsVariables: false,
-                        requiredAtOrdinalPosition: new List<string>() { "ColumnNameStart", "PositionStart" }
+                        isRequired: false, 
+                        multiLine: false,
+                        list8: new List<string>() { "ColumnNameStart", "PositionStart" }
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "ColumnNameEnd",
                     inputType: DataModels.InputTypes.Number,
                     defaultValue: null,
-                    hint: "Introduzca el nombre de la columna destino",
+                    placeholder: "Introduzca el nombre de la columna destino",
                     parentEvent: parentEvent,
                     validationParameters: new ParameterValidationParameters(
-                        required: false, 
-                        acceptsVariables: false,
-                        requiredAtOrdinalPosition: new List<string> { "ColumnNameEnd", "PositionEnd" } 
+                        isRequired: false, 
+                        multiLine: false,
+                        list8: new List<string> { "ColumnNameEnd", "PositionEnd" } 
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "PositionEnd",
                     inputType: DataModels.InputTypes.Number,
                     defaultValue: null,
-                    hint: "Indique la posición destino de la columna",
+                    placeholder: "Indique la posición destino de la columna",
                     parentEvent: parentEvent,
                     validationParameters: new ParameterValidationParameters(
-                        required: false, 
-                        acceptsVariables: false,
-                        requiredAtOrdinalPosition: new List<string>() { "ColumnNameEnd", "PositionEnd" }
+                        isRequired: false, 
+                        multiLine: false,
+                        list8: new List<string>() { "ColumnNameEnd", "PositionEnd" }
                     )
                 )
             };

@@ -15,25 +15,25 @@ namespace TableEventsIde.RowEventsIde.AddRowIde
                     name: "TableName",
                     inputType: DataModels.InputTypes.AutocompleteMenu,
                     defaultValue: null,
-                    hint: "Indique el nombre de la tabla origen",
-                    type: "Table",
+                    placeholder: "Indique el nombre de la tabla origen",
+                    variableType: "Table",
                     parentEvent: parentEvent,
                     validationParameters: new ParameterValidationParameters(
-                        required: true, 
-                        acceptsVariables: false
+                        isRequired: true, 
+                        multiLine: false
                     )
                 ),
                 new ParameterTemplateVariable(
                     name: "Values",
                     inputType: DataModels.InputTypes.AutocompleteMenu,
                     defaultValue: null,
-                    hint: "Indique los valores a añadir en la nueva fila...",
-                    type: "String",
+                    placeholder: "Indique los valores a añadir en la nueva fila...",
+                    variableType: "String",
                     parentEvent: parentEvent,
-                    hasList: true,
+                    canBeVariable: true,
                     validationParameters: new ParameterValidationParameters(
-                        required: true, 
-                        acceptsVariables: false
+                        isRequired: true, 
+                        multiLine: false
                     )
                 )
             };

@@ -15,30 +15,30 @@ namespace TableEventsIde.RowEventsIde.DeleteRowIde
                     name: "TableName",
                     inputType: DataModels.InputTypes.AutocompleteMenu,
                     defaultValue: null,
-                    hint: "Indique el nombre de la tabla origen",
-                    type: "Table",
+                    placeholder: "Indique el nombre de la tabla origen",
+                    variableType: "Table",
                     parentEvent: parentEvent,
                     validationParameters: new ParameterValidationParameters(
-                        required: true, 
-                        acceptsVariables: false
+                        isRequired: true, 
+                        multiLine: false
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "PositionStart",
                     inputType: DataModels.InputTypes.Number,
                     defaultValue: null,
-                    hint: "Indique la posición origen a borrar...",
+                    placeholder: "Indique la posición origen a borrar...",
                     parentEvent: parentEvent,
                     validationParameters: new ParameterValidationParameters(
-                        required: true, 
-                        acceptsVariables: false
+                        isRequired: true, 
+                        multiLine: false
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "PositionEnd",
                     inputType: DataModels.InputTypes.Number,
                     defaultValue: null,
-                    hint: "Indique la posición final a borrar...",
+                    placeholder: "Indique la posición final a borrar...",
                     parentEvent: parentEvent
                 )
             };

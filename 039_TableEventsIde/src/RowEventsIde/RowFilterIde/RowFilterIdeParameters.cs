@@ -17,9 +17,9 @@ namespace TableEventsIde.RowEventsIde.RowFilterIde
             ParameterTemplateCollection collection = new ParameterTemplateCollection();
             List<ParameterTemplate> list = new List<ParameterTemplate>()
             {
-                new ParameterTemplateVariable("TableName", InputTypes.TextComponent, null, "Indique el nombre de la tabla origen", "Table", parentEvent, null, false, validationParameters: new ParameterValidationParameters(required_: true)),
-                new ParameterTemplate("Condition", InputTypes.RowDeleteComponent, new ConditionBuilder(), "Indique la condición del bucle", required: false, validationParameters: new ParameterValidationParameters(required_: true)),
-                new ParameterTemplate("Column", InputTypes.TextComponent, "ColumnPosition", dropdown: new DropDownItem(new List<string>() { "ColumnPosition", "ColumnName"}, true))
+                new ParameterTemplateVariable("TableName", InputTypes.TextComponent, null, "Indique el nombre de la tabla origen", "Table", parentEvent, null, false, validationParameters: new ParameterValidationParameters(isRequired: true)),
+                new ParameterTemplate("Condition", InputTypes.RowDeleteComponent, new ConditionBuilder(), "Indique la condición del bucle", canBeVariable: false, validationParameters: new ParameterValidationParameters(isRequired: true)),
+                new ParameterTemplate("Column", InputTypes.TextComponent, "ColumnPosition", dropDownItem: new DropDownItem(new List<string>() { "ColumnPosition", "ColumnName"}, true))
             };
             collection.AddRange(list);
  
