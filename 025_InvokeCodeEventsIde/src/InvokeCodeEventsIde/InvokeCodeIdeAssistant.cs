@@ -204,7 +204,6 @@ namespace InvokeCodeEventsIde
         {
             var parameters = (ParameterTemplateCollection)Parent.InputValue;
 
-            parameters["CompilationResult"].UpdateValue(compilationResult);
             parameters["Code"].UpdateValue(code);
             parameters["Usings"].UpdateValue(usings);
             parameters["ReturnArgument"].UpdateValue(returnVariable);
@@ -215,6 +214,7 @@ namespace InvokeCodeEventsIde
                 await Task.Run(() => TestCode());
             }
 
+            parameters["CompilationResult"].UpdateValue(compilationResult);
             parameters["CompilationOk"].UpdateValue(isCompilationOk);
 
             if (isCompilationOk)
