@@ -1,0 +1,78 @@
+using BasicPackageCommonData;
+using Bunit;
+using CompoundDataModels.Variables;
+using SelectorsWebEvents;
+using Xunit;
+
+namespace BasicPackage.Tests;
+
+public class SelectorsWebEventsIdeTests
+{
+    [Theory]
+    [InlineData("OpenBrowserIde.OpenBrowserIde", "SelectorsWebEventsOpenBrowser")]
+    [InlineData("NavigateIde.NavigateIde", "SelectorsWebEventsNavigateActivity", "Output")]
+    [InlineData("CloseBrowserIde.CloseBrowserIde", "SelectorsWebEventsCloseBrowser")]
+    [InlineData("SelectorsWebIde.SelectorsWebIde", "SelectorsWeb", "Targets,IsClickable,IsEditable,IsSelectable")]
+    public void DefaultsLoadAndSaveBack(string type, string eventName, string notText = "") =>
+        DesignerTestKit.DefaultsLoadAndSaveBack($"SelectorsWebEventsIde.{type}, SelectorsWebEventsIde", eventName, notText);
+
+    static AssistantHost Open(EventAuxiliaries.ParentEventIde ide) => new(ide, d => d.DataManagementInstance.Variables.Add(new VariableIde(
+        new DataModels.Variable { Name = "b", ExpandedType = VariableTypeDefinitions.VariableTypes["BrowserData"], Value = new BrowserData { BrowserName = "Chrome" } })));
+
+    static T Defaults<T>() where T : EventAuxiliaries.ParentEventIde, new()
+    {
+        var ide = new T();
+        ide.LoadActivityParametersDefault();
+        return ide;
+    }
+
+    [Fact]
+    public void OpenBrowserAssistantWritesBrowserUrlAndVariable()
+    {
+        using var host = Open(Defaults<SelectorsWebEventsIde.OpenBrowserIde.OpenBrowserIde>());
+        host.Modal.FindAll("select")[1].Change("b");
+        host.Modal.FindAll("select")[0].Change("Firefox");
+        host.Modal.Find("input[list]").Change("http://127.0.0.1/");
+        host.Modal.Find("input[type=checkbox]").Change(true);
+        host.Accept();
+
+        Assert.Equal(("b", "Firefox", "http://127.0.0.1/", true), ((string)host["BrowserName"], (string)host["BrowserType"], (string)host["Url"], (bool)host["AcceptInsecureCertificates"]));
+        Assert.Equal("Firefox", ((BrowserData)host.Data.DataManagementInstance.Variables[0].Variable.Value).BrowserName);
+    }
+
+    [Theory]
+    [InlineData("NavigateTo", "http://127.0.0.1/", "Url")]
+    [InlineData("SwitchToTab", "2", "IndexTab")]
+    public void NavigateAssistantWritesTheAction(string action, string value, string parameter)
+    {
+        using var host = Open(Defaults<SelectorsWebEventsIde.NavigateIde.NavigateIde>());
+        host.Modal.FindAll("select")[1].Change(action);
+        host.Modal.Find("input[type=text]").Change(value);
+        host.Accept();
+
+        Assert.Equal(("b", action, value), ((string)host["Browser"], (string)host["Action"], host[parameter]?.ToString()));
+    }
+
+    // the action's own fields and targets entered by hand; capture without the browser extension says so and keeps them
+    [Fact]
+    public void SelectorsWebAssistantWritesActionFieldsAndTargets()
+    {
+        using var host = Open(Defaults<SelectorsWebEventsIde.SelectorsWebIde.SelectorsWebIde>());
+        host.Modal.Find("select").Change("b");
+        host.Modal.Find("select.brk-selectors-web-action").Change("GetAttribute");
+        var inputs = host.Modal.FindAll("input[list]:not([type=checkbox])");
+        inputs[0].Change("href");
+        inputs[1].Change("out");
+        inputs[2].Change("7");
+        host.Modal.FindAll("input[list]")[3].Change("main-link");
+        host.Modal.Find(".brk-selectors-web-capture").Click();
+        host.Modal.WaitForAssertion(() => Assert.Contains(Translator.Localization.Translate("SelectorsWeb_NoExtensionInstalled", "BasicPackageTranslator"),
+            host.Modal.Find(".brk-selectors-web-message").TextContent), TimeSpan.FromSeconds(20));
+        host.Accept();
+
+        Assert.Equal(("b", "GetAttribute", "href", "out", "7", null), ((string)host["BrowserVariableName"], (string)host["Action"], (string)host["AttributeToRetrieve"],
+            (string)host["Output"], (string)host["TimeOut"], (string)host["Url"]));
+        var target = Assert.Single((List<Target>)host["Targets"]);
+        Assert.Equal(("ID", "main-link", 1), (target.TargetType, target.TargetData, target.Priority));
+    }
+}
