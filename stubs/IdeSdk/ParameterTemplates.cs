@@ -89,6 +89,7 @@ namespace CompoundDataModels.Parameters
             : base(name, inputType, defaultValue, placeholder, canBeVariable, null, null, dropDownItem, validationParameters)
         {
             VariableType = variableType; ParentEvent = parentEvent;
+            Dropdown ??= new DropDownItem(null); // the host fills it with the workflow's variables of the type
         }
 
         public ParameterTemplateVariable(string name, InputTypes inputType, object defaultValue, string placeholder, string tooltip, string variableType, IEventIde parentEvent,
