@@ -26,7 +26,7 @@ namespace EmailEventsIde.ReplyEmailIde
                 new ParameterTemplateVariable("EmailToReply",InputTypes.DropDown, null, "Indique el nombre de la variable de correo electrónico","variable","Mail",new List<string>() {"Mail"},parentEvent, null, false),
                 new ParameterTemplateEmbeddedVariable("FromName",InputTypes.Text, null, "Indique el nombre del emisor que se mostrará en el correo",parentEvent),
                 new ParameterTemplateEmbeddedVariable("Body", InputTypes.TextArea, null, "Incluya el cuerpo del correo", parentEvent),
-                new("AttachmentPath", InputTypes.File, new WinExplorerType(false, false, "All Files (*.*)|*.*", @"c:\users", new List<string>(), true), "Seleccione fichero/s...",false, null, null, null, new (true, false, null, new List<string>{ "_filePath" }))
+                new("AttachmentPath", InputTypes.WinFileExplorer, new WinExplorerType(false, false, "All Files (*.*)|*.*", @"c:\users", new List<string>(), true), "Seleccione fichero/s...",false, null, null, null, new (true, false, null, new List<string>{ "_filePath" }))
             };
 
             parameters.AddRange(parametersToCreate);
