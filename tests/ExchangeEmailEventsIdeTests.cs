@@ -1,0 +1,52 @@
+using Bunit;
+using ExchangeEmailEvents.ExchangeGetEmail;
+using Xunit;
+
+namespace BasicPackage.Tests;
+
+public class ExchangeEmailEventsIdeTests
+{
+    [Theory]
+    [InlineData("ExchangeConfigureMailAccountIde.ExchangeConfigureMailAccountIde", "ExchangeConfigureMailAccount")]
+    [InlineData("ExchangeExtractFromMailIde.ExchangeExtractFromMailIde", "ExchangeExtractFromMail")]
+    [InlineData("ExchangeGetEmailIde.ExchangeGetEmailIde", "ExchangeGetEmail")]
+    [InlineData("ExchangeGetEmlIde.ExchangeGetEmlIde", "ExchangeGetEml")]
+    [InlineData("ExchangeModifyStateOfMailIde.ExchangeModifyStateOfMailIde", "ExchangeModifyStateOfMail")]
+    [InlineData("ExchangeSaveAttachmentIde.ExchangeSaveAttachmentIde", "ExchangeSaveAttachment")]
+    [InlineData("ExchangeSendIde.ExchangeSendIde", "ExchangeEmailSend")]
+    public void DefaultsLoadAndSaveBack(string type, string eventName, string notText = "") =>
+        DesignerTestKit.DefaultsLoadAndSaveBack($"ExchangeEmailEventsIde.{type}, ExchangeEmailEventsIde", eventName, notText);
+
+    [Fact]
+    public void ExchangeConfigureMailAccountAssistantWritesTheAccount()
+    {
+        var ide = new ExchangeEmailEventsIde.ExchangeConfigureMailAccountIde.ExchangeConfigureMailAccountIde();
+        ide.LoadActivityParametersDefault();
+        using var host = new AssistantHost(ide, d => d.DataManagementInstance.Variables.Add(EmailEventsIdeTests.Var("ex", "ExchangeMailAccount")));
+        host.Modal.Find("select").Change("ex");
+        host.Modal.Find("input[placeholder=User]").Change("me");
+        host.Modal.Find("input[placeholder=Domain]").Change("example.com");
+        host.Modal.Find("input[placeholder=Url]").Change("https://127.0.0.1/ews");
+        host.Modal.Find("input[placeholder=Password]").Change("pw");
+        host.Accept();
+
+        Assert.Equal(("ex", "me", "example.com", "https://127.0.0.1/ews", "pw"), ((string)host["VariableName"], (string)host["User"], (string)host["Domain"],
+            (string)host["Url"], (string)host["Password"]));
+    }
+
+    [Theory]
+    [InlineData("LISTFILTER.FROM", "boss", "FROM:boss")]
+    [InlineData("", null, "")]
+    public void ExchangeGetEmailAssistantBuildsTheFilters(string filter, string key, string expected)
+    {
+        var ide = new ExchangeEmailEventsIde.ExchangeGetEmailIde.ExchangeGetEmailIde();
+        ide.LoadActivityParametersDefault();
+        using var host = new AssistantHost(ide, d => d.DataManagementInstance.Variables.Add(EmailEventsIdeTests.Var("mails", "Mail")));
+        host.Modal.Find("#tab2").Click();
+        host.Modal.Find(".brk-filter-container select").Change(filter);
+        if (key != null) host.Modal.Find(".brk-filter-container .filter-key input").Change(key);
+        host.Accept();
+
+        Assert.Equal(expected, string.Join(",", ((List<ExchangeEmailFilter>)host["Filters"]).Select(f => $"{f.Filter}:{f.FilterKey}")));
+    }
+}
