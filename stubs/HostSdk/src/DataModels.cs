@@ -176,5 +176,9 @@ namespace DataModels
         public string AnchorCombinedName { get; set; }
         public string AnchorBase64 { get; set; }
         public string AnchorThumbnailBase64 { get; set; }
+        // designer-side: the image explorer's folder and the activities/workflows that use the image
+        public string Folder { get; set; }
+        public List<Guid> ActivitiesReferences { get; set; } = new List<Guid>();
+        public List<Guid> WorkflowReferences { get; set; } = new List<Guid>();
     }
 }
