@@ -113,12 +113,12 @@ namespace DataModels.Parameters
         public bool IsMandatory { get; set; }
         public bool VariableRequired { get; set; }
         public bool ValidateVariable { get; set; }
-        public bool ConditionalMandatory { get; set; }
         public bool CanManageList { get; set; }
         public bool IsEnabled { get; set; }
         public int MinVal { get; set; }
         public int MinNumericValue { get; set; }
         public int MinimumInputLength { get; set; }
+        public List<string> ConditionalMandatory { get; set; }
         public List<string> ParentVariabilityList { get; set; }
         public List<string> ValidationRegexList { get; set; }
         public List<string> PathTypes { get; set; }
@@ -129,7 +129,7 @@ namespace DataModels.Parameters
         public List<string> EventsNotIncluded { get; set; }
         public List<string> AllowableVariableTypes { get; set; }
         public Dictionary<string, List<object>> RequiredParameters { get; set; }
-        public object ValidationDependencies { get; set; }
+        public Dictionary<string, List<object>> ValidationDependencies { get; set; }
     }
 
     /// <summary>Placeholder: named only in a using alias.</summary>
