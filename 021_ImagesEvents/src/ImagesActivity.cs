@@ -145,7 +145,7 @@ namespace ImagesEvents
                     ClickReleaseImage();
                 }
 
-                return BuildActivityResult(true, false, SingleOutput, 0, nextActivityTrueId: _parameters.IdNextActivityTrue);
+                return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
             }
             catch (Exception ex)
             {
@@ -158,6 +158,7 @@ namespace ImagesEvents
             try
             {
                 var imagePosition = new Point(-1, -1);
+                activityImages = activityImages.Where(image => _parameters.ImageIds.Contains(image.Id));
 
                 for (int i = 0; i < activityImages.Count(); i++)
                 {
