@@ -80,10 +80,10 @@ namespace EventAuxiliaries
             ParameterGroups = new ParameterGroupCollection { common };
         }
 
-        /// <summary>Adds the exits: IdNextActivityTrue and, when <paramref name="dualOut"/>, IdNextActivityFalse (Guid?, in no group).</summary>
-        public void LoadActivityFlowParametersDefault(bool singleOut = true, bool dualOut = true)
+        /// <summary>Adds the exits: IdNextActivityTrue (when <paramref name="singleInput"/>) and, when <paramref name="dualOut"/>, IdNextActivityFalse (Guid?, in no group).</summary>
+        public void LoadActivityFlowParametersDefault(bool singleInput = true, bool dualOut = true)
         {
-            if (singleOut) EventParameters.Add(new ParameterTemplate("IdNextActivityTrue", InputTypes.Hidden, null));
+            if (singleInput) EventParameters.Add(new ParameterTemplate("IdNextActivityTrue", InputTypes.Hidden, null));
             if (dualOut) EventParameters.Add(new ParameterTemplate("IdNextActivityFalse", InputTypes.Hidden, null));
         }
 
