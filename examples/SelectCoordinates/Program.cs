@@ -1,6 +1,5 @@
 // Example: opens SelectCoordinatesForm and prints CoordinatesString ("X;Y") once the form closes.
 using System;
-using System.Windows.Forms;
 using SelectCoordinates;
 
 static class Program
@@ -9,7 +8,8 @@ static class Program
     static void Main()
     {
         var form = new SelectCoordinatesForm();
+        // Under Mono the modal loop does not end after a form that hid itself in Load closes, so print and leave here.
+        form.FormClosed += (s, e) => { Console.WriteLine(form.CoordinatesString); Environment.Exit(0); };
         form.ShowDialog();
-        Console.WriteLine(form.CoordinatesString);
     }
 }
