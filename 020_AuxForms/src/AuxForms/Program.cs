@@ -5,6 +5,7 @@ namespace AuxForms
         [STAThread]
         static void Main()
         {
+            System.Windows.Forms.Application.Run(new ImageCaptureForm(null, new List<string>()));
         }
     }
 }
