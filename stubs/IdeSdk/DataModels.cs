@@ -51,6 +51,12 @@ namespace DataModels
         public List<string> FilePaths { get; set; }
         public bool FilesOnly { get; set; }
     }
+
+    /// <summary>A folder of the designer's image explorer; a new one has no name (the images' root).</summary>
+    public class FolderStructure
+    {
+        public string Name { get; set; }
+    }
 }
 
 namespace DataModels.Parameters

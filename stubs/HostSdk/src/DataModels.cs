@@ -153,7 +153,7 @@ namespace DataModels
 
     public class ScreenCaptureParameters
     {
-        public Guid Id { get; set; }
+        public Guid? Id { get; set; }
         public string Name { get; set; }
         public int PositionX { get; set; }
         public int PositionY { get; set; }
@@ -176,5 +176,8 @@ namespace DataModels
         public string AnchorCombinedName { get; set; }
         public string AnchorBase64 { get; set; }
         public string AnchorThumbnailBase64 { get; set; }
+        public string Folder { get; set; }
+        public List<Guid> ActivitiesReferences { get; set; } = new();
+        public List<Guid> WorkflowReferences { get; set; } = new();
     }
 }
