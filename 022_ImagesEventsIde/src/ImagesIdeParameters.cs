@@ -31,7 +31,7 @@ namespace ImagesEventsIde
                 new ParameterTemplate(nameof(ImagesParameters.MousePress), InputTypes.CheckBox, false, null, false),
                 new ParameterTemplate(nameof(ImagesParameters.MouseRelease), InputTypes.CheckBox, false, null, false),
                 new ParameterTemplate(nameof(ImagesParameters.Click), InputTypes.CheckBox, false, null, false),
-                new ParameterTemplate(nameof(ImagesParameters.Button), InputTypes.Enum, MouseEngine.MOUSE_BUTTONS.Left, null, false),
+                new ParameterTemplate(nameof(ImagesParameters.Button), InputTypes.Enum, MouseEngine.MOUSE_BUTTONS.LEFT, null, false),
                 new ParameterTemplateEmbeddedVariable(nameof(ImagesParameters.ClickCount), InputTypes.IntVariable, "0", "0", parentEvent),
                 new ParameterTemplateEmbeddedVariable(nameof(ImagesParameters.Interval), InputTypes.IntVariable, "0", "0", parentEvent),
                 new ParameterTemplate(nameof(ImagesParameters.MovementDelay), InputTypes.Int, 0, null, false),

@@ -7,7 +7,7 @@ using KeyCaptureForm;
 using KeyCaptureForm.Structs;
 using Microsoft.AspNetCore.Components;
 using System.Windows.Forms;
-using static Engine.MouseKeyboard;
+using Engine.MouseKeyboard;
 
 namespace KeyboardEventsIde.PulsationKeyIde
 {
