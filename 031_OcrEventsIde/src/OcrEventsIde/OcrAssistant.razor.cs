@@ -36,7 +36,7 @@ namespace OcrEventsIde
         public string IconsColor { get; set; } = "#324a5e";
 
         private Bitmap? buffer;
-        private SvgParams _svgCoordinatesIconParams = new(Height: "1em", Width: "1em", Fill: "currentColor", SvgKey: IDELibrary.Shared.SvgComponent.SvgType.Fill.CaretRight, SvgFillStyle: "fill");
+        private SvgParams _svgCoordinatesIconParams = new("1em", "1em", "currentColor", IDELibrary.Shared.SvgComponent.SvgType.Fill.CaretRight, "fill");
         public static double PositionX { get; set; } = 0;
         public static double PositionY { get; set; } = 0;
         public static double Width { get; set; } = 0;
@@ -127,7 +127,7 @@ namespace OcrEventsIde
             Parent.SetButtons(new List<ButtonParams>
             {
                 new ButtonParams(Translator.Localization.Translate("Accept"), Accept),
-                new ButtonParams(Translator.Localization.Translate("Cancel"), Close, CloseButton: true)
+                new ButtonParams(Translator.Localization.Translate("Cancel"), Close, isCancel: true)
             });
         }
 
@@ -553,7 +553,7 @@ namespace OcrEventsIde
                     openforms[0].Visible = false;
                 }
 
-                ImageCaptureForm captureForm = new ImageCaptureForm(null, DataIde.DataManagementInstance.Images.Select(i => i.Name).ToList());
+                AuxForms.ImageCaptureForm captureForm = new AuxForms.ImageCaptureForm(null, DataIde.DataManagementInstance.Images.Select(i => i.Name).ToList());
 
                 captureForm.GetCoordinates = true;
 

@@ -21,7 +21,7 @@ public class OcrIde : ParentEventIde
     public override void LoadActivityParametersDefault(bool dualOut = true)
     {
         base.LoadActivityParametersDefault(dualOut: false);
-        base.LoadActivityFlowParametersDefault(newOut: true, hasTreeViewRoot: false);
+        base.LoadActivityFlowParametersDefault(true, false);
         EventParameters.AddRange(OcrIdeParameters.Parameters(this));
         ParameterGroups.AddRange(OcrIdeParameters.Groups());
         AdvancedEditButton = OcrIdeParameters.AdvancedEditButton();

@@ -14,24 +14,24 @@ public static class OcrIdeParameters
         List<ParameterTemplate> parameterTemplates =
             new()
             {
-                    new ParameterTemplate(PropertyName: "ScreenData",
-                                          Type: InputTypes.OtherDefinition,
-                                          DefaultValue: new OcrEvents.OcrData()),
+                    new ParameterTemplate("ScreenData",
+                                          InputTypes.OtherDefinition,
+                                          new OcrEvents.OcrData()),
                     //OtherDefinition is not a valid data type, I need to know it to be able to create a clear filter in the view
 
                     new ParameterTemplate("Language",
                                           InputTypes.Dropdown,
                                           "Español",
-                                          DropDownItem: new DropDownItem(new List<string>() { "Español", "Ingles" })
+                                          dropDownItem: new DropDownItem(new List<string>() { "Español", "Ingles" })
 
                     ),
                     new ParameterTemplateVariable("VariableName",
                                                   InputTypes.Dropdown,
                                                   null, //By now I am asuming that all text inputs are no empty
-                                                  ToolTipText: "Indique el nombre de la variable a la que asignar valor",
-                                                  VariableTypeAccepted: "String",
+                                                  "Indique el nombre de la variable a la que asignar valor",
+                                                  "String",
                                                   parentEvent,
-                                                  ParameterValidationParameters: new ParameterValidationParameters(true, false)
+                                                  validationParameters: new ParameterValidationParameters(true, false)
                                                   ),
                     new ParameterTemplate("SaveToClipboard",
                                           InputTypes.Check,
@@ -53,8 +53,8 @@ public static class OcrIdeParameters
         imageGroup.ParameterLeaves.Add(new ParameterGroupLeaf("ScreenData", "Ocr data", "Indicates the ocr data", false, true));
 
         var specificGroup = new ParameterGroup("Specific", true);
-        specificGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Language", "Language", ToolTip: "Indicates the language of input", true, true));
-        specificGroup.ParameterLeaves.Add(new ParameterGroupLeaf("SaveToClipboard", "Save to clipboard", ToolTip: "Indicates if the results is save to clipboard", true, true));
+        specificGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Language", "Language", "Indicates the language of input", true, true));
+        specificGroup.ParameterLeaves.Add(new ParameterGroupLeaf("SaveToClipboard", "Save to clipboard", "Indicates if the results is save to clipboard", true, true));
 
         ret.Add(outputGroup);
         ret.Add(imageGroup);
