@@ -498,6 +498,7 @@ namespace ImagesEventsIde
             }
             else
             {
+                NoClick = true;
                 Click = DropDownTypeOfClick.Find(e => e.Equals("No Click"))!;
             }
 

@@ -60,6 +60,7 @@ namespace ImagesEventsIde
             EventParameters["MousePress"].UpdateValue(parameters.MousePress);
             EventParameters["MoveToImage"].UpdateValue(parameters.MoveToImage);
             EventParameters["Click"].UpdateValue(parameters.Click);
+            EventParameters["Button"].UpdateValue(parameters.Button);
             EventParameters["ClickCount"].UpdateValue(parameters.ClickCount);
             EventParameters["Interval"].UpdateValue(parameters.Interval);
             EventParameters["MovementDelay"].UpdateValue(parameters.MovementDelay);
