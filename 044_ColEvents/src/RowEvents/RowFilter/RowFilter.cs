@@ -111,7 +111,7 @@ namespace RowEvents.RowFilter
 
 
                     // If filtering criteria is met then add the row to 'Outupt' table
-                    if (ConditionalEvaluator.EvaluateCondition(condition, variables)) dtOut.Rows.Add(row.ItemArray);
+                    if (ConditionalEvaluator.EvaluateCondition(condition, variables, true)) dtOut.Rows.Add(row.ItemArray);
                 }
 
                 variables.ModifyVariable(dtOut,variable.Name);
@@ -120,7 +120,7 @@ namespace RowEvents.RowFilter
                 bool executeNextActivity = false;
                 Guid? nextActivity = _parameters.IdNextActivityTrue;
 
-                return BuildActivityResult(resultExecution, executeNextActivity, SingleOutput, numTry: 0, nextNodeId: nextActivity, errorHandlingActivity: null, null);
+                return BuildActivityResult(resultExecution, executeNextActivity, SingleOutput, 0, nextActivity, null, null);
 
             }
             catch (Exception ex)
@@ -128,7 +128,7 @@ namespace RowEvents.RowFilter
                 bool resultExecution = false;
                 bool executeNextActivity = true;
                 Guid? nextActivity = _parameters.IdNextActivityTrue;
-                return BuildActivityResult(resultExecution, executeNextActivity, SingleOutput, numTry: 0, nextNodeId: nextActivity, errorHandlingActivity: null, new TableEventsException(Localization.Translate("Table_ExceptionGeneric", "BasicPackageTranslator"), ex));
+                return BuildActivityResult(resultExecution, executeNextActivity, SingleOutput, 0, nextActivity, null, new TableEventsException(Localization.Translate("Table_ExceptionGeneric", "BasicPackageTranslator"), ex));
             }
         }
 
