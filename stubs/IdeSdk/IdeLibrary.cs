@@ -61,13 +61,6 @@ namespace IDELibrary.Services
         public IEnumerable<Variable> GetVariablesFromWorkflow(List<VariableIde> all) => GetVariablesIdeFromWorkflow(all).Select(v => v.Variable);
     }
 
-    /// <summary>The image explorer's folder tree; a new one is the root folder.</summary>
-    public class FolderStructure
-    {
-        public string Name { get; set; } = "Images";
-        public List<FolderStructure> Folders { get; set; } = new();
-    }
-
     public class VariableDataManagement(DataManagement data)
     {
         /// <summary>Registers <paramref name="variable"/> as the parameter's output variable.</summary>
