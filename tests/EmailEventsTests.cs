@@ -4,7 +4,6 @@ using MailKit.Net.Smtp;
 using MailKit.Search;
 using MailKit.Security;
 using MimeKit;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Robot;
 using Xunit;
@@ -17,7 +16,7 @@ public class EmailEventsTests
     static readonly (string, object) GetFirst = ("ListGet", new { VariableName = "mails", Method = "First", Output = "mail" });
     static (string, object) GetEmail(string token, object account = null) => ("GetEmail", Merge(account ?? Imap, new
     {
-        VariableName = "mails", NumberEmails = "", IdNextActivityFalse = MailServer.Id(99),
+        VariableName = "mails", NumberEmails = "", IdNextActivityFalse = Flow.Id(99),
         Filters = new[] { new { Filter = "NOTSEEN", FilterKey = "" }, new { Filter = "SUBJECT", FilterKey = token }, new { Filter = "FROM", FilterKey = U }, new { Filter = "DATE", FilterKey = DateTime.Today.ToString("yyyy-MM-dd") } }
     }));
 
@@ -28,7 +27,7 @@ public class EmailEventsTests
     {
         string token = MailServer.Token(), file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "a.txt");
         File.WriteAllText(file, "attached");
-        var r = FlowRunner.Run(MailServer.Flow(new[] { MailServer.List("ccs", "cc@localhost"), MailServer.List("bccs", U) },
+        var r = FlowRunner.Run(Flow.Chain(new[] { MailServer.List("ccs", "cc@localhost"), MailServer.List("bccs", U) },
             ("ConfigureMailAccount", new { ImapHost = H, SmtpHost = H, ImapPort = MailServer.Imap.ToString(), SmtpPort = MailServer.Smtp.ToString(), Username = U, Password = P, VariableName = "acc", Action = "ReadWrite" }),
             ("SendEmail", new { AccountVariableName = "acc", FromName = "Robot", To = "nobody@localhost", Subject = token, Body = "<p class=\"ql-align-center\">Hi</p>", AttachmentPath = new[] { file }, CcList = "ccs", CcoList = "bccs" })));
 
@@ -48,11 +47,11 @@ public class EmailEventsTests
     {
         string token = MailServer.Token();
         MailServer.Seed(token);
-        var r = FlowRunner.Run(MailServer.Flow(null, GetEmail(match ? token : MailServer.Token())));
+        var r = FlowRunner.Run(Flow.Chain(null, GetEmail(match ? token : MailServer.Token())));
 
         Assert.False(r.Failed, r.Output);
         Assert.Equal(match, r.Steps[0].Result.Success);
-        Assert.Equal(match ? null : MailServer.Id(99), r.Steps[0].Result.NextActivity?.ToString());
+        Assert.Equal(match ? null : Flow.Id(99), r.Steps[0].Result.NextActivity?.ToString());
         Assert.Equal(match ? 1 : 0, ((List<MimeMessage>)r.Var("mails").Value).Count);
     }
 
@@ -62,7 +61,7 @@ public class EmailEventsTests
     [InlineData("SendEmail", null, "")]
     public void WrongPasswordOrNoRecipientFails(string job, string password = "wrong", string to = null)
     {
-        var r = FlowRunner.Run(MailServer.Flow(null, job == "GetEmail" ? GetEmail("x", Merge(Imap, new { Password = "wrong" }))
+        var r = FlowRunner.Run(Flow.Chain(null, job == "GetEmail" ? GetEmail("x", Merge(Imap, new { Password = "wrong" }))
             : ("SendEmail", new { SmtpHost = H, SmtpPort = MailServer.Smtp.ToString(), Username = U, Password = password ?? P, To = to, Subject = "x", Body = "x" })));
         Assert.True(r.Failed);
         Assert.Equal(job, r.Steps[^1].EventName);
@@ -75,7 +74,7 @@ public class EmailEventsTests
     {
         string token = MailServer.Token();
         MailServer.Seed(token);
-        var r = FlowRunner.Run(MailServer.Flow(null, GetEmail(token), GetFirst,
+        var r = FlowRunner.Run(Flow.Chain(null, GetEmail(token), GetFirst,
             (job, new { MailVariable = "mail", SubjectVariable = "s", FromVariable = "f", ToVariable = "t", CCVariable = "cc", BCCVariable = "bcc", AttachmentName = "att", BodyVariable = "b", FlagHTML = true })));
 
         Assert.False(r.Failed, r.Output);
@@ -99,7 +98,7 @@ public class EmailEventsTests
         string token = MailServer.Token();
         MailServer.Seed(token);
         bool missing = error.Contains("Variable");
-        var r = FlowRunner.Run(MailServer.Flow(null, GetEmail(token), GetFirst, (job, new { MailVariable = missing ? "nomail" : "mail", DownloadPathEml = "x", DownloadPathAttachment = "x" })));
+        var r = FlowRunner.Run(Flow.Chain(null, GetEmail(token), GetFirst, (job, new { MailVariable = missing ? "nomail" : "mail", DownloadPathEml = "x", DownloadPathAttachment = "x" })));
 
         Assert.True(r.Failed);
         Assert.Equal(job, r.Steps[^1].EventName);
@@ -112,7 +111,7 @@ public class EmailEventsTests
         string token = MailServer.Token();
         string[] dirs = Enumerable.Range(0, 4).Select(_ => Directory.CreateTempSubdirectory().FullName).ToArray();
         MailServer.Seed(token);
-        var r = FlowRunner.Run(MailServer.Flow(null, GetEmail(token), GetFirst,
+        var r = FlowRunner.Run(Flow.Chain(null, GetEmail(token), GetFirst,
             ("SaveAttachment", new { MailVariable = "mail", DownloadPathAttachment = dirs[0] }),
             ("GetEml", new { MailVariable = "mail", DownloadPathEml = dirs[1] }),
             ("SaveFromMail", new { MailVariable = "mail", DownloadPathAttachment = dirs[2], DownloadPathEml = dirs[3] })));
@@ -135,7 +134,7 @@ public class EmailEventsTests
         MailServer.Seed(token);
         var steps = new List<(string, object)> { GetEmail(token), GetFirst };
         steps.AddRange(actions.Split(',').Select(a => ("ModifyStateOfMail", (object)new { MailVariable = "mail", Action = a })));
-        var r = FlowRunner.Run(MailServer.Flow(null, steps.ToArray()));
+        var r = FlowRunner.Run(Flow.Chain(null, steps.ToArray()));
 
         Assert.False(r.Failed, r.Output);
         var found = MailServer.Find(token);
@@ -151,7 +150,7 @@ public class EmailEventsTests
     {
         string token = MailServer.Token();
         MailServer.Seed(token, html);
-        var r = FlowRunner.Run(MailServer.Flow(null, GetEmail(token), GetFirst,
+        var r = FlowRunner.Run(Flow.Chain(null, GetEmail(token), GetFirst,
             (job, new { SMTPHost = H, SMTPPort = MailServer.Smtp.ToString(), User = U, Password = Extensions.StringExtensions.Encrypt(P), Body = "answer", EmailToReply = "mail" })));
 
         Assert.False(r.Failed, r.Output);
@@ -168,7 +167,7 @@ public class EmailEventsTests
     {
         string token = MailServer.Token();
         if (action != "SEND") MailServer.Seed(token);
-        var r = FlowRunner.Run(MailServer.Flow(null, ("Send", new
+        var r = FlowRunner.Run(Flow.Chain(null, ("Send", new
         {
             IMAPHost = H, IMAPPort = MailServer.Imap.ToString(), SMTPHost = H, SMTPPort = MailServer.Smtp.ToString(), User = U, Password = P,
             Action = action, Filter = "SUBJECT", FilterKey = token, NumberEmails = "1", To = U, FromName = "Robot", Subject = token, Body = "legacy"
@@ -179,7 +178,7 @@ public class EmailEventsTests
     }
 }
 
-/// <summary>Test helper: the local mail servers of stubs/mail (same environment variables and defaults) and flow building.</summary>
+/// <summary>Test helper: the local mail servers of stubs/mail (same environment variables and defaults).</summary>
 static class MailServer
 {
     public const string Host = "127.0.0.1";
@@ -189,20 +188,7 @@ static class MailServer
     public static readonly string Password = Environment.GetEnvironmentVariable("MAIL_PASSWORD") ?? "secret";
 
     public static string Token() => "T" + Guid.NewGuid().ToString("N")[..12];
-    public static string Id(int n) => $"00000000-0000-0000-0000-{n:D12}";
     public static object List(string name, params string[] values) => new { Name = name, Type = "String", IsList = true, Value = values };
-
-    public static string Flow(object[] variables, params (string Event, object Parameters)[] steps) => JsonConvert.SerializeObject(new
-    {
-        ProjectPath = ".",
-        Variables = variables ?? new object[0],
-        Activities = steps.Select((s, i) =>
-        {
-            var parameters = JObject.FromObject(s.Parameters);
-            parameters["IdNextActivityTrue"] ??= i + 1 < steps.Length ? Id(i + 2) : null;
-            return new { Id = Id(i + 1), EventName = s.Event, Name = s.Event, Caption = s.Event, SingleOutput = false, Parameters = parameters };
-        })
-    });
 
     /// <summary>Sends an HTML mail with a Cc and an attachment to the test account.</summary>
     public static void Seed(string subject, bool html = true)

@@ -28,7 +28,7 @@ public class ExchangeEmailEventsTests
     {
         string token = MailServer.Token(), file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "a.txt");
         File.WriteAllText(file, "attached");
-        var r = FlowRunner.Run(MailServer.Flow(new[] { MailServer.List("ccs", "cc@localhost"), MailServer.List("bccs", U) }, Account,
+        var r = FlowRunner.Run(Flow.Chain(new[] { MailServer.List("ccs", "cc@localhost"), MailServer.List("bccs", U) }, Account,
             ("ExchangeEmailSend", new { ExchangeAccount = "acc", To = "nobody@localhost", Subject = token, Body = "<p>Hi</p>", AttachmentPath = new[] { file }, CcList = "ccs", CcoList = "bccs" })));
 
         Assert.False(r.Failed, r.Output);
@@ -49,7 +49,7 @@ public class ExchangeEmailEventsTests
     {
         string token = MailServer.Token();
         MailServer.Seed(token);
-        var r = FlowRunner.Run(MailServer.Flow(new[] { new { Name = "pw", Type = "String", Value = Extensions.StringExtensions.Encrypt(P) } },
+        var r = FlowRunner.Run(Flow.Chain(new[] { new { Name = "pw", Type = "String", Value = Extensions.StringExtensions.Encrypt(P) } },
             Account, GetEmail(match ? token : MailServer.Token(), null, securePassword ? "pw" : null)));
 
         Assert.False(r.Failed, r.Output);
@@ -63,7 +63,7 @@ public class ExchangeEmailEventsTests
     [InlineData("ExchangeEmailSend")]
     public void WrongPasswordFails(string job)
     {
-        var r = FlowRunner.Run(MailServer.Flow(null, job == "ExchangeGetEmail" ? GetEmail("x", "wrong")
+        var r = FlowRunner.Run(Flow.Chain(null, job == "ExchangeGetEmail" ? GetEmail("x", "wrong")
             : (job, new { User = U, Password = "wrong", Url, To = U, Subject = "x", Body = "x" })));
         Assert.True(r.Failed);
         Assert.Equal(job, r.Steps[^1].EventName);
@@ -74,7 +74,7 @@ public class ExchangeEmailEventsTests
     {
         string token = MailServer.Token();
         MailServer.Seed(token);
-        var r = FlowRunner.Run(MailServer.Flow(null, Account, GetEmail(token), GetFirst,
+        var r = FlowRunner.Run(Flow.Chain(null, Account, GetEmail(token), GetFirst,
             ("ExchangeExtractFromMail", new { MailVariable = "mail", SubjectVariable = "s", FromVariable = "f", ToVariable = "t", CCVariable = "cc", AttachmentName = "att", BodyVariable = "b", FlagHTML = true })));
 
         Assert.False(r.Failed, r.Output);
@@ -96,7 +96,7 @@ public class ExchangeEmailEventsTests
     {
         string token = MailServer.Token();
         MailServer.Seed(token);
-        var r = FlowRunner.Run(MailServer.Flow(null, Account, GetEmail(token), GetFirst, (job, new { MailVariable = error.Contains("Variable") ? "nomail" : "mail", DownloadPathEml = "x", DownloadPathAttachment = "x" })));
+        var r = FlowRunner.Run(Flow.Chain(null, Account, GetEmail(token), GetFirst, (job, new { MailVariable = error.Contains("Variable") ? "nomail" : "mail", DownloadPathEml = "x", DownloadPathAttachment = "x" })));
 
         Assert.True(r.Failed);
         Assert.Equal(job, r.Steps[^1].EventName);
@@ -109,7 +109,7 @@ public class ExchangeEmailEventsTests
         string token = MailServer.Token();
         string[] dirs = Enumerable.Range(0, 4).Select(_ => Directory.CreateTempSubdirectory().FullName).ToArray();
         MailServer.Seed(token);
-        var r = FlowRunner.Run(MailServer.Flow(null, Account, GetEmail(token), GetFirst,
+        var r = FlowRunner.Run(Flow.Chain(null, Account, GetEmail(token), GetFirst,
             ("ExchangeSaveAttachment", new { MailVariable = "mail", DownloadPathAttachment = dirs[0] }),
             ("ExchangeGetEml", new { MailVariable = "mail", DownloadPathEml = dirs[1] }),
             ("ExchangeSaveFromMail", new { MailVariable = "mail", DownloadPathAttachment = dirs[2], DownloadPathEml = dirs[3] })));
@@ -132,7 +132,7 @@ public class ExchangeEmailEventsTests
         MailServer.Seed(token);
         var steps = new List<(string, object)> { Account, GetEmail(token) };
         steps.AddRange(actions.Split(',').Select(a => ("ExchangeModifyStateOfMail", (object)new { MailVariable = "mails", Action = a })));
-        var r = FlowRunner.Run(MailServer.Flow(null, steps.ToArray()));
+        var r = FlowRunner.Run(Flow.Chain(null, steps.ToArray()));
 
         Assert.False(r.Failed, r.Output);
         var found = Assert.Single(MailServer.Find(token));
@@ -147,15 +147,15 @@ public class ExchangeEmailEventsTests
     {
         string token = MailServer.Token();
         MailServer.Seed(token);
-        var r = FlowRunner.Run(MailServer.Flow(null, ("ExchangeEmailRead", new
+        var r = FlowRunner.Run(Flow.Chain(null, ("ExchangeEmailRead", new
         {
             User = U, _Password = Extensions.StringExtensions.Encrypt(P), Domain = "", TypeFilter = "SUBJECT", ValueFilter = match ? token : MailServer.Token(),
-            MailFolder = "Inbox", ResponseVariable = "mails", MoveTo = "JunkEmail", IdNextActivityFalse = MailServer.Id(99)
+            MailFolder = "Inbox", ResponseVariable = "mails", MoveTo = "JunkEmail", IdNextActivityFalse = Flow.Id(99)
         })));
 
         Assert.False(r.Failed, r.Output);
         Assert.Equal(match, r.Steps[0].Result.Success);
-        Assert.Equal(match ? null : MailServer.Id(99), r.Steps[0].Result.NextActivity?.ToString());
+        Assert.Equal(match ? null : Flow.Id(99), r.Steps[0].Result.NextActivity?.ToString());
         Assert.Equal(match ? token : null, ((List<EmailMessage>)r.Var("mails").Value).SingleOrDefault()?.Subject);
         Assert.Equal(match ? "Junk" : "INBOX", Assert.Single(MailServer.Find(token)).Folder);
     }
