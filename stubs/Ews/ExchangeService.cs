@@ -14,7 +14,7 @@ using MimeKit;
 
 namespace Microsoft.Exchange.WebServices.Data
 {
-    public enum ExchangeVersion { Exchange2007_SP1, Exchange2010, Exchange2010_SP1, Exchange2010_SP2, Exchange2013, Exchange2013_SP1 }
+    public enum ExchangeVersion { Exchange2013_SP1 }
     public enum WellKnownFolderName { Inbox, ArchiveRoot, DeletedItems, Drafts, SentItems, JunkEmail }
     public enum ConflictResolutionMode { NeverOverwrite, AutoResolve, AlwaysOverwrite }
     public enum DeleteMode { HardDelete, SoftDelete, MoveToDeletedItems }
@@ -34,8 +34,7 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class ExchangeService
     {
-        public ExchangeService(ExchangeVersion requestedServerVersion) { RequestedServerVersion = requestedServerVersion; }
-        public ExchangeVersion RequestedServerVersion { get; }
+        public ExchangeService(ExchangeVersion requestedServerVersion) { }
         public ExchangeCredentials Credentials { get; set; }
         public Uri Url { get; set; }
         public IWebProxy WebProxy { get; set; }
@@ -143,14 +142,13 @@ namespace Microsoft.Exchange.WebServices.Data
     public class Folder
     {
         public FolderId Id { get; private set; }
-        public string DisplayName { get; private set; }
 
         public static Folder Bind(ExchangeService service, FolderId id)
         {
             using var client = service.Connect();
             var folder = ExchangeService.GetFolder(client, id);
             client.Disconnect(true);
-            return new Folder { Id = new FolderId(folder.FullName), DisplayName = folder.Name };
+            return new Folder { Id = new FolderId(folder.FullName) };
         }
     }
 
@@ -167,7 +165,6 @@ namespace Microsoft.Exchange.WebServices.Data
     public class FindItemsResults<TItem> : IEnumerable<TItem> where TItem : Item
     {
         public System.Collections.ObjectModel.Collection<TItem> Items { get; } = new();
-        public int TotalCount => Items.Count;
         public IEnumerator<TItem> GetEnumerator() => Items.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -177,7 +174,5 @@ namespace Microsoft.Exchange.WebServices.Data
         internal ItemId(string folder, UniqueId uid) { Folder = folder; Uid = uid; }
         internal string Folder { get; }
         internal UniqueId Uid { get; }
-        public string UniqueId => Folder + "/" + Uid;
-        public override string ToString() => UniqueId;
     }
 }

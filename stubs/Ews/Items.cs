@@ -21,7 +21,7 @@ namespace Microsoft.Exchange.WebServices.Data
     public static class EmailMessageSchema
     {
         public static readonly PropertyDefinition From = new("From"), ToRecipients = new("ToRecipients"), CcRecipients = new("CcRecipients"),
-            BccRecipients = new("BccRecipients"), IsRead = new("IsRead"), IsResponseRequested = new("IsResponseRequested");
+            IsRead = new("IsRead"), IsResponseRequested = new("IsResponseRequested");
     }
 
     public class PropertySet
@@ -41,7 +41,6 @@ namespace Microsoft.Exchange.WebServices.Data
             "From" => SearchQuery.FromContains(value),
             "ToRecipients" => SearchQuery.ToContains(value),
             "CcRecipients" => SearchQuery.CcContains(value),
-            "BccRecipients" => SearchQuery.BccContains(value),
             _ => throw new NotSupportedException("Search on " + p.Name)
         };
 
@@ -63,7 +62,6 @@ namespace Microsoft.Exchange.WebServices.Data
             {
                 "IsRead" => (bool)_value ? SearchQuery.Seen : SearchQuery.NotSeen,
                 "IsResponseRequested" => (bool)_value ? SearchQuery.NotAnswered : SearchQuery.Answered,
-                "DateTimeReceived" => SearchQuery.DeliveredOn(Date(_p, _value)),
                 _ => Text(_p, Convert.ToString(_value))
             };
         }
@@ -100,13 +98,10 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class MessageBody
     {
-        public MessageBody() { }
-        public MessageBody(string text) : this(BodyType.HTML, text) { }
         public MessageBody(BodyType bodyType, string text) { BodyType = bodyType; Text = text; }
         public BodyType BodyType { get; set; }
         public string Text { get; set; }
         public static implicit operator string(MessageBody body) => body?.Text;
-        public static implicit operator MessageBody(string text) => new MessageBody(BodyType.HTML, text);
         public override string ToString() => Text ?? string.Empty;
     }
 
@@ -117,30 +112,26 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class EmailAddress
     {
-        public EmailAddress(string smtpAddress) { Address = smtpAddress; }
         public EmailAddress(string name, string smtpAddress) { Name = name; Address = smtpAddress; }
         public string Name { get; set; }
         public string Address { get; set; }
-        public static implicit operator EmailAddress(string smtpAddress) => new EmailAddress(smtpAddress);
         public override string ToString() => new MailboxAddress(Name ?? "", Address ?? "").ToString();
     }
 
     public class EmailAddressCollection : List<EmailAddress>
     {
-        public EmailAddress Add(string smtpAddress) { var a = new EmailAddress(smtpAddress); Add(a); return a; }
+        public EmailAddress Add(string smtpAddress) { var a = new EmailAddress(null, smtpAddress); Add(a); return a; }
     }
 
     public class MimeContent
     {
-        public MimeContent(string characterSet, byte[] content) { CharacterSet = characterSet; Content = content; }
-        public string CharacterSet { get; }
+        public MimeContent(byte[] content) { Content = content; }
         public byte[] Content { get; }
     }
 
     public abstract class Attachment
     {
         public string Name { get; set; }
-        public string ContentType { get; set; }
     }
 
     public class FileAttachment : Attachment
@@ -149,7 +140,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public byte[] Content { get; internal set; }
         public void Load() { if (Content == null && FileName != null) Content = File.ReadAllBytes(FileName); }
         public void Load(string fileName) { Load(); File.WriteAllBytes(fileName, Content); }
-        public void Load(Stream stream) { Load(); stream.Write(Content); }
     }
 
     public class AttachmentCollection : List<Attachment>
@@ -171,7 +161,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public MessageBody Body { get; set; }
         public TextBody TextBody { get; protected set; }
         public string DisplayTo { get; protected set; }
-        public DateTime DateTimeReceived { get; protected set; }
         public MimeContent MimeContent { get; protected set; }
         public AttachmentCollection Attachments { get; protected set; } = new();
     }
@@ -192,18 +181,16 @@ namespace Microsoft.Exchange.WebServices.Data
         public static EmailMessage Bind(ExchangeService service, ItemId id)
         {
             var message = new EmailMessage(service, id);
-            message.Load();
+            message.Load(null);
             return message;
         }
-
-        public void Load() => Load(null);
 
         public void Load(PropertySet propertySet)
         {
             using var client = Service.Connect();
             var folder = client.GetFolder(Id.Folder);
             folder.Open(FolderAccess.ReadOnly);
-            var summary = folder.Fetch(new[] { Id.Uid }, MessageSummaryItems.Flags | MessageSummaryItems.InternalDate).FirstOrDefault()
+            var summary = folder.Fetch(new[] { Id.Uid }, MessageSummaryItems.Flags).FirstOrDefault()
                 ?? throw new InvalidOperationException("The specified object was not found in the store.");
             var mime = folder.GetMessage(Id.Uid);
             client.Disconnect(true);
@@ -221,9 +208,8 @@ namespace Microsoft.Exchange.WebServices.Data
             Subject = mime.Subject ?? string.Empty;
             Body = mime.HtmlBody != null ? new MessageBody(BodyType.HTML, mime.HtmlBody) : new MessageBody(BodyType.Text, mime.TextBody);
             TextBody = new TextBody(mime.TextBody ?? (mime.HtmlBody == null ? null : HtmlToText(mime.HtmlBody)));
-            DateTimeReceived = summary.InternalDate?.LocalDateTime ?? mime.Date.LocalDateTime;
             IsRead = _isReadOnServer = summary.Flags?.HasFlag(MessageFlags.Seen) == true;
-            using (var stream = new MemoryStream()) { mime.WriteTo(stream); MimeContent = new MimeContent("UTF-8", stream.ToArray()); }
+            using (var stream = new MemoryStream()) { mime.WriteTo(stream); MimeContent = new MimeContent(stream.ToArray()); }
             Attachments = new AttachmentCollection();
             foreach (var part in mime.Attachments)
             {
@@ -232,7 +218,6 @@ namespace Microsoft.Exchange.WebServices.Data
                 Attachments.Add(new FileAttachment
                 {
                     Name = part.ContentDisposition?.FileName ?? (part as MimePart)?.FileName ?? "attached-message.eml",
-                    ContentType = part.ContentType.MimeType,
                     Content = stream.ToArray()
                 });
             }
