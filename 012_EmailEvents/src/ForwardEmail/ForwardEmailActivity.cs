@@ -95,7 +95,7 @@ namespace EmailEvents.ForwardEmail
             }
             catch (Exception e)
             {
-                return BuildActivityResult(false, true, false, 0,  _parameters.IdNextActivityTrue,
+                return BuildActivityResult(false, true, false, 0, _parameters.IdNextActivityTrue,
                                         exception: new EmailException(Localization.Translate("Mail_Exceptionsending", "BasicPackageTranslator"), e));
             }
         }
