@@ -23,8 +23,8 @@ namespace CmdEventsIde
                 new ParameterTemplate("SaveAs", InputTypes.DropDownList, "Variable", dropDownItem: new DropDownItem(["Variable", "Clipboard"], true)),
                 new ParameterTemplate("ExecuteIn", InputTypes.DropDownList, "Cmd", dropDownItem: new DropDownItem(["Cmd","PowerShell"], true)),
                 new ParameterTemplate("ShowCmdExecution", InputTypes.Bool, false),
-                new ParameterTemplateEmbeddedVariable("Path", parentEvent: parentEvent, placeHolder: "Introduzca la ruta del script..."),
-                new ParameterTemplateVariable("VariableName", InputTypes.DropDownList, placeHolder: "Indique el nombre de la variable a la que asignar valor", parentEvent: parentEvent),
+                new ParameterTemplateEmbeddedVariable("Path", parentEvent: parentEvent, placeholder: "Introduzca la ruta del script..."),
+                new ParameterTemplateVariable("VariableName", InputTypes.DropDownList, placeholder: "Indique el nombre de la variable a la que asignar valor", parentEvent: parentEvent),
             ];
 
             paraCollection.AddRange(parameters);
