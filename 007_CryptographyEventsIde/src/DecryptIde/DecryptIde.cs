@@ -13,12 +13,12 @@ namespace CryptographyEventsIde.DecryptIde
     {
         #region Properties
         public InternalEventParameters _InternalParameters { get; set; } = new InternalEventParameters(
-            Name: "Decrypt",
-            Alias: "Decrypt",
-            IconPath: "data:image/svg+xml;base64," +
+            "Decrypt",
+            "Decrypt",
+            "data:image/svg+xml;base64," +
                     "PD94bWwgdmVyc2lvbj0iMS4wIiBlbmNvZGluZz0idXRmLTgiPz4NCjwhLS0gR2VuZXJhdG9yOiAkJCQvR2VuZXJhbFN0ci8xOTY9QWRvYmUgSWxsdXN0cmF0b3IgMjcuNi4wLCBTVkcgRXhwb3J0IFBsdWctSW4gLiBTVkcgVmVyc2lvbjogNi4wMCBCdWlsZCAwKSAgLS0+DQo8c3ZnIHZlcnNpb249IjEuMSIgaWQ9IkNhcGFfMSIgeG1sbnM9Imh0dHA6Ly93d3cudzMub3JnLzIwMDAvc3ZnIiB4bWxuczp4bGluaz0iaHR0cDovL3d3dy53My5vcmcvMTk5OS94bGluayIgeD0iMHB4IiB5PSIwcHgiDQoJIHZpZXdCb3g9IjAgMCA1MyA1MyIgc3R5bGU9ImVuYWJsZS1iYWNrZ3JvdW5kOm5ldyAwIDAgNTMgNTM7IiB4bWw6c3BhY2U9InByZXNlcnZlIj4NCjxzdHlsZSB0eXBlPSJ0ZXh0L2NzcyI+DQoJLnN0MHtmaWxsOm5vbmU7c3Ryb2tlOiMzMjRBNUU7c3Ryb2tlLXdpZHRoOjM7c3Ryb2tlLW1pdGVybGltaXQ6MTA7fQ0KCS5zdDF7ZmlsbDojMzI0QTVFO30NCjwvc3R5bGU+DQo8Zz4NCgk8bGluZSBjbGFzcz0ic3QwIiB4MT0iMTguOSIgeTE9IjI5LjgiIHgyPSIxOC45IiB5Mj0iNDYiLz4NCgk8bGluZSBjbGFzcz0ic3QwIiB4MT0iMTMuMiIgeTE9IjMwLjMiIHgyPSIyNC40IiB5Mj0iMzAuMyIvPg0KPC9nPg0KPGcgaWQ9InVubG9jay1saW5lIiB0cmFuc2Zvcm09InRyYW5zbGF0ZSgtMi42NjcgLTIuNjY3KSI+DQoJPHBhdGggaWQ9IlRyYXphZG9fMTk4MSIgY2xhc3M9InN0MSIgZD0iTTQyLjUsMy44Yy03LjMsMC4yLTEzLDYuMy0xMywxMy4ydjcuNkgzLjh2MjcuMmMwLDEuOSwxLjUsMy4yLDMuMiwzLjJoMjguNw0KCQljMS45LDAsMy4yLTEuNSwzLjItMy4yVjI0LjVoLTYuM3YtNy42YzAtNS40LDQuMS0xMC4yLDkuNS0xMC4yYzUuNCwwLjIsOS43LDQuOCw5LjUsMTAuMnYxMWMwLDAuOSwwLjYsMS41LDEuNSwxLjUNCgkJYzAuOSwwLDEuNS0wLjQsMS41LTEuM3YtMTFDNTUuNSwxMCw0OS42LDQsNDIuNSwzLjh6IE0zNS44LDI3Ljd2MjRINy4xdi0yNEgzNS44eiIvPg0KPC9nPg0KPC9zdmc+DQo=",
-            PackageName: "BasicPackage",
-            Type: "Event"
+            "BasicPackage",
+            "Event"
             );
         public IEnumerable<string> _Collections { get; set; } = new List<string>(){
             "Encryption",
@@ -37,7 +37,7 @@ namespace CryptographyEventsIde.DecryptIde
         public override void LoadActivityParametersDefault(bool dualOut = true)
         {
             base.LoadActivityParametersDefault(false); // General schema data that doesn't change among implementations
-            base.LoadActivityFlowParametersDefault(singleInput: true, dualOut: false);
+            base.LoadActivityFlowParametersDefault(true, false);
 
             // IDE parameters
             // Event Parameters
@@ -48,10 +48,10 @@ namespace CryptographyEventsIde.DecryptIde
         }
         private void LoadValuesFromJson(DecryptParameters parameters)
         {
-            EventParameters["IdNextActivityTrue"].UpdateValue(value: parameters.IdNextActivityTrue!);
-            EventParameters["InputText"].UpdateValue(value: parameters.InputText!);
-            EventParameters["EncryptInputPassword"].UpdateValue(value: parameters.EncryptInputPassword!);
-            EventParameters["DecryptedOutputText"].UpdateValue(value: parameters.DecryptedOutputText!);
+            EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue!);
+            EventParameters["InputText"].UpdateValue(parameters.InputText!);
+            EventParameters["EncryptInputPassword"].UpdateValue(parameters.EncryptInputPassword!);
+            EventParameters["DecryptedOutputText"].UpdateValue(parameters.DecryptedOutputText!);
         }
     }
     public static class DecryptIdeParameters
@@ -63,29 +63,29 @@ namespace CryptographyEventsIde.DecryptIde
             List<ParameterTemplate> parameters =
             [
                 new ParameterTemplateVariable(
-                    Name: "InputText",
-                    InputType: InputTypes.Output,
-                    Value: null,
-                    Label: "InputText",
-                    Accepts: "String",
-                    ParentEvent: parentEvent,
-                    Validation: new ParameterValidationParameters(IsRequired: true)
+                    "InputText",
+                    InputTypes.Output,
+                    null,
+                    "InputText",
+                    "String",
+                    parentEvent,
+                    validationParameters: new ParameterValidationParameters(true)
                     ),
                 new ParameterTemplateEmbeddedVariable(
-                    Name: "EncryptInputPassword",
-                    InputType: InputTypes.Password,
-                    Value: null,
-                    Label: "Encryption key",
-                    ParentEvent: parentEvent
+                    "EncryptInputPassword",
+                    InputTypes.Password,
+                    null,
+                    "Encryption key",
+                    parentEvent
                     ),
                 new ParameterTemplateVariable(
-                    Name: "DecryptedOutputText",
-                    InputType: InputTypes.Output,
-                    Value: null,
-                    Label: "Decrypted Output Text",
-                    Accepts: "String",
-                    ParentEvent: parentEvent,
-                    Validation: new ParameterValidationParameters(IsRequired: true)
+                    "DecryptedOutputText",
+                    InputTypes.Output,
+                    null,
+                    "Decrypted Output Text",
+                    "String",
+                    parentEvent,
+                    validationParameters: new ParameterValidationParameters(true)
                     )
             ];
 

@@ -13,12 +13,12 @@ namespace CryptographyEventsIde.EncryptIde
     {
         #region Properties
         public InternalEventParameters _InternalParameters { get; set; } = new InternalEventParameters(
-            Name: "Encrypt",
-            Alias: "Encrypt",
-            IconPath: "data:image/svg+xml;base64," +
+            "Encrypt",
+            "Encrypt",
+            "data:image/svg+xml;base64," +
                     "PD94bWwgdmVyc2lvbj0iMS4wIiBlbmNvZGluZz0idXRmLTgiPz4NCjwhLS0gR2VuZXJhdG9yOiAkJCQvR2VuZXJhbFN0ci8xOTY9QWRvYmUgSWxsdXN0cmF0b3IgMjcuNi4wLCBTVkcgRXhwb3J0IFBsdWctSW4gLiBTVkcgVmVyc2lvbjogNi4wMCBCdWlsZCAwKSAgLS0+DQo8c3ZnIHZlcnNpb249IjEuMSIgaWQ9IkNhcGFfMSIgeG1sbnM9Imh0dHA6Ly93d3cudzMub3JnLzIwMDAvc3ZnIiB4bWxuczp4bGluaz0iaHR0cDovL3d3dy53My5vcmcvMTk5OS94bGluayIgeD0iMHB4IiB5PSIwcHgiDQoJIHZpZXdCb3g9IjAgMCA1MyA1MyIgc3R5bGU9ImVuYWJsZS1iYWNrZ3JvdW5kOm5ldyAwIDAgNTMgNTM7IiB4bWw6c3BhY2U9InByZXNlcnZlIj4NCjxzdHlsZSB0eXBlPSJ0ZXh0L2NzcyI+DQoJLnN0MHtmaWxsOm5vbmU7c3Ryb2tlOiMzMjRBNUU7c3Ryb2tlLXdpZHRoOjM7c3Ryb2tlLW1pdGVybGltaXQ6MTA7fQ0KCS5zdDF7ZmlsbDojMzI0QTVFO30NCjwvc3R5bGU+DQo8Zz4NCgk8bGluZSBjbGFzcz0ic3QwIiB4MT0iMjYuOCIgeTE9IjI5IiB4Mj0iMjYuOCIgeTI9IjQ1LjIiLz4NCgk8bGluZSBjbGFzcz0ic3QwIiB4MT0iMjEuMSIgeTE9IjI5LjQiIHgyPSIzMi4zIiB5Mj0iMjkuNCIvPg0KPC9nPg0KPGcgaWQ9ImxvY2stbGluZSIgdHJhbnNmb3JtPSJ0cmFuc2xhdGUoLTkuMzMzIC0zLjE0NykiPg0KCTxwYXRoIGlkPSJUcmF6YWRvXzIwNzMiIGNsYXNzPSJzdDEiIGQ9Ik00OS4zLDI1LjN2LTdjMC03LjItNS41LTEzLjEtMTIuOS0xMy42Yy03LjIsMC4yLTEyLjksNi4xLTEyLjksMTMuNlYyNWgtNC42djI3LjENCgkJYzAsMS43LDEuNSwzLjMsMy4zLDMuM2gyOC42YzEuNywwLDMuMy0xLjUsMy4zLTMuM1YyNWgtNC42djAuMkg0OS4zeiBNMjcsMTguM2MwLTUuNSw0LjItOS44LDkuNi0xMC4zYzUuNSwwLjIsOS42LDQuNiw5LjYsMTAuMw0KCQlWMjVIMjcgTTIyLDUyLjFWMjguMWgyOC42djI0LjFDNTAuNiw1Mi4xLDIyLDUyLjEsMjIsNTIuMXoiLz4NCjwvZz4NCjwvc3ZnPg0K",
-            PackageName: "BasicPackage",
-            Type: "Event"
+            "BasicPackage",
+            "Event"
             );
         public IEnumerable<string> _Collections { get; set; } = new List<string>(){
             "Encryption",
@@ -38,7 +38,7 @@ namespace CryptographyEventsIde.EncryptIde
         public override void LoadActivityParametersDefault(bool dualOut = true)
         {
             base.LoadActivityParametersDefault(false); // General schema data that doesn't change among implementations
-            base.LoadActivityFlowParametersDefault(singleInput: true, dualOut: false);
+            base.LoadActivityFlowParametersDefault(true, false);
 
             // IDE parameters
             // Event Parameters
@@ -50,10 +50,10 @@ namespace CryptographyEventsIde.EncryptIde
 
         private void LoadValuesFromJson(EncryptParameters parameters)
         {
-            EventParameters["IdNextActivityTrue"].UpdateValue(value: parameters.IdNextActivityTrue!);
-            EventParameters["InputText"].UpdateValue(value: parameters.InputText!);
-            EventParameters["EncryptInputPassword"].UpdateValue(value: parameters.EncryptInputPassword!);
-            EventParameters["EncryptedOutputText"].UpdateValue(value: parameters.EncryptedOutputText!);
+            EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue!);
+            EventParameters["InputText"].UpdateValue(parameters.InputText!);
+            EventParameters["EncryptInputPassword"].UpdateValue(parameters.EncryptInputPassword!);
+            EventParameters["EncryptedOutputText"].UpdateValue(parameters.EncryptedOutputText!);
         }
     }
     public static class EncryptIdeParameters
@@ -65,28 +65,28 @@ namespace CryptographyEventsIde.EncryptIde
             List<ParameterTemplate> parameters =
             [
                 new ParameterTemplateEmbeddedVariable(
-                    Name: "InputText",
-                    InputType: InputTypes.EmbeddedVariable,
-                    Value: null,
-                    Label: "InputText",
-                    ParentEvent: parentEvent,
-                    Validation: new ParameterValidationParameters(IsRequired: true)
+                    "InputText",
+                    InputTypes.EmbeddedVariable,
+                    null,
+                    "InputText",
+                    parentEvent,
+                    new ParameterValidationParameters(true)
                     ),
                 new ParameterTemplateEmbeddedVariable(
-                    Name: "EncryptInputPassword",
-                    InputType: InputTypes.Password,
-                    Value: null,
-                    Label: "Encryption key",
-                    ParentEvent: parentEvent
+                    "EncryptInputPassword",
+                    InputTypes.Password,
+                    null,
+                    "Encryption key",
+                    parentEvent
                     ),
                 new ParameterTemplateVariable(
-                    Name: "EncryptedOutputText",
-                    InputType: InputTypes.Output,
-                    Value: null,
-                    Label: "Encrypted Output Text",
-                    Accepts: "String",
-                    ParentEvent: parentEvent,
-                    Validation: new ParameterValidationParameters(IsRequired: true)
+                    "EncryptedOutputText",
+                    InputTypes.Output,
+                    null,
+                    "Encrypted Output Text",
+                    "String",
+                    parentEvent,
+                    validationParameters: new ParameterValidationParameters(true)
                     )
             ];
 
