@@ -24,10 +24,10 @@ public class EqualsIdeParameters
         var groups = new ParameterGroupCollection();
 
         var group1 = new ParameterGroup("In", true);
-        group1.ParameterLeaves.Add(new ParameterGroupLeaf("Text", "Text", refreshOnChange: true));
+        group1.ParameterLeaves.Add(new ParameterGroupLeaf("Text", "Text", Advanced: true));
         
         var group2 = new ParameterGroup("Options", true);
-        group2.ParameterLeaves.Add(new ParameterGroupLeaf("Text2", "Text to compare", refreshOnChange: true));
+        group2.ParameterLeaves.Add(new ParameterGroupLeaf("Text2", "Text to compare", Advanced: true));
 
         groups.Add(group1);
         groups.Add(group2);

@@ -26,11 +26,11 @@ public class IndexOfIdeParameters
         var groups = new ParameterGroupCollection();
 
         var group1 = new ParameterGroup("In", true);
-        group1.ParameterLeaves.Add(new ParameterGroupLeaf("Text", "Text", refreshOnChange: true));
-        group1.ParameterLeaves.Add(new ParameterGroupLeaf("Text2", "Text to search", refreshOnChange: true));
+        group1.ParameterLeaves.Add(new ParameterGroupLeaf("Text", "Text", Advanced: true));
+        group1.ParameterLeaves.Add(new ParameterGroupLeaf("Text2", "Text to search", Advanced: true));
 
         var group3 = new ParameterGroup("Out", true);
-        group3.ParameterLeaves.Add(new ParameterGroupLeaf("Output", "Result Variable", refreshOnChange: true));
+        group3.ParameterLeaves.Add(new ParameterGroupLeaf("Output", "Result Variable", Advanced: true));
 
         groups.Add(group1);
         groups.Add(group3);

@@ -11,12 +11,12 @@ namespace TextManipulationEventsIde.RemoveAccentMarksIde
         {
             var eventParameters = new ParameterTemplateCollection
             {
-                (new ParameterTemplateVariable("Text", InputTypes.InputText, showInputName: false, order: "Indique el texto donde buscar", supportedTypes: "String", parentEvent: parentEvent, validations: new ParameterValidationParameters
+                (new ParameterTemplateVariable("Text", InputTypes.InputText, canBeVariable: false, placeholder: "Indique el texto donde buscar", variableType: "String", parentEvent: parentEvent, validationParameters: new ParameterValidationParameters
                 {
                     Mandatory = true
                 })),
 
-                (new ParameterTemplateVariable("Output", InputTypes.InputText, null, "Introduzca el nombre de la variable de salida", "Text", supportedTypes: "String", parentEvent: parentEvent, showInputName: false, validations: new ParameterValidationParameters
+                (new ParameterTemplateVariable("Output", InputTypes.InputText, null, "Introduzca el nombre de la variable de salida", "Text", "String", parentEvent: parentEvent, canBeVariable: false, validationParameters: new ParameterValidationParameters
                 {
                     Mandatory = true
                 }))
@@ -29,12 +29,12 @@ namespace TextManipulationEventsIde.RemoveAccentMarksIde
         {
             var groupsList = new ParameterGroupCollection
             {
-                new ParameterGroup("In", optionsGroup: true)
+                new ParameterGroup("In", true)
                 {
                     ParameterLeaves = new(){new("Text","Text")}
                 },
 
-                new ParameterGroup("Out", optionsGroup: true)
+                new ParameterGroup("Out", true)
                 {
                     ParameterLeaves = new(){new("Output","Result Variable")}
                 }

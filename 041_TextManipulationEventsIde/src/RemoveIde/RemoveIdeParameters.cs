@@ -11,27 +11,27 @@ namespace TextManipulationEventsIde.RemoveIde
         {
             var eventParameters = new ParameterTemplateCollection
             {
-                (new ParameterTemplateVariable("Text", InputTypes.InputText, showInputName: false, order: "Indique el texto donde buscar", supportedTypes: "String", parentEvent: parentEvent, validations: new ParameterValidationParameters
+                (new ParameterTemplateVariable("Text", InputTypes.InputText, canBeVariable: false, placeholder: "Indique el texto donde buscar", variableType: "String", parentEvent: parentEvent, validationParameters: new ParameterValidationParameters
                 {
                     Mandatory = true
                 })),
 
-                (new ParameterTemplateEmbeddedVariable("StartPosition", InputTypes.TextArea, order: "Introduzca la posición inicial", parentEvent: parentEvent, validations: new ParameterValidationParameters
+                (new ParameterTemplateEmbeddedVariable("StartPosition", InputTypes.TextArea, placeholder: "Introduzca la posición inicial", parentEvent: parentEvent, validationParameters: new ParameterValidationParameters
                 {
                     Mandatory = true
                 })),
 
-                (new ParameterTemplateEmbeddedVariable("EndPosition", InputTypes.TextArea, order: "Introduzca la posición final", parentEvent: parentEvent, validations: new ParameterValidationParameters
+                (new ParameterTemplateEmbeddedVariable("EndPosition", InputTypes.TextArea, placeholder: "Introduzca la posición final", parentEvent: parentEvent, validationParameters: new ParameterValidationParameters
                 {
                     OptionalOptions = new(){ "EndPosition", "Length"}
                 })),
 
-                (new ParameterTemplateEmbeddedVariable("Length", InputTypes.TextArea, order: "Introduzca la longitud", parentEvent: parentEvent, validations: new ParameterValidationParameters
+                (new ParameterTemplateEmbeddedVariable("Length", InputTypes.TextArea, placeholder: "Introduzca la longitud", parentEvent: parentEvent, validationParameters: new ParameterValidationParameters
                 {
                     OptionalOptions = new(){ "EndPosition", "Length"}
                 })),
 
-                (new ParameterTemplateVariable("Output", InputTypes.InputText, null, "Indique el nombre de la variable de salida", "Text", supportedTypes: "String", parentEvent: parentEvent, showInputName: false, validations: new ParameterValidationParameters
+                (new ParameterTemplateVariable("Output", InputTypes.InputText, null, "Indique el nombre de la variable de salida", "Text", "String", parentEvent: parentEvent, canBeVariable: false, validationParameters: new ParameterValidationParameters
                 {
                     Mandatory = true
                 }))
@@ -44,12 +44,12 @@ namespace TextManipulationEventsIde.RemoveIde
         {
             var groupsList = new ParameterGroupCollection
             {
-                new ParameterGroup("In", optionsGroup: true)
+                new ParameterGroup("In", true)
                 {
                     ParameterLeaves = new(){new("Text","Text")}
                 },
 
-                new ParameterGroup("Options", optionsGroup: true)
+                new ParameterGroup("Options", true)
                 {
                     ParameterLeaves = new()
                     {
@@ -60,7 +60,7 @@ namespace TextManipulationEventsIde.RemoveIde
 
                 },
 
-                new ParameterGroup("Out", optionsGroup: true)
+                new ParameterGroup("Out", true)
                 {
                     ParameterLeaves = new(){new("Output","Result Variable")}
                 }

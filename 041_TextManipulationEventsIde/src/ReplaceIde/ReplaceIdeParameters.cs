@@ -11,19 +11,19 @@ namespace TextManipulationEventsIde.ReplaceIde
         {
             var eventParameters = new ParameterTemplateCollection
             {
-                (new ParameterTemplateVariable("Text", InputTypes.InputText, showInputName: false, order: "Indique el texto donde buscar", supportedTypes: "String", parentEvent: parentEvent, validations: new ParameterValidationParameters
+                (new ParameterTemplateVariable("Text", InputTypes.InputText, canBeVariable: false, placeholder: "Indique el texto donde buscar", variableType: "String", parentEvent: parentEvent, validationParameters: new ParameterValidationParameters
                 {
                     Mandatory = true
                 })),
 
-                (new ParameterTemplateEmbeddedVariable("Text2", InputTypes.TextArea, order: "Introduzca el texto que quieres buscar", parentEvent: parentEvent, validations: new ParameterValidationParameters
+                (new ParameterTemplateEmbeddedVariable("Text2", InputTypes.TextArea, placeholder: "Introduzca el texto que quieres buscar", parentEvent: parentEvent, validationParameters: new ParameterValidationParameters
                 {
                     Mandatory = true
                 })),
 
-                (new ParameterTemplateEmbeddedVariable("ReplaceNewValue", InputTypes.TextArea, order: "Indique la cadena de texto por la que se va a reemplazar", parentEvent: parentEvent)),
+                (new ParameterTemplateEmbeddedVariable("ReplaceNewValue", InputTypes.TextArea, placeholder: "Indique la cadena de texto por la que se va a reemplazar", parentEvent: parentEvent)),
 
-                (new ParameterTemplateVariable("Output", InputTypes.InputText, null, "Indique el nombre de la variable de salida", "Text", supportedTypes: "String", parentEvent: parentEvent, showInputName: false, validations: new ParameterValidationParameters
+                (new ParameterTemplateVariable("Output", InputTypes.InputText, null, "Indique el nombre de la variable de salida", "Text", "String", parentEvent: parentEvent, canBeVariable: false, validationParameters: new ParameterValidationParameters
                 {
                     Mandatory = true
                 })),
@@ -36,12 +36,12 @@ namespace TextManipulationEventsIde.ReplaceIde
         {
             var groupsList = new ParameterGroupCollection
             {
-                new ParameterGroup("In", optionsGroup: true)
+                new ParameterGroup("In", true)
                 {
                     ParameterLeaves = new(){new("Text","Text")}
                 },
 
-                new ParameterGroup("Options", optionsGroup: true)
+                new ParameterGroup("Options", true)
                 {
                     ParameterLeaves = new()
                     {
@@ -51,7 +51,7 @@ namespace TextManipulationEventsIde.ReplaceIde
 
                 },
 
-                new ParameterGroup("Out", optionsGroup: true)
+                new ParameterGroup("Out", true)
                 {
                     ParameterLeaves = new(){new("Output","Result Variable")}
                 }
