@@ -10,35 +10,35 @@ namespace XMLEventsIde.XMLSaveAsIde
         public static ParameterTemplateCollection Parameters(IEventIde parentEvent) =>
             [
                 new ParameterTemplateVariable(
-                    id: "DocumentVariableName",
+                    "DocumentVariableName",
                     inputType: InputTypes.InputVariableDropDown,
-                    value: default!,
+                    default!,
                     placeholder: "Enter the name of the document variable...",
                     variableType: "XmlDocument",
                     parentEvent: parentEvent,
-                    dropDownItemSource: default!,
-                    validation: new ParameterValidationParameters { ValidateVariable = true }
+                    default!,
+                    validationParameters: new ParameterValidationParameters { ValidateVariable = true }
                 ),
                 new ParameterTemplateEmbeddedVariable(
-                    id: "Path",
+                    "Path",
                     inputType: InputTypes.InputFolderDropDown,
-                    value: default!,
+                    default!,
                     placeholder: "Introduzca la ruta del documento de XML...",
                     parentEvent: parentEvent,
-                    validation: new ParameterValidationParameters { ValidateVariable = true, Variables = ["_folderPath"] }
+                    new ParameterValidationParameters { ValidateVariable = true, Variables = ["_folderPath"] }
                 ),
                 new ParameterTemplateEmbeddedVariable(
-                    id: "FileName",
+                    "FileName",
                     inputType: InputTypes.InputText,
-                    value: default!,
+                    default!,
                     placeholder: "Introduzca el nombre del archivo...",
                     parentEvent: parentEvent,
-                    validation: new ParameterValidationParameters { ValidateVariable = true, Variables = ["_file"] }
+                    new ParameterValidationParameters { ValidateVariable = true, Variables = ["_file"] }
                 ),
                 new ParameterTemplate(
-                    id: "Overwrite",
+                    "Overwrite",
                     inputType: InputTypes.InputCheckBox,
-                    value: false,
+                    false,
                     placeholder: "Overwrite?"
                 ),
             ];

@@ -10,28 +10,28 @@ namespace XMLEventsIde.XMLUpdateKeyValueIde
         public static ParameterTemplateCollection Parameters(IEventIde parentEvent) =>
             [
                 new ParameterTemplateVariable(
-                    id: "DocumentVariableName",
+                    "DocumentVariableName",
                     inputType: InputTypes.InputVariableDropDown,
-                    value: default!,
+                    default!,
                     placeholder: "Enter the name of the document variable...",
                     variableType: "XmlDocument",
                     parentEvent: parentEvent,
-                    dropDownItemSource: default!,
-                    validation: new ParameterValidationParameters { ValidateVariable = true }
+                    default!,
+                    validationParameters: new ParameterValidationParameters { ValidateVariable = true }
                 ),
                 new ParameterTemplateEmbeddedVariable(
-                    id: "Key",
+                    "Key",
                     inputType: InputTypes.InputText,
-                    value: default!,
+                    default!,
                     placeholder: "Enter the key to update...",
                     parentEvent: parentEvent,
-                    validation: new ParameterValidationParameters { ValidateVariable = true }
+                    new ParameterValidationParameters { ValidateVariable = true }
                 ),
 
                 new ParameterTemplateEmbeddedVariable(
-                    id: "KeyValue",
+                    "KeyValue",
                     inputType: InputTypes.InputText,
-                    value: default!,
+                    default!,
                     placeholder: "Enter the new key value...",
                     parentEvent: parentEvent
                 ),
