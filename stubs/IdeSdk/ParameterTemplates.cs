@@ -4,6 +4,7 @@ using CompoundDataModels.Interfaces;
 using CompoundDataModels.Variables;
 using DataModels;
 using DataModels.Parameters;
+using System.Runtime.InteropServices;
 
 namespace CompoundDataModels.Interfaces
 {
@@ -98,8 +99,9 @@ namespace CompoundDataModels.Parameters
             Tooltip = tooltip;
         }
 
-        public ParameterTemplateVariable(string name, InputTypes inputType, object defaultValue, string placeholder, string tooltip, string variableType, List<string> variableTypes,
-            IEventIde parentEvent, DropDownItem dropDownItem = null, bool canBeVariable = false, ParameterValidationParameters validationParameters = null)
+        // defaultValue..variableType are [Optional]: 028 Except/Sort/Add name variableTypes and parentEvent and skip some of them
+        public ParameterTemplateVariable(string name, InputTypes inputType, [Optional, DefaultParameterValue(null)] object defaultValue, [Optional, DefaultParameterValue(null)] string placeholder,
+            [Optional, DefaultParameterValue(null)] string tooltip, [Optional, DefaultParameterValue(null)] string variableType, List<string> variableTypes, IEventIde parentEvent, DropDownItem dropDownItem = null, bool canBeVariable = false, ParameterValidationParameters validationParameters = null)
             : this(name, inputType, defaultValue, placeholder, tooltip, variableType, parentEvent, dropDownItem, canBeVariable, validationParameters)
         {
             VariableTypes = variableTypes;
