@@ -84,11 +84,11 @@ public static class AddIdeParameters
             "VariableName",
             InputTypes.SingleText,
             tooltip: "Introduzca el nombre de la variable de lista...",
-            unit: "String",
-            compatibleTypes: listTypes ,
-            ide: parentEvent,
-            isRequired: true,
-            validations: new ParameterValidationParameters
+            variableType: "String",
+            variableTypes: listTypes ,
+            parentEvent: parentEvent,
+            canBeVariable: true,
+            validationParameters: new ParameterValidationParameters
             (
                 isRequired: true
 
@@ -97,9 +97,9 @@ public static class AddIdeParameters
         new ParameterTemplateEmbeddedVariable(
             "Item",
             InputTypes.EvaluableString,
-            tooltip: "Elemento a guardar en la lista...",
-            ide: parentEvent,
-            validations: new ParameterValidationParameters
+            placeholder: "Elemento a guardar en la lista...",
+            parentEvent: parentEvent,
+            validationParameters: new ParameterValidationParameters
             (
                isRequired: true
             )

@@ -26,24 +26,24 @@ public static class ConvertIdeParameters
                 name: "VariableName",
                 inputType: InputTypes.Option,
                 placeholder: "Introduzca el nombre de la variable de lista...",
-                dropDownItems: parameterTypes,
+                variableTypes: parameterTypes,
                 parentEvent: parentEvent,
-                updateName: true
+                canBeVariable: true
             ),
             new CompoundDataModels.Parameters.ParameterTemplate(
                 name: "ConvertTo",
                 inputType: InputTypes.Option,
-                defaultValueCSharp: "String",
-                dropDownItems: new DropDownItem(parameterTypes)
+                "String",
+                dropDownItem: new DropDownItem(parameterTypes)
             ),
             // Output
             new CompoundDataModels.Parameters.ParameterTemplateVariable(
                 name: "Output",
                 inputType: InputTypes.Option,
                 placeholder: "Introduzca el nombre de la variable de salida...",
-                dropDownItems: parameterTypes,
+                variableTypes: parameterTypes,
                 parentEvent: parentEvent,
-                updateName: true
+                canBeVariable: true
             )
         ];
         

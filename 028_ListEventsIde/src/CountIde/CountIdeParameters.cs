@@ -23,16 +23,16 @@ public static class CountIdeParameters
                 name: "VariableName",
                 inputType: InputTypes.Option,
                 placeholder: "Introduzca el nombre de la variable de lista...",
-                dropDownItems: VarTypes!,
+                variableTypes: VarTypes!,
                 parentEvent: parentEvent,
-                updateName: true
+                canBeVariable: true
             ),
             // Output
             new CompoundDataModels.Parameters.ParameterTemplateVariable(
                 name: "Output",
                 inputType: InputTypes.Option,
                 placeholder: "Introduzca el nombre de la variable de salida...",
-                defaultValueCSharp: "Integer",
+                defaultValue: "Integer",
                 parentEvent: parentEvent
             )
         ];

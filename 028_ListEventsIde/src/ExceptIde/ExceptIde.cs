@@ -17,7 +17,7 @@ public class ExceptIde : ParentEventIde
     public override void LoadActivityParametersDefault(bool dualOut = true)
     {
         base.LoadActivityParametersDefault(false);
-        LoadActivityFlowParametersDefault(createDualOut:true, createVariableName:false);
+        LoadActivityFlowParametersDefault(true, false);
         EventParameters.AddRange(ExceptIdeParameters.Parameters(this));
         ParameterGroups.AddRange(ExceptIdeParameters.Groups());
     }

@@ -18,13 +18,13 @@ public static class ExceptIdeParameters
         [
             new ParameterTemplateVariable("VariableName", InputTypes.Variable,null,
                 "Introduzca el nombre de la variable de lista...", variableTypes:allowedTypes, 
-                parentEvent: parentEvent, required: true, parameterValidationParameters: new ParameterValidationParameters(refuseExpressionsValidation:true)),
+                parentEvent: parentEvent, canBeVariable: true, validationParameters: new ParameterValidationParameters(multiLine:true)),
             new ParameterTemplateVariable("VariableName2", InputTypes.Variable,null,
                 "Introduzca el nombre de la segunda variable de lista...", variableTypes:allowedTypes, 
-                parentEvent: parentEvent, required: true, parameterValidationParameters: new ParameterValidationParameters(refuseExpressionsValidation:true)),
+                parentEvent: parentEvent, canBeVariable: true, validationParameters: new ParameterValidationParameters(multiLine:true)),
             new ParameterTemplateVariable("Output", InputTypes.Variable,null,
                 "Introduzca el nombre de la variable de salida...", variableTypes:allowedTypes,
-                parentEvent: parentEvent, required: true, parameterValidationParameters: new ParameterValidationParameters(refuseExpressionsValidation:true)),
+                parentEvent: parentEvent, canBeVariable: true, validationParameters: new ParameterValidationParameters(multiLine:true)),
         ];
     }
 
@@ -34,13 +34,13 @@ public static class ExceptIdeParameters
         
         var dataEntryGroup = new ParameterGroup("Entry Data", true);
         dataEntryGroup.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(ExceptParameters.VariableName),
-            "Variable name", "Name of the list variable", true, dataSubparameter:true));
+            "Variable name", "Name of the list variable", true, true));
         dataEntryGroup.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(ExceptParameters.VariableName2),
-            "Variable name 2", "Name of the second list variable", true, dataSubparameter:true));
+            "Variable name 2", "Name of the second list variable", true, true));
 
         var dataOutputGroup = new ParameterGroup("Output", true);
         dataOutputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(ExceptParameters.Output),
-            "Output variable name", "Name of the output list variable", true, dataSubparameter:true));
+            "Output variable name", "Name of the output list variable", true, true));
         
         groups.Add(dataEntryGroup);
         groups.Add(dataOutputGroup);

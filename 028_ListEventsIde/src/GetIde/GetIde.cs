@@ -17,7 +17,7 @@ public class GetIde : ParentEventIde
     public override void LoadActivityParametersDefault(bool dualOut = true)
     {
         base.LoadActivityParametersDefault(true);
-        LoadActivityFlowParametersDefault(createDualOut:true, createVariableName:true);
+        LoadActivityFlowParametersDefault(true, true);
         EventParameters.AddRange(GetIdeParameters.Parameters(this));
         ParameterGroups.AddRange(GetIdeParameters.Groups());
     }

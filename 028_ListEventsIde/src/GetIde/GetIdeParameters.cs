@@ -18,15 +18,15 @@ public static class GetIdeParameters
         [
             new ParameterTemplateVariable("VariableName", InputTypes.Variable,null,
                 "Introduzca el nombre de la variable de lista...", variableTypes:allowedTypes, 
-                parentEvent: parentEvent, required: true, parameterValidationParameters: new ParameterValidationParameters(refuseExpressionsValidation:true)),
+                parentEvent: parentEvent, canBeVariable: true, validationParameters: new ParameterValidationParameters(multiLine:true)),
             new ParameterTemplate("Method", InputTypes.Variable,"",
-                null, false, dropDownItem:new DropDownItem(["","First", "Last"], validateOptionValue:false), parameterValidationParameters: new ParameterValidationParameters(refuseExpressionsValidation:false, requiredIfParameters:[nameof(GetParameters.Method), nameof(GetParameters.Position)])),
+                null, false, dropDownItem:new DropDownItem(["","First", "Last"], false), validationParameters: new ParameterValidationParameters(multiLine:false, list10:[nameof(GetParameters.Method), nameof(GetParameters.Position)])),
             new ParameterTemplateEmbeddedVariable("Position", InputTypes.Expression, null, 
                 "Posición del elemento a guardar...", 
-                parentEvent: parentEvent, parameterValidationParameters: new ParameterValidationParameters(refuseExpressionsValidation:false, requiredIfParameters:[nameof(GetParameters.Method), nameof(GetParameters.Position)])),
+                parentEvent: parentEvent, new ParameterValidationParameters(multiLine:false, list10:[nameof(GetParameters.Method), nameof(GetParameters.Position)])),
             new ParameterTemplateVariable("Output", InputTypes.Variable,null,
                 "Introduzca el nombre de la variable de salida...", variableTypes:allowedTypes,
-                parentEvent: parentEvent, required: false, parameterValidationParameters: new ParameterValidationParameters(refuseExpressionsValidation:true)),
+                parentEvent: parentEvent, canBeVariable: false, validationParameters: new ParameterValidationParameters(multiLine:true)),
         ];
     }
 
@@ -36,15 +36,15 @@ public static class GetIdeParameters
         
         var dataEntryGroup = new ParameterGroup("Entry Data", true);
         dataEntryGroup.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(GetParameters.VariableName),
-            "Variable name", "Name of the list variable", true, dataSubparameter:true));
+            "Variable name", "Name of the list variable", true, true));
         dataEntryGroup.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(GetParameters.Method),
-            "Method", "Method", true, dataSubparameter:true));
+            "Method", "Method", true, true));
         dataEntryGroup.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(GetParameters.Position),
-            "Position", "Position of the item", true, dataSubparameter:true));
+            "Position", "Position of the item", true, true));
         
         var dataOutputGroup = new ParameterGroup("Output", true);
         dataOutputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(GetParameters.Output),
-            "Output variable name", "Name of the output list variable", true, dataSubparameter:true));
+            "Output variable name", "Name of the output list variable", true, true));
         
         groups.Add(dataEntryGroup);
         groups.Add(dataOutputGroup);

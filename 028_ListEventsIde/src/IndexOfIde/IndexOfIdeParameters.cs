@@ -18,13 +18,13 @@ public static class IndexOfIdeParameters
         [
             new ParameterTemplateVariable("VariableName", InputTypes.Variable,null,
                 "Introduzca el nombre de la variable de lista...", variableTypes: allowedTypes, 
-                parentEvent: parentEvent, required: true, parameterValidationParameters: new ParameterValidationParameters(refuseExpressionsValidation:true)),
+                parentEvent: parentEvent, canBeVariable: true, validationParameters: new ParameterValidationParameters(multiLine:true)),
             new ParameterTemplateEmbeddedVariable("Item", InputTypes.Expression, null, 
                 "Elemento a buscar en la lista...",
-                parentEvent: parentEvent, parameterValidationParameters: new ParameterValidationParameters(refuseExpressionsValidation:true)),
+                parentEvent: parentEvent, new ParameterValidationParameters(multiLine:true)),
             new ParameterTemplateVariable("Output", InputTypes.Variable,null,
                 "Introduzca el nombre de la variable de salida...", null, "Integer", variableTypes: ["Integer"],
-                parentEvent: parentEvent, required: false, parameterValidationParameters: new ParameterValidationParameters(refuseExpressionsValidation:true)),
+                parentEvent: parentEvent, canBeVariable: false, validationParameters: new ParameterValidationParameters(multiLine:true)),
         ];
     }
 
@@ -34,13 +34,13 @@ public static class IndexOfIdeParameters
 
         var dataEntryGroup = new ParameterGroup("Entry Data", true);
         dataEntryGroup.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(IndexOfParameters.VariableName),
-            "Variable name", "Name of the list variable", true, dataSubparameter:true));
+            "Variable name", "Name of the list variable", true, true));
         dataEntryGroup.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(IndexOfParameters.Item),
-            "Item name", "Name of the item to IndexOf", true, dataSubparameter:true));
+            "Item name", "Name of the item to IndexOf", true, true));
         
         var dataOutputGroup = new ParameterGroup("Output", true);
         dataOutputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(IndexOfParameters.Output),
-            "Output variable name", "Name of the output list variable", true, dataSubparameter:true));
+            "Output variable name", "Name of the output list variable", true, true));
         
         groups.Add(dataEntryGroup);
         groups.Add(dataOutputGroup);

@@ -72,34 +72,34 @@ namespace ListEventsIde.InsertAtIde
 
                 new ParameterTemplateVariable(
                     name : "VariableName",
-                    type : InputTypes.TextOnly,
+                    InputTypes.TextOnly,
                     defaultValue : null,
                     placeholder : "Introduzca el nombre de la variable de lista...",
                     null,
                     "String",
-                    allowedTypes : listAllowedTypes,
+                    listAllowedTypes,
                     parentEvent : parentEvent,
-                    defaultOption : null,
-                    addEmptyOption : true,
-                    new ParameterValidationParameters(validateEmpty: true)
+                    null,
+                    true,
+                    new ParameterValidationParameters(true)
                 ),
 
                 new ParameterTemplateEmbeddedVariable(
                     name : "Item",
-                    type : InputTypes.Text,
+                    InputTypes.Text,
                     defaultValue : null,
                     placeholder : "Elemento a insertar en la lista...",
                     parentEvent : parentEvent,
-                    new ParameterValidationParameters(validateEmpty: true)
+                    new ParameterValidationParameters(true)
                 ),
 
                 new ParameterTemplateEmbeddedVariable(
                     name : "Position",
-                    type : InputTypes.Numeric,
+                    InputTypes.Numeric,
                     defaultValue : null,
                     placeholder : "Posición del elemento a insertar...",
                     parentEvent : parentEvent,
-                    new ParameterValidationParameters(validateEmpty: true)
+                    new ParameterValidationParameters(true)
                 )
             });
 

@@ -71,44 +71,44 @@ namespace ListEventsIde.IntersectIde
 
                 new ParameterTemplateVariable(
                     name : "VariableName",
-                    type : InputTypes.TextOnly,
+                    InputTypes.TextOnly,
                     defaultValue : null,
                     placeholder : "Introduzca el nombre de la variable de lista...",
                     null,
                     "String",
-                    allowedTypes : listAllowedTypes,
+                    listAllowedTypes,
                     parentEvent : parentEvent,
-                    defaultOption : null,
-                    addEmptyOption : true,
-                    new ParameterValidationParameters(validateEmpty: true)
+                    null,
+                    true,
+                    new ParameterValidationParameters(true)
                 ),
 
                 new ParameterTemplateVariable(
                     name : "VariableName2",
-                    type : InputTypes.TextOnly,
+                    InputTypes.TextOnly,
                     defaultValue : null,
                     placeholder : "Introduzca el nombre de la segunda variable de lista...",
                     null,
                     "String",
-                    allowedTypes : listAllowedTypes,
+                    listAllowedTypes,
                     parentEvent : parentEvent,
-                    defaultOption : null,
-                    addEmptyOption : true,
-                    new ParameterValidationParameters(validateEmpty: true)
+                    null,
+                    true,
+                    new ParameterValidationParameters(true)
                 ),
 
                 new ParameterTemplateVariable(
                     name : "Output",
-                    type : InputTypes.TextOnly,
+                    InputTypes.TextOnly,
                     defaultValue : null,
                     placeholder : "Introduzca el nombre de la variable de salida...",
                     null,
                     "String",
-                    allowedTypes : listAllowedTypes,
+                    listAllowedTypes,
                     parentEvent : parentEvent,
-                    defaultOption : null,
-                    addEmptyOption : true,
-                    new ParameterValidationParameters(validateEmpty: true)
+                    null,
+                    true,
+                    new ParameterValidationParameters(true)
                 )
             });
 

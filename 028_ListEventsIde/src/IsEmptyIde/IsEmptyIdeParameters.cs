@@ -16,8 +16,8 @@ namespace ListEventsIde.IsEmptyIde
             List<ParameterTemplate> parameterList = new List<ParameterTemplate>
             {
                 #region Datos de Entrada
-                new ParameterTemplateVariable(fieldName: "VariableName", inputType: InputTypes.Variable, value: null, label: "Introduzca el nombre de la variable de lista...", is_optional: null, dataDescription: "String"
-                    , types, parentEvent: parentEvent, isVariableList: true
+                new ParameterTemplateVariable("VariableName", inputType: InputTypes.Variable, null, "Introduzca el nombre de la variable de lista...", null, "String"
+                    , types, parentEvent: parentEvent, canBeVariable: true
                     , validationParameters: new ParameterValidationParameters(isRequired: true)),
                 #endregion
             };

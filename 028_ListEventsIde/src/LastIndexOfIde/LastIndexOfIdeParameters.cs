@@ -16,17 +16,17 @@ namespace ListEventsIde.LastIndexOfIde
             List<ParameterTemplate> parameterList = new List<ParameterTemplate>
             {
                 #region Datos de Entrada
-                new ParameterTemplateVariable(fieldName: "VariableName", inputType: InputTypes.Variable, value: null, label: "Introduzca el nombre de la variable de lista...", is_optional: null, dataDescription: "String"
-                    , types, parentEvent: parentEvent, isVariableList: true
+                new ParameterTemplateVariable("VariableName", inputType: InputTypes.Variable, null, "Introduzca el nombre de la variable de lista...", null, "String"
+                    , types, parentEvent: parentEvent, canBeVariable: true
                     , validationParameters: new ParameterValidationParameters(isRequired: true)),
 
-                new ParameterTemplateEmbeddedVariable(fieldName: "Item", inputType: InputTypes.Input, value: null, label: "Elemento a buscar en la lista...", parentEvent: parentEvent
+                new ParameterTemplateEmbeddedVariable("Item", inputType: InputTypes.Input, null, "Elemento a buscar en la lista...", parentEvent: parentEvent
                     , validationParameters: new ParameterValidationParameters(isRequired: true)),
                 #endregion
 
                 #region Dato de Salida
-                new ParameterTemplateVariable(fieldName: "Output", inputType: InputTypes.Variable, value: null, label: "Introduzca el nombre de la variable de salida...", is_optional: null, dataDescription: "Integer",
-                    new List<string>{"Integer"}, parentEvent: parentEvent, isVariableList: false,
+                new ParameterTemplateVariable("Output", inputType: InputTypes.Variable, null, "Introduzca el nombre de la variable de salida...", null, "Integer",
+                    new List<string>{"Integer"}, parentEvent: parentEvent, canBeVariable: false,
                     validationParameters: new ParameterValidationParameters(isRequired: true)),
                 #endregion
             };

@@ -24,13 +24,13 @@ namespace ListEventsIde.SortIde
             {
                 new ParameterTemplateVariable(
                     name: "VariableName",
-                    type: InputTypes.ComboBoxCustom,
-                    value: null,
-                    helperText: "Introduzca el nombre de la variable de lista...",
-                    suggestedValueType: "String",
-                    additionalOptions: listVariableTypes,
+                    InputTypes.ComboBoxCustom,
+                    null,
+                    "Introduzca el nombre de la variable de lista...",
+                    variableType: "String",
+                    variableTypes: listVariableTypes,
                     parentEvent: parentEvent,
-                    validationParameters: new ParameterValidationParameters(isRequired:true, singleWordOnly:false)
+                    validationParameters: new ParameterValidationParameters(isRequired:true, false)
                 ),
                 new ParameterTemplate("Reverse", InputTypes.CheckBox, false)
             };
