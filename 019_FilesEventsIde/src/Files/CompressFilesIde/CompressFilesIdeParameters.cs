@@ -17,13 +17,13 @@ namespace FilesEventsIde.Files.CompressFilesIde
             List<ParameterTemplate> pTemp = new List<ParameterTemplate>()
             {
                 new ParameterTemplateEmbeddedVariable("Path", InputTypes.OpenFolderDialog, null, "Seleccione la ruta de los ficheros...", parentEvent,
-                    new ParameterValidationParameters(validatesIfVariable: true, validationTypes: new List<string> {"_folderPath"})),
+                    new ParameterValidationParameters(true, suffixes: new List<string> {"_folderPath"})),
                 new ParameterTemplate("FileNames", InputTypes.Text, new List<string>(), "Seleccione el nombre de los ficheros...", true, null, default, default, 
-                    new ParameterValidationParameters(validatesIfVariable: true, validationTypes: new List<string> {"_file"})),
+                    new ParameterValidationParameters(true, suffixes: new List<string> {"_file"})),
                 new ParameterTemplateEmbeddedVariable("DestinationFolder", InputTypes.OpenFolderDialog, null, "Introduzca la carpeta donde descomprimir el fichero...", parentEvent,
-                    new ParameterValidationParameters(validatesIfVariable: true, validationTypes: new List<string> {"_folderPath"})),
+                    new ParameterValidationParameters(true, suffixes: new List<string> {"_folderPath"})),
                 new ParameterTemplateEmbeddedVariable("ZipName", InputTypes.Text, null, "Introduzca el nombre del fichero comprimido...", parentEvent,
-                    new ParameterValidationParameters(validatesIfVariable: true)),
+                    new ParameterValidationParameters(true)),
                 new ParameterTemplate("CompressFormat", InputTypes.DropDown, "zip", "Introduzca el tipo de fichero resultante...", false, null, default, 
                     new DataModels.DropDownItem(new List<string> { "zip", "rar"}, false, false), default),
             };

@@ -17,9 +17,9 @@ namespace FilesEventsIde.Files.CopyFileIde
             List<ParameterTemplate> pTemp = new List<ParameterTemplate>()
             {
                 new ParameterTemplateEmbeddedVariable("Path", InputTypes.OpenFolderDialogIfTypingFile, null, "Introduzca la ruta del archivo...", parentEvent,
-                    new ParameterValidationParameters(validatesIfVariable: true, validationTypes: new List<string> {"_filePath"})),
+                    new ParameterValidationParameters(true, suffixes: new List<string> {"_filePath"})),
                 new ParameterTemplateEmbeddedVariable("DestinationFolder", InputTypes.OpenFolderDialog, null, "Introduzca la ruta donde copiar la carpeta...", parentEvent,
-                    new ParameterValidationParameters(validatesIfVariable: true, validationTypes: new List<string> {"_folderPath"})),
+                    new ParameterValidationParameters(true, suffixes: new List<string> {"_folderPath"})),
                 new ParameterTemplate("Overwrite", InputTypes.Bool, false, "Overwrite?", false, null, default, default),
             };
 

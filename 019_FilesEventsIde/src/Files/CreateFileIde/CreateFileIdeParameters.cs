@@ -17,13 +17,13 @@ namespace FilesEventsIde.Files.CreateFileIde
             List<ParameterTemplate> pTemp = new List<ParameterTemplate>()
             {
                 new ParameterTemplateEmbeddedVariable("Path", InputTypes.OpenFolderDialog, null, "Seleccione carpeta...", parentEvent,
-                    new ParameterValidationParameters(validatesIfVariable: true, validationTypes: new List<string> {"_folderPath"})),
+                    new ParameterValidationParameters(true, suffixes: new List<string> {"_folderPath"})),
                 new ParameterTemplateEmbeddedVariable("FileName", InputTypes.Text,
                     null, "Nombre del archivo a crear...", parentEvent,
-                    new ParameterValidationParameters(validatesIfVariable: true, validationTypes: new List<string> {"_file"})),
+                    new ParameterValidationParameters(true, suffixes: new List<string> {"_file"})),
                 new ParameterTemplateEmbeddedVariable("Extension", InputTypes.Text,
                     null, "Introduzca la extensión del fichero...", parentEvent,
-                    new ParameterValidationParameters(validatesIfVariable: true)),
+                    new ParameterValidationParameters(true)),
                 new ParameterTemplate("Overwrite", InputTypes.Bool, false, "Overwrite?", false, null, default, default),
                 new ParameterTemplate("CreatePath", InputTypes.Bool, false, "CreatePath?", false, null, default, default),
             };

@@ -76,32 +76,32 @@ namespace FilesEventsIde.Files.DecompressionIde
                 new ParameterTemplateEmbeddedVariable(
                     name: "Path",
                     inputType: InputTypes._Path,
-                    value: null,
-                    description: "Seleccione la ruta del fichero comprimido...",
-                    parent: parentEvent,
-                    validation: new ParameterValidationParameters(
-                        required: true,
-                        embeddedVariables: new List<string> { "_folderPath" })
+                    null,
+                    "Seleccione la ruta del fichero comprimido...",
+                    parentEvent,
+                    new ParameterValidationParameters(
+                        true,
+                        suffixes: new List<string> { "_folderPath" })
                     ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "FileName",
                     inputType: InputTypes._String,
-                    value: null,
-                    description: "Seleccione el nobmre del fichero comprimido...",
-                    parent: parentEvent,
-                    validation: new ParameterValidationParameters(
-                        required: true,
-                        embeddedVariables: new List<string> { "_file" })
+                    null,
+                    "Seleccione el nobmre del fichero comprimido...",
+                    parentEvent,
+                    new ParameterValidationParameters(
+                        true,
+                        suffixes: new List<string> { "_file" })
                     ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "DestinationFolder",
                     inputType: InputTypes._Path,
-                    value: null,
-                    description: "Introduzca la carpeta donde descomprimir el fichero...",
-                    parent: parentEvent,
-                    validation: new ParameterValidationParameters(
-                        required: true,
-                        embeddedVariables: new List<string> { "_folderPath" })
+                    null,
+                    "Introduzca la carpeta donde descomprimir el fichero...",
+                    parentEvent,
+                    new ParameterValidationParameters(
+                        true,
+                        suffixes: new List<string> { "_folderPath" })
                     )
             };
 
@@ -116,34 +116,34 @@ namespace FilesEventsIde.Files.DecompressionIde
 
             ParameterGroup insGroup = new ParameterGroup(
                 name: "In",
-                color: true);
+                true);
 
             insGroup.ParameterLeaves.Add(new ParameterGroupLeaf(
-                name: "Path",
-                title: "Path",
+                "Path",
+                "Path",
                 description: "Path of the file",
-                required: true,
-                visible: true)
+                true,
+                true)
                 );
 
             insGroup.ParameterLeaves.Add(new ParameterGroupLeaf(
-                name: "FileName",
-                title: "File name",
+                "FileName",
+                "File name",
                 description: "Name of the file",
-                required: true,
-                visible: true)
+                true,
+                true)
                 );
 
             ParameterGroup outsGroup = new ParameterGroup(
                 name: "Out",
-                color: true);
+                true);
 
             outsGroup.ParameterLeaves.Add(new ParameterGroupLeaf(
-                name: "DestinationFolder",
-                title: "Destination folder",
+                "DestinationFolder",
+                "Destination folder",
                 description: "Folder of destination",
-                required: true,
-                visible: true)
+                true,
+                true)
             );
 
             groups.Add(insGroup);

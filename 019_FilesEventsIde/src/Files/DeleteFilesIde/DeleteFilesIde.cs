@@ -70,22 +70,22 @@ namespace FilesEventsIde.Files.DeleteFilesIde
                 new ParameterTemplateEmbeddedVariable(
                     name: "Path",
                     inputType: InputTypes._Path,
-                    value: null,
-                    description: "Select the folder",
-                    parent: parentEvent,
-                    validation: new ParameterValidationParameters(
-                        required: true,
-                        embeddedVariables: new List<string> { "_folderPath" })
+                    null,
+                    "Select the folder",
+                    parentEvent,
+                    new ParameterValidationParameters(
+                        true,
+                        suffixes: new List<string> { "_folderPath" })
                     ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "FileName",
                     inputType: InputTypes._String,
-                    value: null,
-                    description: "Name of the file to delete",
-                    parent: parentEvent,
-                    validation: new ParameterValidationParameters(
-                        required: true,
-                        embeddedVariables: new List<string> { "_file" })
+                    null,
+                    "Name of the file to delete",
+                    parentEvent,
+                    new ParameterValidationParameters(
+                        true,
+                        suffixes: new List<string> { "_file" })
                     ),
             };
 
@@ -100,22 +100,22 @@ namespace FilesEventsIde.Files.DeleteFilesIde
 
             ParameterGroup insGroup = new ParameterGroup(
                 name: "In",
-                color: true);
+                true);
 
             insGroup.ParameterLeaves.Add(new ParameterGroupLeaf(
-                name: "Path",
-                title: "Path",
+                "Path",
+                "Path",
                 description: "Path",
-                required: true,
-                visible: true)
+                true,
+                true)
                 );
 
             insGroup.ParameterLeaves.Add(new ParameterGroupLeaf(
-                name: "FileName",
-                title: "File name",
+                "FileName",
+                "File name",
                 description: "File name",
-                required: true,
-                visible: true)
+                true,
+                true)
                 );
 
             groups.Add(insGroup);

@@ -17,8 +17,8 @@ namespace FilesEventsIde.Files.ValidateFileIde
             ParameterTemplateCollection parameters = new ParameterTemplateCollection();
             List<ParameterTemplate> parameterTemplates =
             [
-                new ParameterTemplateEmbeddedVariable("Path", InputTypes.File, null!, $"Indique la ruta", parentEvent, validationParameters: new ParameterValidationParameters(isRequired: true, includeVariables: ["_folderPath"])),
-                new ParameterTemplateEmbeddedVariable("FileName", InputTypes.Text, null!, "Indique el nombre del fichero o directorio", parentEvent, validationParameters:new ParameterValidationParameters(isRequired: true, includeVariables: ["_file"]))
+                new ParameterTemplateEmbeddedVariable("Path", InputTypes.File, null!, $"Indique la ruta", parentEvent, validationParameters: new ParameterValidationParameters(isRequired: true, suffixes: ["_folderPath"])),
+                new ParameterTemplateEmbeddedVariable("FileName", InputTypes.Text, null!, "Indique el nombre del fichero o directorio", parentEvent, validationParameters:new ParameterValidationParameters(isRequired: true, suffixes: ["_file"]))
             ];
             parameters.AddRange(parameterTemplates);
             return parameters;
@@ -32,8 +32,8 @@ namespace FilesEventsIde.Files.ValidateFileIde
         {
             ParameterGroupCollection parameterGroups = [];
             ParameterGroup groupIn = new("In");
-            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("Path", "Path", "Path", ConfigVisible: true, FlowVisible: true));
-            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("FileName", "File name", "Name of the file", ConfigVisible: true, FlowVisible: true));
+            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("Path", "Path", "Path", true, true));
+            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("FileName", "File name", "Name of the file", true, true));
 
             parameterGroups.Add(groupIn);
             return parameterGroups;

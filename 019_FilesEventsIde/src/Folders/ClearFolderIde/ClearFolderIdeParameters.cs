@@ -20,7 +20,7 @@ namespace FilesEventsIde.Folders.ClearFolderIde
             ParameterTemplateCollection parameters = new ParameterTemplateCollection();
             List<ParameterTemplate> parameterTemplates = new()
             {
-                new ParameterTemplateEmbeddedVariable("Path", InputTypes.File, null!, "Select the path of the folder", parentEvent, validationParameters: new ParameterValidationParameters(isRequired: true, includeVariables: ["_folderPath"])),
+                new ParameterTemplateEmbeddedVariable("Path", InputTypes.File, null!, "Select the path of the folder", parentEvent, validationParameters: new ParameterValidationParameters(isRequired: true, suffixes: ["_folderPath"])),
                 new ParameterTemplateEmbeddedVariable("FolderName", InputTypes.Text, null!, "Name of the folder to clear", parentEvent, validationParameters: new ParameterValidationParameters(isRequired: true))
             };
             parameters.AddRange(parameterTemplates);
@@ -35,8 +35,8 @@ namespace FilesEventsIde.Folders.ClearFolderIde
         {
             ParameterGroupCollection parameterGroups = [];
             ParameterGroup groupIn = new("In");
-            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("Path", "Path", "Path", ConfigVisible: true, FlowVisible: true));
-            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("FolderName", "Folder Name", "Folder Name", ConfigVisible: true, FlowVisible: true));
+            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("Path", "Path", "Path", true, true));
+            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("FolderName", "Folder Name", "Folder Name", true, true));
 
             parameterGroups.Add(groupIn);
             return parameterGroups;

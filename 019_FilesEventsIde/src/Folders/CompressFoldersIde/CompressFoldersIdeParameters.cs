@@ -20,9 +20,9 @@ namespace FilesEventsIde.Folders.CompressFoldersIde
             ParameterTemplateCollection parameters = new ParameterTemplateCollection();
             List<ParameterTemplate> parameterTemplates = new()
             {
-                new ParameterTemplateEmbeddedVariable("Path", InputTypes.File, null!, "Seleccione la ruta de las carpetas...", parentEvent, validationParameters: new ParameterValidationParameters(isRequired: true, includeVariables: ["_folderPath"])),
-                new ParameterTemplate("FolderNames", InputTypes.Texts, new List<string>(), "Seleccione el nombre de las carpetas...", isList: true, validationParameters: new ParameterValidationParameters(isRequired: true)),
-                new ParameterTemplateEmbeddedVariable("DestinationFolder", InputTypes.File,null!, "Introduzca la carpeta donde descomprimir el fichero...", parentEvent, validationParameters: new ParameterValidationParameters(isRequired: true, includeVariables: ["_folderPath"])),
+                new ParameterTemplateEmbeddedVariable("Path", InputTypes.File, null!, "Seleccione la ruta de las carpetas...", parentEvent, validationParameters: new ParameterValidationParameters(isRequired: true, suffixes: ["_folderPath"])),
+                new ParameterTemplate("FolderNames", InputTypes.Texts, new List<string>(), "Seleccione el nombre de las carpetas...", true, validationParameters: new ParameterValidationParameters(isRequired: true)),
+                new ParameterTemplateEmbeddedVariable("DestinationFolder", InputTypes.File,null!, "Introduzca la carpeta donde descomprimir el fichero...", parentEvent, validationParameters: new ParameterValidationParameters(isRequired: true, suffixes: ["_folderPath"])),
                 new ParameterTemplateEmbeddedVariable("ZipName", InputTypes.Text, null!, "Introduzca el nombre del fichero comprimido...", parentEvent, validationParameters: new ParameterValidationParameters(isRequired: true)),
                 new ParameterTemplate("CompressFormat", InputTypes.DropDown, "zip", "Introduzca el tipo de fichero resultante...", dropDownItem: new DropDownItem(["zip",
                     "rar"], false, false))
@@ -40,11 +40,11 @@ namespace FilesEventsIde.Folders.CompressFoldersIde
         {
             ParameterGroupCollection parameterGroups = [];
             ParameterGroup groupIn = new("In");
-            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("Path", "Path", "Path", ConfigVisible: true, FlowVisible: true));
-            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("FolderNames", "Folder names", "Name of the folders to compress", ConfigVisible: true, FlowVisible: true));
-            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("DestinationFolder", "Destination folder", "Folder of destination", ConfigVisible: true, FlowVisible: true));
-            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("ZipName", "Zip name", "Name of the zip file", ConfigVisible: true, FlowVisible: true));
-            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("CompressFormat", "Compress format", "Format of compression", ConfigVisible: true, FlowVisible: true));
+            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("Path", "Path", "Path", true, true));
+            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("FolderNames", "Folder names", "Name of the folders to compress", true, true));
+            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("DestinationFolder", "Destination folder", "Folder of destination", true, true));
+            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("ZipName", "Zip name", "Name of the zip file", true, true));
+            groupIn.ParameterLeaves.Add(new ParameterGroupLeaf("CompressFormat", "Compress format", "Format of compression", true, true));
 
             parameterGroups.Add(groupIn);
             return parameterGroups;

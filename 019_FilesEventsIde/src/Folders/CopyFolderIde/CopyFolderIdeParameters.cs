@@ -18,13 +18,13 @@ namespace FilesEventsIde.Folders.CopyFolderIde
 
             List<ParameterTemplate> parametersAux = new List<ParameterTemplate>
             {
-                new ParameterTemplateEmbeddedVariable(nameof(CopyFolderParameters.Path), InputTypes.FolderBrowser, null, "Seleccione carpeta...", parentEvent, new ParameterValidationParameters(allowFlows: true, options: new List<string>(){ "_folderPath" })),
+                new ParameterTemplateEmbeddedVariable(nameof(CopyFolderParameters.Path), InputTypes.FolderBrowser, null, "Seleccione carpeta...", parentEvent, new ParameterValidationParameters(true, suffixes: new List<string>(){ "_folderPath" })),
 
                 new ParameterTemplateEmbeddedVariable(nameof(CopyFolderParameters.FolderName), InputTypes.String, null, "Nombre de la carpeta a copiar...", parentEvent,
-                new ParameterValidationParameters(allowFlows: true)),
+                new ParameterValidationParameters(true)),
 
                 new ParameterTemplateEmbeddedVariable(nameof(CopyFolderParameters.DestinationFolder), InputTypes.FolderBrowser, null, "Introduzca la ruta donde copiar la carpeta...", parentEvent,
-                new ParameterValidationParameters(allowFlows: true, options: new List<string>(){ "_folderPath" })),
+                new ParameterValidationParameters(true, suffixes: new List<string>(){ "_folderPath" })),
 
                 new ParameterTemplate(nameof(CopyFolderParameters.Overwrite), InputTypes.Checkbox, false, "Overwrite?")
             };

@@ -17,10 +17,10 @@ namespace FilesEventsIde.Folders.CreateFolderIde
             List<ParameterTemplate> parametersAux = new List<ParameterTemplate>
             {
                 new ParameterTemplateEmbeddedVariable(nameof(CreateFolderParameters.DestinationFolder), InputTypes.FolderBrowser, null, "Introduzca la carpeta donde crear la/s carpeta/s...", parentEvent,
-                new ParameterValidationParameters(allowFlows: true, options: new List<string>(){ "_folderPath" })),
+                new ParameterValidationParameters(true, suffixes: new List<string>(){ "_folderPath" })),
 
                 new ParameterTemplateEmbeddedVariable(nameof(CreateFolderParameters.NewFolderName), InputTypes.String, null, "Introduzca el nombre de la carpeta a crear...", parentEvent,
-                new ParameterValidationParameters(allowFlows: true)),
+                new ParameterValidationParameters(true)),
             };
 
             parameters.AddRange(parametersAux);

@@ -19,10 +19,10 @@ namespace FilesEventsIde.Folders.DeleteFolderIde
             List<ParameterTemplate> parametersAux = new List<ParameterTemplate>
             {
                 new ParameterTemplateEmbeddedVariable(nameof(DeleteFolderParameters.Path), InputTypes.FolderBrowser, null, "Select the folder", parentEvent,
-                new ParameterValidationParameters(allowFlows: true, options: new List<string> { "_folderPath" })),
+                new ParameterValidationParameters(true, suffixes: new List<string> { "_folderPath" })),
 
                 new ParameterTemplateEmbeddedVariable(nameof(DeleteFolderParameters.FolderName), InputTypes.String, null, "Name of the folder to delete", parentEvent,
-                new ParameterValidationParameters(allowFlows: true))
+                new ParameterValidationParameters(true))
             };
 
             parameters.AddRange(parametersAux);

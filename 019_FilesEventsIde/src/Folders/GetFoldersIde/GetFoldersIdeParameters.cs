@@ -16,21 +16,21 @@ public class GetFoldersIdeParameters
             new ParameterTemplateEmbeddedVariable(
                 name: "Path",
                 inputType: InputTypes.Folder,
-                defaultValueM: null,
-                text: "Introduzca la ruta de la que quiere recuperar las carpetas...",
+                null,
+                "Introduzca la ruta de la que quiere recuperar las carpetas...",
                 parentEvent: parentEvent,
                 validationParameters: new DataModels.Parameters.ParameterValidationParameters(
-                    doesNotContainCharacters: ["_folderPath"])),
+                    suffixes: ["_folderPath"])),
             
             new ParameterTemplateVariable(
                 name: "VariableName",
                 inputType: InputTypes.DropDownTextBox,
-                defaultValueM: null,
-                text: "Indique el nombre de la variable...",
-                requieredVarType: "String",
+                null,
+                "Indique el nombre de la variable...",
+                "String",
                 parentEvent: parentEvent,
                 validationParameters: new DataModels.Parameters.ParameterValidationParameters(
-                    onlyExistingVariables: true)
+                    true)
             ),
             ];
 
@@ -44,9 +44,9 @@ public class GetFoldersIdeParameters
     {
         var groups = new DataModels.Parameters.ParameterGroupCollection();
 
-        var incoming = new DataModels.Parameters.ParameterGroup(name: "In", isCollapsed: true);
-        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf(name: "Path", parameterLabel: "Path", parameterDescriptionLabel: "Path"));
-        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf(name: "VariableName", parameterLabel: "Variable name", parameterDescriptionLabel: "Variable where the value is stored"));
+        var incoming = new DataModels.Parameters.ParameterGroup(name: "In", true);
+        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf("Path", "Path", "Path"));
+        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf("VariableName", "Variable name", "Variable where the value is stored"));
 
         groups.Add(incoming);
 

@@ -16,26 +16,26 @@ public class LocateFolderIdeParameters
             new ParameterTemplateEmbeddedVariable(
                 name: "InitialFolder",
                 inputType: InputTypes.Folder,
-                defaultValueM: null,
-                text: "Introduzca la ruta inicial desde donde quiere comenzar la búsqueda...",
+                null,
+                "Introduzca la ruta inicial desde donde quiere comenzar la búsqueda...",
                 parentEvent: parentEvent,
                 validationParameters: new DataModels.Parameters.ParameterValidationParameters(
-                    doesNotContainCharacters: ["_folderPath"])),
+                    suffixes: ["_folderPath"])),
             new ParameterTemplateEmbeddedVariable(
                 name: "FolderName",
                 inputType: InputTypes.String,
-                defaultValueM: null,
-                text: "Introduzca el nombre del fichero o carpeta a buscar...",
+                null,
+                "Introduzca el nombre del fichero o carpeta a buscar...",
                 parentEvent: parentEvent,
                 validationParameters: new DataModels.Parameters.ParameterValidationParameters()),
             new ParameterTemplateVariable(
                 name: "VariableName",
                 inputType: InputTypes.DropDownTextBox,
-                defaultValueM: null,
+                null,
                 parentEvent: parentEvent,
-                requieredVarType: "String",
+                variableType: "String",
                 validationParameters: new DataModels.Parameters.ParameterValidationParameters(
-                    onlyExistingVariables: true)
+                    true)
             ),
             
             ];
@@ -50,12 +50,12 @@ public class LocateFolderIdeParameters
     {
         var groups = new DataModels.Parameters.ParameterGroupCollection();
 
-        var incoming = new DataModels.Parameters.ParameterGroup(name: "In", isCollapsed: true);
-        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf(name: "InitialFolder", parameterLabel: "Initial folder", parameterDescriptionLabel: "Folder where the search starts"));
-        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf(name: "FolderName", parameterLabel: "Folder name", parameterDescriptionLabel: "Folder to locate"));
+        var incoming = new DataModels.Parameters.ParameterGroup(name: "In", true);
+        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf("InitialFolder", "Initial folder", "Folder where the search starts"));
+        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf("FolderName", "Folder name", "Folder to locate"));
 
-        var outgoing = new DataModels.Parameters.ParameterGroup(name: "Out", isCollapsed: true);
-        outgoing.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf(name: "VariableName", parameterLabel: "Variable name", parameterDescriptionLabel: "Variable where the result is stored"));
+        var outgoing = new DataModels.Parameters.ParameterGroup(name: "Out", true);
+        outgoing.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf("VariableName", "Variable name", "Variable where the result is stored"));
 
 
         groups.Add(incoming);

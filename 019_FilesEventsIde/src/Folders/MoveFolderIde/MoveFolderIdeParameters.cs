@@ -14,27 +14,27 @@ public class MoveFolderIdeParameters
             new ParameterTemplateEmbeddedVariable(
             name: "Path",
             inputType: DataModels.InputTypes.Folder,
-            defaultValueM: null,
-            text: "Select folder",
+            null,
+            "Select folder",
             parentEvent: parentEvent,
             validationParameters: new DataModels.Parameters.ParameterValidationParameters(
-                doesNotContainCharacters: ["_folderPath"])),
+                suffixes: ["_folderPath"])),
             new ParameterTemplateEmbeddedVariable(
             name: "FolderName",
             inputType: DataModels.InputTypes.String,
-            defaultValueM: null,
-            text: "Select folder name",
+            null,
+            "Select folder name",
             parentEvent: parentEvent,
             validationParameters: new DataModels.Parameters.ParameterValidationParameters()),
 
             new ParameterTemplateEmbeddedVariable(
             name: "DestinationFolder",
             inputType: DataModels.InputTypes.Folder,
-            defaultValueM: null,
-            text: "Select destination folder",
+            null,
+            "Select destination folder",
             parentEvent: parentEvent,
             validationParameters: new DataModels.Parameters.ParameterValidationParameters(
-                doesNotContainCharacters: ["_folderPath"])
+                suffixes: ["_folderPath"])
             )
 
 
@@ -50,13 +50,13 @@ public class MoveFolderIdeParameters
     {
         var groups = new DataModels.Parameters.ParameterGroupCollection();
 
-        var incoming = new DataModels.Parameters.ParameterGroup(name: "In", isCollapsed: true);
-        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf(name: "Path", parameterLabel: "Path", parameterDescriptionLabel: "Path"));
-        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf(name: "FolderName", parameterLabel: "Folder Name", parameterDescriptionLabel: "FolderName"));
+        var incoming = new DataModels.Parameters.ParameterGroup(name: "In", true);
+        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf("Path", "Path", "Path"));
+        incoming.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf("FolderName", "Folder Name", "FolderName"));
 
 
-        var outgoing = new DataModels.Parameters.ParameterGroup(name: "Out", isCollapsed: true);
-        outgoing.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf(name: "DestinationFolder", parameterLabel: "Destination folder", parameterDescriptionLabel: "Folder of destination"));
+        var outgoing = new DataModels.Parameters.ParameterGroup(name: "Out", true);
+        outgoing.ParameterLeaves.Add(new DataModels.Parameters.ParameterGroupLeaf("DestinationFolder", "Destination folder", "Folder of destination"));
 
 
         groups.Add(incoming);

@@ -17,34 +17,34 @@ namespace FilesEventsIde.Folders.RenameFolderIde
             List<ParameterTemplate> InParameters = new()
             {
                 new ParameterTemplateEmbeddedVariable(
-                    parameterName: RenameFolderParameters.Path,
-                    parameterType: InputTypes.EmbeddedVariable,
-                    parameterData: null,
-                    parameterDescription: "Select folder",
-                    parameterParentEvent: parentEvent,
-                    parameterValidation: new ParameterValidationParameters(
-                        required: true,
-                        contentType: null,
-                        otherValidations: ["_folderPath"]))
+                    nameof(RenameFolderParameters.Path),
+                    InputTypes.EmbeddedVariable,
+                    null,
+                    "Select folder",
+                    parentEvent,
+                    new ParameterValidationParameters(
+                        true,
+                        validationRules: null,
+                        suffixes: ["_folderPath"]))
                 ,
                new ParameterTemplateEmbeddedVariable(
-                    parameterName: RenameFolderParameters.FolderName,
-                    parameterType: InputTypes.PlainTextLine,
-                    parameterData: null,
-                    parameterDescription: "Old folder name",
-                    parameterParentEvent: parentEvent,
-                    parameterValidation: new ParameterValidationParameters(
-                        required: true,
-                        contentType: null)),
+                    nameof(RenameFolderParameters.FolderName),
+                    InputTypes.PlainTextLine,
+                    null,
+                    "Old folder name",
+                    parentEvent,
+                    new ParameterValidationParameters(
+                        true,
+                        validationRules: null)),
                 new ParameterTemplateEmbeddedVariable(
-                    parameterName: RenameFolderParameters.NewFolderName,
-                    parameterType: InputTypes.PlainTextLine,
-                    parameterData: null,
-                    parameterDescription: "New folder name",
-                    parameterParentEvent: parentEvent,
-                    parameterValidation: new ParameterValidationParameters(
-                        required: true,
-                        contentType: null))
+                    nameof(RenameFolderParameters.NewFolderName),
+                    InputTypes.PlainTextLine,
+                    null,
+                    "New folder name",
+                    parentEvent,
+                    new ParameterValidationParameters(
+                        true,
+                        validationRules: null))
             };
 
             parameters.AddRange(InParameters);
@@ -54,12 +54,12 @@ namespace FilesEventsIde.Folders.RenameFolderIde
         {
             ParameterGroupCollection parameterGroupCollection = new  ParameterGroupCollection();
 
-            ParameterGroup parameterGroupIn = new ParameterGroup(name: "In", separator: true);
-            parameterGroupIn.ParameterLeaves.Add(new ParameterGroupLeaf(name: RenameFolderParameters.Path, displayName: "Path", tooltip: "Path", show: true, visible: true));
-            parameterGroupIn.ParameterLeaves.Add(new ParameterGroupLeaf(name: RenameFolderParameters.FolderName, displayName: "Folder Name", tooltip: "Folder Name", show: true, visible: true));
+            ParameterGroup parameterGroupIn = new ParameterGroup(name: "In", true);
+            parameterGroupIn.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(RenameFolderParameters.Path), displayName: "Path", "Path", true, true));
+            parameterGroupIn.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(RenameFolderParameters.FolderName), displayName: "Folder Name", "Folder Name", true, true));
            
-            ParameterGroup parameterGroupOut = new ParameterGroup(name: "Out", separator: true);
-            parameterGroupOut.ParameterLeaves.Add(new ParameterGroupLeaf(name: RenameFolderParameters.NewFolderName, displayName: "New folder name", tooltip: "New name of the folder", show: true, visible: true));
+            ParameterGroup parameterGroupOut = new ParameterGroup(name: "Out", true);
+            parameterGroupOut.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(RenameFolderParameters.NewFolderName), displayName: "New folder name", "New name of the folder", true, true));
             
 
             parameterGroupCollection.Add(parameterGroupIn);

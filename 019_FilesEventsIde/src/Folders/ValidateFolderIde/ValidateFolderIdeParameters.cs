@@ -16,25 +16,25 @@ namespace FilesEventsIde.Folders.ValidateFolderIde
             List<ParameterTemplate> InParameters = new()
             {
                 new ParameterTemplateEmbeddedVariable(
-                    parameterName: ValidateFolderParameters.Path,
-                    parameterType: InputTypes.EmbeddedVariable,
-                    parameterData: null,
-                    parameterDescription: "Path of the folder",
-                    parameterParentEvent: parentEvent,
-                    parameterValidation: new ParameterValidationParameters(
-                        required: true,
-                        contentType: null,
-                        otherValidations: ["_folderPath"]))
+                    nameof(ValidateFolderParameters.Path),
+                    InputTypes.EmbeddedVariable,
+                    null,
+                    "Path of the folder",
+                    parentEvent,
+                    new ParameterValidationParameters(
+                        true,
+                        validationRules: null,
+                        suffixes: ["_folderPath"]))
                 ,
                new ParameterTemplateEmbeddedVariable(
-                    parameterName: ValidateFolderParameters.FolderName,
-                    parameterType: InputTypes.PlainTextLine,
-                    parameterData: null,
-                    parameterDescription: "Name of the folder",
-                    parameterParentEvent: parentEvent,
-                    parameterValidation: new ParameterValidationParameters(
-                        required: true,
-                        contentType: null))
+                    nameof(ValidateFolderParameters.FolderName),
+                    InputTypes.PlainTextLine,
+                    null,
+                    "Name of the folder",
+                    parentEvent,
+                    new ParameterValidationParameters(
+                        true,
+                        validationRules: null))
             };
 
             parameters.AddRange(InParameters);
@@ -44,9 +44,9 @@ namespace FilesEventsIde.Folders.ValidateFolderIde
         {
             ParameterGroupCollection parameterGroupCollection = new  ParameterGroupCollection();
 
-            ParameterGroup parameterGroupIn = new ParameterGroup(name: "In", separator: true);
-            parameterGroupIn.ParameterLeaves.Add(new ParameterGroupLeaf(name: ValidateFolderParameters.Path, displayName: "Path", tooltip: "Path", show: true, visible: true));
-            parameterGroupIn.ParameterLeaves.Add(new ParameterGroupLeaf(name: ValidateFolderParameters.FolderName, displayName: "Folder name", tooltip: "Name of the folder", show: true, visible: true));
+            ParameterGroup parameterGroupIn = new ParameterGroup(name: "In", true);
+            parameterGroupIn.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(ValidateFolderParameters.Path), displayName: "Path", "Path", true, true));
+            parameterGroupIn.ParameterLeaves.Add(new ParameterGroupLeaf(nameof(ValidateFolderParameters.FolderName), displayName: "Folder name", "Name of the folder", true, true));
            
             parameterGroupCollection.Add(parameterGroupIn);
             
