@@ -23,132 +23,132 @@ namespace DatetimeEventsIde.DatetimeCreateIde
                 // Input tab
                 new ParameterTemplateEmbeddedVariable(
                     name: "Year",
-                    type: InputTypes.DatetimeSelector,
-                    code: null,
-                    toolTipText: "Indique los años para generar la fecha",
+                    InputTypes.DatetimeSelector,
+                    null,
+                    "Indique los años para generar la fecha",
                     parentEvent: parentEvent,
-                    validationArguments: new ParameterValidationParameters(
-                        requireCodeValidation: false,
-                        requireValueValidation: false,
+                    new ParameterValidationParameters(
+                        false,
+                        false,
                         validationRules: null,
-                        incompatibleWithSiblingsParameters: null,
+                        null,
                         incompatibleCharacters: null,
-                        requiresSiblingsParameters: ["DefaultDate"]
+                        ["DefaultDate"]
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "Month",
-                    type: InputTypes.DatetimeSelector,
-                    code: null,
-                    toolTipText: "Indique los meses para generar la fecha",
+                    InputTypes.DatetimeSelector,
+                    null,
+                    "Indique los meses para generar la fecha",
                     parentEvent: parentEvent,
-                    validationArguments: new ParameterValidationParameters(
-                        requireCodeValidation: false,
-                        requireValueValidation: false,
+                    new ParameterValidationParameters(
+                        false,
+                        false,
                         validationRules: null,
-                        incompatibleWithSiblingsParameters: null,
+                        null,
                         incompatibleCharacters: null,
-                        requiresSiblingsParameters: ["DefaultDate"]
+                        ["DefaultDate"]
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "Day",
-                    type: InputTypes.DatetimeSelector,
-                    code: null,
-                    toolTipText: "Indique los días para generar la fecha",
+                    InputTypes.DatetimeSelector,
+                    null,
+                    "Indique los días para generar la fecha",
                     parentEvent: parentEvent,
-                    validationArguments: new ParameterValidationParameters(
-                        requireCodeValidation: false,
-                        requireValueValidation: false,
+                    new ParameterValidationParameters(
+                        false,
+                        false,
                         validationRules: null,
-                        incompatibleWithSiblingsParameters: null,
+                        null,
                         incompatibleCharacters: null,
-                        requiresSiblingsParameters: ["DefaultDate"]
+                        ["DefaultDate"]
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "Hour",
-                    type: InputTypes.DatetimeSelector,
-                    code: null,
-                    toolTipText: "Indique las horas para generar la fecha",
+                    InputTypes.DatetimeSelector,
+                    null,
+                    "Indique las horas para generar la fecha",
                     parentEvent: parentEvent,
-                    validationArguments: new ParameterValidationParameters(
-                        requireCodeValidation: false,
-                        requireValueValidation: false,
+                    new ParameterValidationParameters(
+                        false,
+                        false,
                         validationRules: null,
-                        incompatibleWithSiblingsParameters: null,
+                        null,
                         incompatibleCharacters: null,
-                        requiresSiblingsParameters: ["DefaultDate"]
+                        ["DefaultDate"]
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "Minutes",
-                    type: InputTypes.DatetimeSelector,
-                    code: null,
-                    toolTipText: "Indique los minutos para generar la fecha",
+                    InputTypes.DatetimeSelector,
+                    null,
+                    "Indique los minutos para generar la fecha",
                     parentEvent: parentEvent,
-                    validationArguments: new ParameterValidationParameters(
-                        requireCodeValidation: false,
-                        requireValueValidation: false,
+                    new ParameterValidationParameters(
+                        false,
+                        false,
                         validationRules: null,
-                        incompatibleWithSiblingsParameters: null,
+                        null,
                         incompatibleCharacters: null,
-                        requiresSiblingsParameters: ["DefaultDate"]
+                        ["DefaultDate"]
                     )
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "Seconds",
-                    type: InputTypes.DatetimeSelector,
-                    code: null,
-                    toolTipText: "Indique los segundos para generar la fecha",
+                    InputTypes.DatetimeSelector,
+                    null,
+                    "Indique los segundos para generar la fecha",
                     parentEvent: parentEvent,
-                    validationArguments: new ParameterValidationParameters(
-                        requireCodeValidation: false,
-                        requireValueValidation: false,
+                    new ParameterValidationParameters(
+                        false,
+                        false,
                         validationRules: null,
-                        incompatibleWithSiblingsParameters: null,
+                        null,
                         incompatibleCharacters: null,
-                        requiresSiblingsParameters: ["DefaultDate"]
+                        ["DefaultDate"]
                     )
                 ),
                 // Input tab
                 new ParameterTemplate(
                     name: "DefaultDate",
-                    type: InputTypes.DropDown,
-                    code: "",
-                    toolTipText: null,
-                    parentEvent: false,
-                    executeActionOnChange: null,
-                    context: null,
-                    dropDownItems: new DropDownItem(datetimeOptions),
-                    validationArguments: new ParameterValidationParameters(
-                        requireCodeValidation: false,
-                        requireValueValidation: false,
+                    InputTypes.DropDown,
+                    "",
+                    null,
+                    false,
+                    null,
+                    null,
+                    new DropDownItem(datetimeOptions),
+                    new ParameterValidationParameters(
+                        false,
+                        false,
                         validationRules: null,
-                        incompatibleWithSiblingsParameters: null,
+                        null,
                         incompatibleCharacters: null,
-                        requiresSiblingsParameters: ["Year", "Month", "Day", "Hour", "Minutes", "Seconds"]
+                        ["Year", "Month", "Day", "Hour", "Minutes", "Seconds"]
                     )
                 ),
 
                 // Output tab
                 new ParameterTemplateVariable(
                     name: "Output",
-                    type: InputTypes.DropDown,
-                    code: null,
-                    toolTipText: "Indique el nombre de la variable donde se encuentra la fecha",
-                    parentEventDataModel: "Datetime",
+                    InputTypes.DropDown,
+                    null,
+                    "Indique el nombre de la variable donde se encuentra la fecha",
+                    "Datetime",
                     parentEvent: parentEvent,
-                    dropDownItems: null,
-                    singleInputMode: false,
-                    validationArguments: new ParameterValidationParameters(
-                        requireCodeValidation: true,
-                        requireValueValidation: false,
+                    null,
+                    false,
+                    new ParameterValidationParameters(
+                        true,
+                        false,
                         validationRules: null,
-                        incompatibleWithSiblingsParameters: null,
+                        null,
                         incompatibleCharacters: null,
-                        requiresSiblingsParameters: null,
-                        requiresChildrenParameters: null
+                        null,
+                        null
                     )
                 )
             ];
@@ -166,16 +166,16 @@ namespace DatetimeEventsIde.DatetimeCreateIde
             ParameterGroupCollection parameterGroupsCollection = [];
 
             ParameterGroup inputGroup = new("Data Entry");
-            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(sourceParameterName: "DefaultDate", displayName: "DefaultDate"));
-            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(sourceParameterName: "Year", displayName: "Years"));
-            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(sourceParameterName: "Month", displayName: "Months"));
-            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(sourceParameterName: "Day", displayName: "Days"));
-            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(sourceParameterName: "Hour", displayName: "Hours"));
-            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(sourceParameterName: "Minutes", displayName: "Minutes"));
-            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(sourceParameterName: "Seconds", displayName: "Seconds"));
+            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf("DefaultDate", displayName: "DefaultDate"));
+            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Year", displayName: "Years"));
+            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Month", displayName: "Months"));
+            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Day", displayName: "Days"));
+            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Hour", displayName: "Hours"));
+            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Minutes", displayName: "Minutes"));
+            inputGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Seconds", displayName: "Seconds"));
 
             ParameterGroup outputGroup = new("Output");
-            outputGroup.ParameterLeaves.Add(new ParameterGroupLeaf(sourceParameterName: "Output", displayName: "Output"));
+            outputGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Output", displayName: "Output"));
 
             parameterGroupsCollection.Add(inputGroup);
             parameterGroupsCollection.Add(outputGroup);

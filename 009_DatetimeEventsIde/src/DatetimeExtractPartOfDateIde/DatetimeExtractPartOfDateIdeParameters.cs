@@ -16,82 +16,82 @@ namespace DatetimeEventsIde.DatetimeExtractPartOfDateIde
           {
             new ParameterTemplateVariable(
                     name: "Date",
-                    type: InputTypes.ComboBoxStringVariables,
+                    InputTypes.ComboBoxStringVariables,
                     defaultValue: null,
-                    description: "Indique el nombre de la variable donde se encuentra la fecha",
+                    "Indique el nombre de la variable donde se encuentra la fecha",
                     variableType: "Datetime",
-                    eventIde: parentEvent,
+                    parentEvent,
                     validationParameters: null),
 
             new ParameterTemplateVariable(
                     name: "Year",
-                    type: InputTypes.ComboBoxStringVariables,
+                    InputTypes.ComboBoxStringVariables,
                     defaultValue: null,
-                    description: "Indique el nombre de la variable donde guardar el año",
+                    "Indique el nombre de la variable donde guardar el año",
                     variableType: "Integer",
-                    eventIde: parentEvent,
+                    parentEvent,
                     validationParameters: null),
 
             new ParameterTemplateVariable(
                     name: "Month",
-                    type: InputTypes.ComboBoxStringVariables,
+                    InputTypes.ComboBoxStringVariables,
                     defaultValue: null,
-                    description: "Indique el nombre de la variable donde guardar el mes",
+                    "Indique el nombre de la variable donde guardar el mes",
                     variableType: "Integer",
-                    eventIde: parentEvent,
+                    parentEvent,
                     validationParameters: null),
 
             new ParameterTemplateVariable(
                     name: "Day",
-                    type: InputTypes.ComboBoxStringVariables,
+                    InputTypes.ComboBoxStringVariables,
                     defaultValue: null,
-                    description: "Indique el nombre de la variable donde guardar el día",
+                    "Indique el nombre de la variable donde guardar el día",
                     variableType: "Integer",
-                    eventIde: parentEvent,
+                    parentEvent,
                     validationParameters: null),
 
              new ParameterTemplateVariable(
                     name: "Hour",
-                    type: InputTypes.ComboBoxStringVariables,
+                    InputTypes.ComboBoxStringVariables,
                     defaultValue: null,
-                    description: "Indique el nombre de la variable donde guardar la hora",
+                    "Indique el nombre de la variable donde guardar la hora",
                     variableType: "Integer",
-                    eventIde: parentEvent,
+                    parentEvent,
                     validationParameters: null),
 
              new ParameterTemplateVariable(
                     name: "Minute",
-                    type: InputTypes.ComboBoxStringVariables,
+                    InputTypes.ComboBoxStringVariables,
                     defaultValue: null,
-                    description: "Indique el nombre de la variable donde guardar los minutos",
+                    "Indique el nombre de la variable donde guardar los minutos",
                     variableType: "Integer",
-                    eventIde: parentEvent,
+                    parentEvent,
                     validationParameters: null),
 
              new ParameterTemplateVariable(
                     name: "Second",
-                    type: InputTypes.ComboBoxStringVariables,
+                    InputTypes.ComboBoxStringVariables,
                     defaultValue: null,
-                    description: "Indique el nombre de la variable donde guardar los segundos",
+                    "Indique el nombre de la variable donde guardar los segundos",
                     variableType: "Integer",
-                    eventIde: parentEvent,
+                    parentEvent,
                     validationParameters: null),
              new ParameterTemplateVariable(
                     name: "DayOfWeek",
-                    type: InputTypes.ComboBoxStringVariables,
+                    InputTypes.ComboBoxStringVariables,
                     defaultValue: null,
-                    description: "Indique el nombre de la variable donde guardar los minutos",
+                    "Indique el nombre de la variable donde guardar los minutos",
                     variableType: "String",
-                    eventIde: parentEvent,
+                    parentEvent,
                     validationParameters: null),
 
              new ParameterTemplateVariable(
                     name: "DayOfYear",
-                    type: InputTypes.ComboBoxStringVariables,
+                    InputTypes.ComboBoxStringVariables,
                     defaultValue: null,
-                    description: "Indique el nombre de la variable donde guardar los segundos",
+                    "Indique el nombre de la variable donde guardar los segundos",
                     variableType: "Integer",
-                    eventIde: parentEvent,
+                    parentEvent,
                     validationParameters: null),
           };
 
@@ -104,18 +104,18 @@ namespace DatetimeEventsIde.DatetimeExtractPartOfDateIde
         {
             ParameterGroupCollection collection = new ParameterGroupCollection();
 
-            ParameterGroup dataEntryGroup = new ParameterGroup("Data Entry", isGroupInternal: true);
-            dataEntryGroup.ParameterLeaves.Add(new ParameterGroupLeaf(name: "Date", displayText: "Date variable"));
+            ParameterGroup dataEntryGroup = new ParameterGroup("Data Entry", true);
+            dataEntryGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Date", "Date variable"));
 
-            ParameterGroup outGroup = new ParameterGroup("Out", isGroupInternal: true);
-            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf(name: "Year", displayText: "Year"));
-            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf(name: "Month", displayText: "Month"));
-            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf(name: "Day", displayText: "Day"));
-            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf(name: "Hour", displayText: "Hour"));
-            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf(name: "Minute", displayText: "Minute"));
-            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf(name: "Second", displayText: "Second"));
-            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf(name: "DayOfWeek", displayText: "Day of week"));
-            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf(name: "DayOfYear", displayText: "Day of year"));
+            ParameterGroup outGroup = new ParameterGroup("Out", true);
+            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Year", "Year"));
+            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Month", "Month"));
+            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Day", "Day"));
+            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Hour", "Hour"));
+            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Minute", "Minute"));
+            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf("Second", "Second"));
+            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf("DayOfWeek", "Day of week"));
+            outGroup.ParameterLeaves.Add(new ParameterGroupLeaf("DayOfYear", "Day of year"));
 
             collection.Add(dataEntryGroup);
             collection.Add(outGroup);

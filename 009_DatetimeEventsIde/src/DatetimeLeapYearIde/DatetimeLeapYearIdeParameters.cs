@@ -14,7 +14,7 @@ namespace DatetimeEventsIde.DatetimeLeapYearIde
 
             List<ParameterTemplate> params1 = new List<ParameterTemplate>
             {
-                new ParameterTemplateVariable("VariableName", InputTypes.VariableDropDown, valueDefault: null, description: "Indique el nombre de la variable donde se encuentra la fecha",  filter: "Datetime", parentEvent: parentEvent,  dropDownItem: null, isGroupParameter: false, validationParameters: null) 
+                new ParameterTemplateVariable("VariableName", InputTypes.VariableDropDown, null, "Indique el nombre de la variable donde se encuentra la fecha",  "Datetime", parentEvent: parentEvent,  dropDownItem: null, false, validationParameters: null) 
             }; 
 
             collection.AddRange(params1); 
@@ -26,7 +26,7 @@ namespace DatetimeEventsIde.DatetimeLeapYearIde
         { 
             ParameterGroupCollection collection = new ParameterGroupCollection();  
 
-            ParameterGroup entry = new ParameterGroup("Data Entry", mandatory: true); 
+            ParameterGroup entry = new ParameterGroup("Data Entry", true); 
             entry.ParameterLeaves.Add(new ParameterGroupLeaf("VariableName", "Date variable")); 
 
             collection.Add(entry); 

@@ -21,7 +21,7 @@ public class DatetimeSubstractIde : ParentEventIde
     public override void LoadActivityParametersDefault(bool dualOut = true)
     {
         base.LoadActivityParametersDefault(dualOut: false);
-        LoadActivityFlowParametersDefault(flowParameters: true, errorHandlingOut: false);
+        LoadActivityFlowParametersDefault(true, false);
 
         EventParameters.AddRange(DatetimeSubstractIdeParameters.Parameters(this));
 

@@ -26,7 +26,7 @@ internal class DatetimeToFormatIdeParameters
         {
             new ParameterTemplateVariable("VariableName", InputTypes.CB, null, "Indique el nombre de la variable donde se encuentra la fecha", "Datetime", parentEvent),
             new ParameterTemplateEmbeddedVariable("Format", InputTypes.CBText, null, "Indique el formato de la fecha", parentEvent),
-            new ParameterTemplate("Calendar", InputTypes.CB, "None", input:false,function: null, info:null, dropDown:new DropDownItem(_calendarTypes,false)),
+            new ParameterTemplate("Calendar", InputTypes.CB, "None", canBeVariable:false,function: null, info:null, dropDownItem:new DropDownItem(_calendarTypes,false)),
             new ParameterTemplateVariable("Output", InputTypes.CB, null, "Indique el nombre de la variable de salida", "String", parentEvent),
         };
 
