@@ -47,6 +47,7 @@ namespace FilesEventsIde.Files.LocateFileIde
         private void LoadValuesFromJson(LocateEventParameters parameters)
         {
             EventParameters[nameof(parameters.IdNextActivityTrue)].UpdateValue(parameters.IdNextActivityTrue);
+            EventParameters[nameof(parameters.IdNextActivityFalse)].UpdateValue(parameters.IdNextActivityFalse);
             EventParameters[nameof(parameters.FileName)].UpdateValue(parameters.FileName);
             EventParameters[nameof(parameters.InitialFolder)].UpdateValue(parameters.InitialFolder);
             EventParameters[nameof(parameters.VariableName)].UpdateValue(parameters.VariableName);

@@ -45,6 +45,7 @@ namespace FilesEventsIde.Files.MoveFilesIde
         private void LoadValuesFromJson(MoveFileEvents parameters)
         {
             EventParameters[nameof(parameters.IdNextActivityTrue)].UpdateValue(parameters.IdNextActivityTrue);
+            EventParameters[nameof(parameters.IdNextActivityFalse)].UpdateValue(parameters.IdNextActivityFalse);
             EventParameters[nameof(parameters.Path)].UpdateValue(parameters.Path);
             EventParameters[nameof(parameters.FileName)].UpdateValue(parameters.FileName);
             EventParameters[nameof(parameters.DestinationFolder)].UpdateValue(parameters.DestinationFolder);

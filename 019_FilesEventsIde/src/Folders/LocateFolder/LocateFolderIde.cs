@@ -52,6 +52,7 @@ public class LocateFolderIde: EventAuxiliaries.ParentEventIde
 
 
         EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue);
+        EventParameters["IdNextActivityFalse"].UpdateValue(parameters.IdNextActivityFalse);
         EventParameters["FolderName"].UpdateValue(parameters.FolderName);
         EventParameters["InitialFolder"].UpdateValue(parameters.InitialFolder);
         EventParameters["VariableName"].UpdateValue(parameters.VariableName);

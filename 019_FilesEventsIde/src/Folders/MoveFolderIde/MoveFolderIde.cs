@@ -36,6 +36,7 @@ namespace FilesEventsIde.Folders.MoveFolderIde
         private void LoadValuesFromJson(MoveFolderParameters parameters)
         {
             EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue);
+            EventParameters["IdNextActivityFalse"].UpdateValue(parameters.IdNextActivityFalse);
             EventParameters["Path"].UpdateValue(parameters.Path);
             EventParameters["FolderName"].UpdateValue(parameters.FolderName);
             EventParameters["DestinationFolder"].UpdateValue(parameters.DestinationFolder);

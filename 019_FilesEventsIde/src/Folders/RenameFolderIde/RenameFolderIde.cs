@@ -35,6 +35,7 @@ namespace FilesEventsIde.Folders.RenameFolderIde
         private void LoadValuesFromJson(RenameFolderParameters parameters)
         {
             EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue);
+            EventParameters["IdNextActivityFalse"].UpdateValue(parameters.IdNextActivityFalse);
             EventParameters["Path"].UpdateValue(parameters.Path);
             EventParameters["FolderName"].UpdateValue(parameters.FolderName);
             EventParameters["NewFolderName"].UpdateValue(parameters.NewFolderName);
