@@ -34,4 +34,16 @@ public class FilesEventsIdeTests
     [InlineData("Folders.RenameFolderIde.RenameFolderIde", "RenameFolder", "{'IdNextActivityFalse':'00000000-0000-0000-0000-000000000003','Path':'x','FolderName':'x','NewFolderName':'x'}")]
     [InlineData("Folders.ValidateFolderIde.ValidateFolderIde", "ValidateFolder", "{'Path':'x','FolderName':'x'}")]
     public void DefaultsLoadAndSaveBack(string type, string eventName, string values) => DesignerRoundTrip.Check(Type.GetType($"FilesEventsIde.{type}, FilesEventsIde"), eventName, values);
+
+    // what the designer saves, the robot runs: CreateFile in a temp folder
+    [Fact]
+    public void SavedActivityRunsInTheRobot()
+    {
+        var dir = Directory.CreateTempSubdirectory("ide").FullName;
+        var r = DesignerRoundTrip.Run("[]", (Type.GetType("FilesEventsIde.Files.CreateFileIde.CreateFileIde, FilesEventsIde"),
+            new Newtonsoft.Json.Linq.JObject { ["Path"] = dir, ["FileName"] = "a", ["Extension"] = "txt" }.ToString()));
+        Assert.False(r.Failed, r.Output);
+        Assert.True(File.Exists(Path.Combine(dir, "a.txt")));
+        Directory.Delete(dir, true);
+    }
 }

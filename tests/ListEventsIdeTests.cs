@@ -32,4 +32,15 @@ public class ListEventsIdeTests
     [InlineData("ToUpperIde.ToUpperParametersIde", "ListToUpper", "{'VariableName':'x'}")]
     [InlineData("TrimIde.TrimParametersIde", "ListTrim", "{'VariableName':'x','TrimType':'x'}")]
     public void DefaultsLoadAndSaveBack(string type, string eventName, string values) => DesignerRoundTrip.Check(Type.GetType($"ListEventsIde.{type}, ListEventsIde"), eventName, values);
+
+    // what the designer saves, the robot runs: Add then Count
+    [Fact]
+    public void SavedActivitiesRunInTheRobot()
+    {
+        var r = DesignerRoundTrip.Run("[{'Name':'l','Type':'String','IsList':true,'Value':['a']}]",
+            (Type.GetType("ListEventsIde.AddIde.AddIde, ListEventsIde"), "{'VariableName':'l','Item':'b'}"),
+            (Type.GetType("ListEventsIde.CountIde.CountIde, ListEventsIde"), "{'VariableName':'l','Output':'n'}"));
+        Assert.False(r.Failed, r.Output);
+        Assert.Equal(2, r.Var("n").Value);
+    }
 }

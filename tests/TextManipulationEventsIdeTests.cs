@@ -25,4 +25,14 @@ public class TextManipulationEventsIdeTests
     [InlineData("ToUpperIde.ToUpperIde", "ToUpper", "{'Text':'x','Output':'x'}")]
     [InlineData("TrimIde.TrimIde", "Trim", "{'Text':'x','TrimType':'x','Output':'x'}")]
     public void DefaultsLoadAndSaveBack(string type, string eventName, string values) => DesignerRoundTrip.Check(Type.GetType($"TextManipulationEventsIde.{type}, TextManipulationEventsIde"), eventName, values);
+
+    // what the designer saves, the robot runs
+    [Fact]
+    public void SavedActivityRunsInTheRobot()
+    {
+        var r = DesignerRoundTrip.Run("[{'Name':'s','Type':'String','Value':'abc'}]",
+            (Type.GetType("TextManipulationEventsIde.ToUpperIde.ToUpperIde, TextManipulationEventsIde"), "{'Text':'s','Output':'up'}"));
+        Assert.False(r.Failed, r.Output);
+        Assert.Equal("ABC", r.Var("up").Value);
+    }
 }
