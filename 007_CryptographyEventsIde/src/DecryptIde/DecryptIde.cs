@@ -37,7 +37,7 @@ namespace CryptographyEventsIde.DecryptIde
         public override void LoadActivityParametersDefault(bool dualOut = true)
         {
             base.LoadActivityParametersDefault(false); // General schema data that doesn't change among implementations
-            base.LoadActivityFlowParametersDefault(true, false);
+            base.LoadActivityFlowParametersDefault(singleInput: true, dualOut: false);
 
             // IDE parameters
             // Event Parameters
