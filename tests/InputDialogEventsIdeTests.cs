@@ -8,4 +8,19 @@ public class InputDialogEventsIdeTests
     [Theory]
     [InlineData("InputDialogIde.InputDialogIde", "InputDialog", "{'OutputVariableType':'x','OutputVariableName':'x'}")]
     public void DefaultsLoadAndSaveBack(string type, string eventName, string values) => DesignerRoundTrip.Check(Type.GetType($"{type}, InputDialogEventsIde"), eventName, values);
+
+    // what the designer saves, the robot runs (the dialog stand-in reads the answer from stdin)
+    [Fact]
+    public void SavedActivityRunsInTheRobot()
+    {
+        var stdin = Console.In;
+        Console.SetIn(new StringReader("42\n"));
+        try
+        {
+            var r = DesignerRoundTrip.Run("[]", (Type.GetType("InputDialogIde.InputDialogIde, InputDialogEventsIde"), "{'OutputVariableType':'Integer','OutputVariableName':'n'}"));
+            Assert.False(r.Failed, r.Output);
+            Assert.Equal(42, r.Var("n").Value);
+        }
+        finally { Console.SetIn(stdin); }
+    }
 }
