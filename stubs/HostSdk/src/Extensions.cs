@@ -116,12 +116,9 @@ namespace Extensions
     {
         private const string DefaultKey = "HostSdk.DefaultEncryptionKey";
 
-        // Key literals some callers pass where the text was encrypted with the default key.
-        private static readonly string[] DefaultKeyPlaceholders = { "ENCRYPTION_KEY_PLACEHOLDER", "<ENCRYPTION-KEY>", "<DECRYPTION_KEY>" };
-
         private static byte[] KeyBytes(string key)
         {
-            if (string.IsNullOrEmpty(key) || DefaultKeyPlaceholders.Contains(key)) key = DefaultKey;
+            if (string.IsNullOrEmpty(key)) key = DefaultKey;
             return SHA256.HashData(Encoding.UTF8.GetBytes(key));
         }
 
