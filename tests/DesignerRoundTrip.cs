@@ -7,7 +7,7 @@ using Xunit;
 namespace BasicPackage.Tests;
 
 /// <summary>The designer jobs the *EventsIde tests share: defaults, load from an activity JSON, save back; a robot run of what was saved.</summary>
-public static class DesignerRoundTrip
+public static partial class DesignerRoundTrip
 {
     public const string Next = "00000000-0000-0000-0000-000000000002", NextFalse = "00000000-0000-0000-0000-000000000003";
 

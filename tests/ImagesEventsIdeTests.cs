@@ -12,17 +12,8 @@ using Xunit;
 namespace BasicPackage.Tests;
 
 /// <summary>What the designer tests of 022, 026, 029 and 031 share: round trip of a designer class, the robot run of saved activities, an assistant in the modal.</summary>
-static class DesignerRoundTrip
+public static partial class DesignerRoundTrip
 {
-    public const string Next = "00000000-0000-0000-0000-000000000002";
-
-    public static ParentEventIde Load(Type type, string parameters)
-    {
-        var ide = (ParentEventIde)Activator.CreateInstance(type);
-        ide.LoadActivityParametersFromJson(new BaseActivity { ActivityParameters = parameters }, new List<Variable>(), new List<IEventIde>());
-        return ide;
-    }
-
     // its defaults as saved; then an activity's JSON loads into it and saves back unchanged
     public static void Check(Type type, string eventName, string defaults, string values)
     {
