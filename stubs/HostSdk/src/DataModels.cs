@@ -153,7 +153,7 @@ namespace DataModels
 
     public class ScreenCaptureParameters
     {
-        public Guid Id { get; set; }
+        public Guid? Id { get; set; }
         public string Name { get; set; }
         public int PositionX { get; set; }
         public int PositionY { get; set; }
