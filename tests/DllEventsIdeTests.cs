@@ -10,7 +10,7 @@ namespace BasicPackage.Tests;
 public class DllEventsIdeTests
 {
     [Fact]
-    public void DefaultsLoadAndSaveBack() => DesignerTestKit.DefaultsLoadAndSaveBack("DllEventsIde.DllIde, DllEventsIde", "Dll", "DllReferenceId");
+    public void DefaultsLoadAndSaveBack() => DesignerRoundTrip.CheckFilled("DllEventsIde.DllIde, DllEventsIde", "Dll", "DllReferenceId");
 
     static readonly Guid DllId = Guid.NewGuid();
     static readonly string Dll = DllEventsTests.Compile(

@@ -18,7 +18,7 @@ public class EmailEventsIdeTests
     [InlineData("SaveAttachmentIde.SaveAttachmentIde", "SaveAttachment")]
     [InlineData("SendEmailIde.SendEmailIde", "SendEmail")]
     public void DefaultsLoadAndSaveBack(string type, string eventName, string notText = "") =>
-        DesignerTestKit.DefaultsLoadAndSaveBack($"EmailEventsIde.{type}, EmailEventsIde", eventName, notText);
+        DesignerRoundTrip.CheckFilled($"EmailEventsIde.{type}, EmailEventsIde", eventName, notText);
 
     internal static VariableIde Var(string name, string type) =>
         new(new DataModels.Variable { Name = name, ExpandedType = VariableTypeDefinitions.VariableTypes[type], Type = type });

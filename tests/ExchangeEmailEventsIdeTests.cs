@@ -15,7 +15,7 @@ public class ExchangeEmailEventsIdeTests
     [InlineData("ExchangeSaveAttachmentIde.ExchangeSaveAttachmentIde", "ExchangeSaveAttachment")]
     [InlineData("ExchangeSendIde.ExchangeSendIde", "ExchangeEmailSend")]
     public void DefaultsLoadAndSaveBack(string type, string eventName, string notText = "") =>
-        DesignerTestKit.DefaultsLoadAndSaveBack($"ExchangeEmailEventsIde.{type}, ExchangeEmailEventsIde", eventName, notText);
+        DesignerRoundTrip.CheckFilled($"ExchangeEmailEventsIde.{type}, ExchangeEmailEventsIde", eventName, notText);
 
     [Fact]
     public void ExchangeConfigureMailAccountAssistantWritesTheAccount()

@@ -8,7 +8,7 @@ namespace BasicPackage.Tests;
 public class InvokeCodeEventsIdeTests
 {
     [Fact]
-    public void DefaultsLoadAndSaveBack() => DesignerTestKit.DefaultsLoadAndSaveBack("InvokeCodeEventsIde.InvokeCodeIde, InvokeCodeEventsIde", "InvokeCode", "DllReferenceId");
+    public void DefaultsLoadAndSaveBack() => DesignerRoundTrip.CheckFilled("InvokeCodeEventsIde.InvokeCodeIde, InvokeCodeEventsIde", "InvokeCode", "DllReferenceId");
 
     // Accept compiles the code with the installed dotnet SDK and reports the result; a compiled DLL becomes the activity's DLL reference
     [Theory]

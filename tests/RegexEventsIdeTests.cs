@@ -13,7 +13,7 @@ public class RegexEventsIdeTests
     [InlineData("RegexEventsIde.RegexMatchIde.RegexMatchIde, RegexEventsIde", "RegexMatch", "Patterns")]
     [InlineData("RegexEventsIde.RegexReplaceIde.RegexReplaceIde, RegexEventsIde", "RegexReplace", "Patterns,Replace_Option")]
     [InlineData("RegexEventsIde.RegexGetGroupIde.RegexGetGroupIde, RegexEventsIde", "RegexGetGroup")]
-    public void DefaultsLoadAndSaveBack(string type, string eventName, string notText = "") => DesignerTestKit.DefaultsLoadAndSaveBack(type, eventName, notText);
+    public void DefaultsLoadAndSaveBack(string type, string eventName, string notText = "") => DesignerRoundTrip.CheckFilled(type, eventName, notText);
 
     // each assistant builds the expression with the builder: digits one or more, then the text "a.b"; Accept writes it back,
     // and the saved activity matches in the robot
@@ -23,7 +23,7 @@ public class RegexEventsIdeTests
     [InlineData("RegexEventsIde.RegexReplaceIde.RegexReplaceIde, RegexEventsIde")]
     public void AssistantBuildsThePatternAndAcceptWritesItBack(string type)
     {
-        var ide = DesignerTestKit.New(type);
+        var ide = DesignerRoundTrip.New(type);
         ide.LoadActivityParametersDefault();
         ide.EventParameters["Patterns"].UpdateValue(new List<RegexElement>());
         using var host = new AssistantHost(ide);
@@ -49,7 +49,7 @@ public class RegexEventsIdeTests
     [Fact]
     public void CancelLeavesTheParameters()
     {
-        var ide = DesignerTestKit.Load(new RegexEventsIde.RegexMatchIde.RegexMatchIde(), "{RegularExpression:'x',Patterns:[],StartOfString:false,EndOfString:true,IgnoreCase:false}");
+        var ide = DesignerRoundTrip.Load(typeof(RegexEventsIde.RegexMatchIde.RegexMatchIde), "{RegularExpression:'x',Patterns:[],StartOfString:false,EndOfString:true,IgnoreCase:false}");
         using var host = new AssistantHost(ide);
         host.Modal.Find(".brk-regex-add").Click();
         host.Modal.Find(".brk-regex-ignorecase").Change(true);

@@ -14,7 +14,7 @@ public class SelectorsWebEventsIdeTests
     [InlineData("CloseBrowserIde.CloseBrowserIde", "SelectorsWebEventsCloseBrowser")]
     [InlineData("SelectorsWebIde.SelectorsWebIde", "SelectorsWeb", "Targets,IsClickable,IsEditable,IsSelectable")]
     public void DefaultsLoadAndSaveBack(string type, string eventName, string notText = "") =>
-        DesignerTestKit.DefaultsLoadAndSaveBack($"SelectorsWebEventsIde.{type}, SelectorsWebEventsIde", eventName, notText);
+        DesignerRoundTrip.CheckFilled($"SelectorsWebEventsIde.{type}, SelectorsWebEventsIde", eventName, notText);
 
     static AssistantHost Open(EventAuxiliaries.ParentEventIde ide) => new(ide, d => d.DataManagementInstance.Variables.Add(new VariableIde(
         new DataModels.Variable { Name = "b", ExpandedType = VariableTypeDefinitions.VariableTypes["BrowserData"], Value = new BrowserData { BrowserName = "Chrome" } })));

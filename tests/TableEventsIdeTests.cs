@@ -29,7 +29,7 @@ public class TableEventsIdeTests
     [InlineData("TableEventsIde.GetTableMetadataIde.GetTableMetadataIde", "DataTableGetTableMetadata")]
     [InlineData("TableEventsIde.JoinTablesIde.JoinTablesIde", "DataTableJoinTables")]
     public void DefaultsLoadAndSaveBack(string type, string eventName, string notText = "") =>
-        DesignerTestKit.DefaultsLoadAndSaveBack($"{Ns}{type}, TableEventsIde", eventName, notText);
+        DesignerRoundTrip.CheckFilled($"{Ns}{type}, TableEventsIde", eventName, notText);
 
     static VariableIde Table(string name, params int[] a)
     {

@@ -12,20 +12,13 @@ using Xunit;
 
 namespace BasicPackage.Tests;
 
-/// <summary>Designer-side checks shared by the *EventsIde test files: the defaults/load/save path and an assistant inside the GenericModal.</summary>
-internal static class DesignerTestKit
+public static partial class DesignerRoundTrip
 {
     public static ParentEventIde New(string type) => (ParentEventIde)Activator.CreateInstance(Type.GetType(type, true));
 
-    public static T Load<T>(T ide, string json) where T : ParentEventIde
-    {
-        ide.LoadActivityParametersFromJson(new BaseActivity { ActivityParameters = json }, new List<Variable>(), new List<IEventIde>());
-        return ide;
-    }
-
     /// <summary>Defaults serialise under the event name with every parameter; every null or text parameter loaded from JSON shows in
     /// the parameters and is saved back unchanged (except <paramref name="notText"/>, parameters of other types); flow ids stay.</summary>
-    public static void DefaultsLoadAndSaveBack(string type, string eventName, string notText = "")
+    public static void CheckFilled(string type, string eventName, string notText = "")
     {
         var ide = New(type);
         ide.LoadActivityParametersDefault();
@@ -38,7 +31,7 @@ internal static class DesignerTestKit
         foreach (var p in json.Properties().Where(p => p.Value.Type is JTokenType.Null or JTokenType.String && !p.Name.StartsWith("IdNext") && !notText.Split(',').Contains(p.Name)))
             p.Value = "v" + p.Name;
         json["IdNextActivityTrue"] = Guid.NewGuid().ToString();
-        ide = Load(New(type), json.ToString());
+        ide = Load(Type.GetType(type, true), json.ToString());
         foreach (var p in json.Properties().Where(p => p.Value.Type == JTokenType.String && p.Value.ToString() == "v" + p.Name))
             Assert.Equal("v" + p.Name, ide.EventParameters[p.Name].ParameterData?.ToString());
         var back = JObject.Parse(ide.GetBaseActivityFromParameters().ActivityParameters);
