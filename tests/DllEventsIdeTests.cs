@@ -33,7 +33,7 @@ public class DllEventsIdeTests
 
     static void Select(AssistantHost host, int index, string value) => host.Modal.FindAll("select")[index].Change(value);
 
-    // pick the DLL, class, instance method and constructor, map their parameters and the result; the saved activity runs in the robot
+    // pick the DLL, class, instance method and constructor, map their parameters and the result; reopened it shows them; the saved activity runs in the robot
     [Fact]
     public void AssistantMapsAMethodAndTheRobotRunsIt()
     {
@@ -50,6 +50,8 @@ public class DllEventsIdeTests
         Assert.Equal((DllId, Path.Combine(DllId.ToString(), "calc.dll"), "Calc", "AddBase", "Void .ctor(Int32)", "r"),
             ((Guid)host["DllReferenceId"], (string)host["PathDll"], (string)host["TypeClass"], (string)host["Method"], (string)host["Constructor"], (string)host["VariableResult"]));
         Assert.Equal(["{x}", "40"], ((List<string>)host["ParametersMethod"]).Concat((List<string>)host["ParametersConstructor"]));
+        using var again = new AssistantHost(host.Ide, d => d.DataManagementInstance.DllReferences.AddRange(host.Data.DataManagementInstance.DllReferences));
+        Assert.Equal(["Calc", "AddBase", "Void .ctor(Int32)"], again.Modal.FindAll("select").Skip(1).Take(3).Select(s => s.QuerySelector("option[selected]")?.GetAttribute("value")));
         var r = Robot.FlowRunner.Run(DllEventsTests.Flow(new object[] { new { Name = "x", Type = "Integer", Value = 2 }, new { Name = "r", Type = "String" } },
             new[] { new { Id = DllId, FullPath = Dll } }, ("Dll", JObject.Parse(host.Ide.GetBaseActivityFromParameters().ActivityParameters))));
         Assert.False(r.Failed, r.Output);

@@ -25,7 +25,6 @@ public class RegexEventsIdeTests
     {
         var ide = DesignerRoundTrip.New(type);
         ide.LoadActivityParametersDefault();
-        ide.EventParameters["Patterns"].UpdateValue(new List<RegexElement>());
         using var host = new AssistantHost(ide);
         host.Modal.Find(".brk-regex-add").Click();
         host.Modal.Find(".brk-regex-pattern").Change("Regex_Digits");

@@ -40,7 +40,7 @@ public class TableEventsIdeTests
         return new VariableIde(AssistantHost.Var(name, "Table", t));
     }
 
-    // ConditionalAssistant: table and one condition (column by position) with the designer's operator name; the saved filter runs in the robot
+    // ConditionalAssistant: table, column mode and one condition with the designer's operator name; the saved filter runs in the robot
     [Fact]
     public void ConditionalAssistantBuildsTheFilterTheRobotRuns()
     {
@@ -48,12 +48,13 @@ public class TableEventsIdeTests
         ide.LoadActivityParametersDefault();
         using var host = new AssistantHost(ide, d => d.DataManagementInstance.Variables.Add(Table("t", 1, 2, 3)));
         host.Modal.FindAll("select")[0].Change("t");
-        host.Modal.FindAll("input[data-input-type]")[0].Change("0");
+        host.Modal.Find("select.brk-rowfilter-select").Change("ColumnName");
+        host.Modal.FindAll("input[data-input-type]")[0].Change("A");
         host.Modal.Find("select.dropdown").Change("Numeric:Different");
         host.Modal.FindAll("input[data-input-type]")[1].Change("2");
         host.Accept();
 
-        Assert.Equal(("t", "ColumnPosition"), ((string)host["TableName"], (string)host["Column"]));
+        Assert.Equal(("t", "ColumnName"), ((string)host["TableName"], (string)host["Column"]));
         var json = ide.GetBaseActivityFromParameters().ActivityParameters;
         var r = ActivityFlow.Run([new JObject { ["Name"] = "t", ["Type"] = "Table", ["IsTable"] = true, ["Value"] = JArray.Parse("[{A:'1'},{A:'2'},{A:'3'}]") }],
             ("DataTableRowFilter", json));

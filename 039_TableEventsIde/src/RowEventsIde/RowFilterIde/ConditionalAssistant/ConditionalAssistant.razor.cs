@@ -41,6 +41,7 @@ namespace TableEventsIde.RowEventsIde.RowFilterIde.ConditionalAssistant
             ConditionBuilderOrigin = (ConditionBuilder)parameterTemplateCollection["Condition"].ParameterData;
 
             TableName = (string)parameterTemplateCollection["TableName"].ParameterData;
+            Column = (string)parameterTemplateCollection["Column"].ParameterData ?? Column;
 
             ConditionBuilder = ConditionBuilderOrigin?.Clone();
 
@@ -135,6 +136,7 @@ namespace TableEventsIde.RowEventsIde.RowFilterIde.ConditionalAssistant
             builder.OpenElement(27, "select");
             builder.AddAttribute(28, "class", "brk-rowfilter-select");
             builder.AddAttribute(29, "value", Column);
+            builder.AddAttribute(29, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, args => Column = (string)args.Value));
             builder.OpenElement(30, "option");
             builder.AddAttribute(31, "value", "ColumnPosition");
             builder.AddContent(32, Localization.Translate("Column position", "BasicPackageTranslator"));
