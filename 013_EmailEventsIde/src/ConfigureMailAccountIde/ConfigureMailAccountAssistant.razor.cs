@@ -370,7 +370,7 @@ namespace EmailEventsIde.ConfigureMailAccountIde
                 .FirstOrDefault();
 
                 pass = (string)var.Variable.Value;
-                pass = Extensions.StringExtensions.Decrypt(pass, "ENCRYPTION_KEY_PLACEHOLDER");
+                pass = Extensions.StringExtensions.Decrypt(pass);
             }
             else
             {
