@@ -138,7 +138,7 @@ namespace SelectorsWebEvents
                     "Select" => SelectorsWebMethods.SelectElement(browser, by, itemToSelect, selectorType),
                     "Submit" => SelectorsWebMethods.Submit(webElement, target._TargetData, timeOut, frame, cancellationToken),
                     "Type" => SelectorsWebMethods.Type(by, webElement, text, timeOut),
-                    _ => throw new SelectorsWebException(Localization.Translate("SelectorsWeb_ExceptionAcitonNotAllowed")),
+                    _ => throw new SelectorsWebException(Localization.Translate("SelectorsWeb_ExceptionActionNotAllowed")),
                 };
             }
             catch (OperationCanceledException)

@@ -96,7 +96,7 @@ namespace EmailEvents.ForwardEmail
             catch (Exception e)
             {
                 return BuildActivityResult(false, true, false, 0, _parameters.IdNextActivityTrue,
-                                        exception: new EmailException(Localization.Translate("Mail_Exceptionsending", "BasicPackageTranslator"), e));
+                                        exception: new EmailException(Localization.Translate("Mail_ExceptionSending", "BasicPackageTranslator"), e));
             }
         }
         private static void SMTPConnection(SmtpClient clientSmtp, string user, string pass, string smtpHost, int smtpPort)

@@ -90,7 +90,7 @@ namespace XMLEvents.XMLSaveAs
             var doc = (System.Xml.XmlDocument?)variables.GetVariableValue(DocumentVariableName);
             if (doc == null)
             {
-                throw new Exceptions.generic.XMLException(Translator.Localization.Translate("XML_ExceptionDocumentDoesNotExist", "BasicPackageTranslator"));
+                throw new Exceptions.generic.XMLException(Translator.Localization.Translate("XML_ExceptionDocuemntDoesNotExist", "BasicPackageTranslator"));
             }
                 
             doc.Save(filePath);

@@ -77,7 +77,7 @@ namespace XMLEvents.XMLUpdateKeyValue
             var doc = (System.Xml.XmlDocument?)variables.GetVariableValue(DocumentVariableName);
             if (doc == null)
             {
-                throw new Exceptions.generic.XMLException(Translator.Localization.Translate("XML_ExceptionDocumentDoesNotExist", "BasicPackageTranslator"));
+                throw new Exceptions.generic.XMLException(Translator.Localization.Translate("XML_ExceptionDocuemntDoesNotExist", "BasicPackageTranslator"));
             }
         
             System.Xml.XmlNode? node = doc.SelectSingleNode(key);
