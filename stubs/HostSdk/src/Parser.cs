@@ -168,11 +168,4 @@ namespace Parser
         private static Type ElementType(Type listType) =>
             listType.IsGenericType ? listType.GetGenericArguments()[0] : listType.IsArray ? listType.GetElementType() : typeof(object);
     }
-
-    /// <summary>The extension form of ParseActivity2 (x.ParseActivity2(variables, true)).</summary>
-    public static class JsonActivityParserExtensions
-    {
-        public static T ParseActivity2<T>(this T parameters, List<Variable> variables, bool isEvent = false)
-            => JsonActivityParser.ParseActivity2(parameters, variables, isEvent);
-    }
 }
