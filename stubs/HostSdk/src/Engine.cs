@@ -15,8 +15,6 @@ namespace Engine.Clipboard
 
         public static string ClipboardGetText() { lock (Sync) return _text; }
 
-        public static void ClipboardSetData(string format, object data) => ClipboardSetText(data?.ToString());
-
         public static void ClipboardCopy() => Send("Ctrl+C");
 
         public static void ClipboardPaste() => Send("Ctrl+V");
