@@ -1,6 +1,5 @@
 #nullable enable
 using System.Collections.Generic;
-using BasicPackageCommonData.Tasks;
 using CompoundDataModels.Interfaces;
 using CompoundDataModels.Parameters;
 using DataModels;

@@ -1,11 +1,9 @@
 using CompoundDataModels.Parameters;
 
 using DataModels.Parameters;
-using EmailEvents.ConfigureMailAccountSupport;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components;
 
-using static EmailEventsIde.EmailtoolTranslation;
 using static Translator.Translation;
 using CompoundDataModels.Interfaces;
 

@@ -5,7 +5,6 @@ using IDELibrary.Shared.InputComponents;
 using IDELibrary.Services;
 using IDELibrary.Shared.Modal.Service;
 using BasicPackageCommonData;
-using EmailEvents.SaveEmail;
 using CompoundDataModels.Activities;
 using Microsoft.AspNetCore.Components.Web;
 using IDELibrary.Core;
