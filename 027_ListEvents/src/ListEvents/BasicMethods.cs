@@ -1,6 +1,8 @@
 using Parser;
 using DataModels;
 using Extensions;
+using Exceptions.generic;
+using Translator;
 
 namespace ListEvents.ListEvents
 {
@@ -68,6 +70,20 @@ namespace ListEvents.ListEvents
                 throw new Exception("Error en BasicMethods - AddOutputListVariable().", e);
             }
 
+        }
+
+        /// <summary>Replaces each element of the String list variable by map(element); a list of another type is refused.</summary>
+        public static void MapStringList(List<Variable> variables, string variableName, Func<string, string> map)
+        {
+            var variable = variables.GetVariable(variableName);
+
+            if (!variable.ExpandedType.Name.Equals("String"))
+                throw new ListException(Localization.Translate("Lists_ExceptionStringType", "BasicPackageTranslator"));
+
+            var list = (List<string>)variable.Value;
+
+            for (int i = 0; i < list.Count; i++)
+                list[i] = list[i] == null ? null : map(list[i]);
         }
     }
 }

@@ -42,15 +42,7 @@ namespace ListEvents.ToLower
 
         internal static bool ToLowerMethod(ref List<Variable> variables, string variableName)
         {
-            var variable = variables.GetVariable(variableName);
-
-            if (!variable.ExpandedType.Name.Equals("String"))
-                throw new ListException(Localization.Translate("Lists_ExceptionStringType", "BasicPackageTranslator"));
-
-            var list = (List<string>)variable.Value;
-
-            for (int i = 0; i < list.Count; i++)
-                list[i] = list[i]?.ToLower();
+            BasicMethods.MapStringList(variables, variableName, s => s.ToLower());
 
             return true;
         }

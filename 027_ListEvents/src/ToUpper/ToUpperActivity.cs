@@ -42,15 +42,7 @@ namespace ListEvents.ToUpper
 
         internal static bool ToUpperMethod(ref List<Variable> variables, string variableName)
         {
-            var variable = variables.GetVariable(variableName);
-
-            if (!variable.ExpandedType.Name.Equals("String"))
-                throw new ListException(Localization.Translate("Lists_ExceptionStringType", "BasicPackageTranslator"));
-
-            var list = (List<string>)variable.Value;
-
-            for (int i = 0; i < list.Count; i++)
-                list[i] = list[i]?.ToUpper();
+            BasicMethods.MapStringList(variables, variableName, s => s.ToUpper());
 
             return true;
         }

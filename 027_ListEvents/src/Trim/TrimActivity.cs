@@ -42,22 +42,12 @@ namespace ListEvents.Trim
 
         internal static bool TrimMethod(ref List<Variable> variables, string variableName, string trimType)
         {
-            var variable = variables.GetVariable(variableName);
-
-            if (!variable.ExpandedType.Name.Equals("String"))
-                throw new ListException(Localization.Translate("Lists_ExceptionStringType", "BasicPackageTranslator"));
-
-            var list = (List<string>)variable.Value;
-
-            for (int i = 0; i < list.Count; i++)
+            BasicMethods.MapStringList(variables, variableName, s => trimType switch
             {
-                list[i] = trimType switch
-                {
-                    "Start" => list[i]?.TrimStart(),
-                    "End" => list[i]?.TrimEnd(),
-                    _ => list[i]?.Trim()
-                };
-            }
+                "Start" => s.TrimStart(),
+                "End" => s.TrimEnd(),
+                _ => s.Trim()
+            });
 
             return true;
         }
