@@ -12,21 +12,14 @@ internal static class ActivityFlow
 {
     public static readonly Guid True = Guid.Parse("00000000-0000-0000-0000-0000000000f1"), False = Guid.Parse("00000000-0000-0000-0000-0000000000f0");
 
-    static string Id(int i) => $"00000000-0000-0000-0000-{i + 1:D12}";
-
-    /// <summary>Activities are (EventName, parameters JSON in Newtonsoft's loose syntax).</summary>
-    public static FlowResult Run(IEnumerable<JObject> variables, params (string Event, string Json)[] activities)
-    {
-        var list = new JArray();
-        for (int i = 0; i < activities.Length; i++)
+    /// <summary>Activities are (EventName, parameters JSON in Newtonsoft's loose syntax); the last one leaves by True or False.</summary>
+    public static FlowResult Run(IEnumerable<JObject> variables, params (string Event, string Json)[] activities) =>
+        FlowRunner.Run(Flow.Chain(variables.ToArray(), activities.Select((a, i) =>
         {
-            var p = JObject.Parse(activities[i].Json);
-            p["IdNextActivityTrue"] = i + 1 < activities.Length ? Id(i + 1) : True.ToString();
-            p["IdNextActivityFalse"] = i + 1 < activities.Length ? null : False.ToString();
-            list.Add(new JObject { ["Id"] = Id(i), ["EventName"] = activities[i].Event, ["Name"] = "n", ["Caption"] = "c", ["SingleOutput"] = false, ["Parameters"] = p });
-        }
-        return FlowRunner.Run(new JObject { ["Variables"] = new JArray(variables), ["Activities"] = list }.ToString());
-    }
+            var p = JObject.Parse(a.Json);
+            if (i == activities.Length - 1) { p["IdNextActivityTrue"] = True.ToString(); p["IdNextActivityFalse"] = False.ToString(); }
+            return (a.Event, (object)p);
+        }).ToArray()));
 
     public static JObject Var(string name, string type, object value, bool list = false) =>
         new() { ["Name"] = name, ["Type"] = type, ["IsList"] = list, ["Value"] = value == null ? JValue.CreateNull() : JToken.FromObject(value) };
