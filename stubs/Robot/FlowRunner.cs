@@ -74,12 +74,7 @@ namespace Robot
                 ProjectPath = Path.GetFullPath(Path.Combine(baseDir, (string)flow["ProjectPath"] ?? ".")),
                 Variables = flow["Variables"]?.Select(ReadVariable).ToList() ?? new(),
                 Images = flow["Images"]?.ToObject<List<ScreenCaptureParameters>>() ?? new(),
-                Dlls = flow["Dlls"]?.Select(d => new LoadedDll
-                {
-                    Id = (Guid)d["Id"],
-                    FullPath = Path.GetFullPath(Path.Combine(baseDir, (string)d["FullPath"])),
-                    DllAssembly = Assembly.LoadFrom(Path.GetFullPath(Path.Combine(baseDir, (string)d["FullPath"])))
-                }).ToList() ?? new(),
+                Dlls = flow["Dlls"]?.Select(d => LoadDll((Guid)d["Id"], Path.GetFullPath(Path.Combine(baseDir, (string)d["FullPath"])))).ToList() ?? new(),
             };
             FlowResult result = new() { Variables = context.Variables };
             List<JToken> activities = flow["Activities"]?.ToList() ?? new();
@@ -117,6 +112,8 @@ namespace Robot
             result.Output = output.ToString();
             return result;
         }
+
+        static LoadedDll LoadDll(Guid id, string path) => new() { Id = id, FullPath = path, DllAssembly = Assembly.LoadFrom(path) };
 
         static Variable ReadVariable(JToken token)
         {
