@@ -78,12 +78,13 @@ public class DatetimeEventsTests
     }
 
     [Theory]
-    [InlineData("", "yyyy-MM-dd HH:mm:ss.fff", "2024-01-31 10:20:30.000")]
+    [InlineData("", "{f}", "2024-01-31 10:20:30.000")]
     [InlineData("ThaiBuddhistCalendar", "d MMMM yyyy", "31 มกราคม 2567")]
-    [InlineData("JapaneseCalendar", "yy/MM/dd", "06/01/31")]
+    [InlineData("JapaneseCalendar", "yy/MM/dd dddd", "06/01/31 水曜日")]
     public void DatetimeToFormatWritesTheDateInTheCalendar(string calendar, string format, string expected)
     {
-        var r = FlowRunner.Run(Flow.Chain(Date, ("DatetimeToFormat", new { VariableName = "d", Format = format, Calendar = calendar, Output = "text" })));
+        var r = FlowRunner.Run(Flow.Chain(Date.Append(Flow.Var("f", "String", "yyyy-MM-dd HH:mm:ss.fff")).ToArray(),
+            ("DatetimeToFormat", new { VariableName = "d", Format = format, Calendar = calendar, Output = "text" })));
 
         Assert.False(r.Failed);
         Assert.Equal(expected, r.Var("text").Value);
@@ -106,7 +107,7 @@ public class DatetimeEventsTests
         Assert.False(r.Failed);
         Assert.Equal(new DateTime(2024, 2, 29), r.Var("d").Value);
         Assert.Equal(60, r.Var("doy").Value);
-        Assert.Equal(366d, r.Var("diff").Value);
+        Assert.Equal(366, r.Var("diff").Value);
         Assert.Equal("2023-02-28 00:00:00.000", r.Var("text").Value);
         Assert.True(r.Steps[^1].Result.Success);
     }

@@ -62,6 +62,13 @@ public class ListEventsTests
     }
 
     [Fact]
+    public void ItemTextIsComparedAsTheListsType()
+    {
+        Assert.Equal("4", ActivityFlow.Show(Run("ListLastIndexOf", "{VariableName:'l',Item:'3',Output:'o'}", "Integer", "5|3|8|3").Var("o").Value));
+        Assert.Equal("5,8", ActivityFlow.Show(Run("ListRemove", "{VariableName:'l',Item:'3'}", "Integer", "5|3|8").Var("l").Value));
+    }
+
+    [Fact]
     public void ShuffleKeepsTheItems()
     {
         var items = string.Join("|", Enumerable.Range(1, 30));
@@ -78,7 +85,7 @@ public class ListEventsTests
     [InlineData("ListGet", "{Method:'Position',Position:'2'}", "String", "a|b|c", null, "b")]
     [InlineData("ListIndexOf", "{Item:'2'}", "Integer", "1|2|2", null, "2")]
     [InlineData("ListIndexOf", "{Item:'9'}", "Integer", "1|2|2", null, "-1")]
-    [InlineData("ListLastIndexOf", "{Item:'a'}", "String", "a|b|a|c", null, "2")]
+    [InlineData("ListLastIndexOf", "{Item:'a'}", "String", "a|b|a|c", null, "3")]
     [InlineData("ListLastIndexOf", "{Item:'z'}", "String", "a|b|c", null, "-1")]
     [InlineData("ListJoin", "{Delimiter:'-'}", "String", "a|b", null, "a-b")]
     [InlineData("ListJoin", "{Delimiter:'Tab'}", "String", "a|b", null, "a\tb")]

@@ -80,5 +80,8 @@ public class TableEventsIdeTests
 
         Assert.Equal(("t", "A", "B", "Same", "B", null, "no"), ((string)host["TableName"], (string)host["ColumnName1"], (string)host["ColumnName2"],
             (string)host["ColumnNameComparison"], (string)host["ResultTrue"], (string)host["ResultFalse"], (string)host["ResultFalseCustom"]));
+        var r = ActivityFlow.Run([new JObject { ["Name"] = "t", ["Type"] = "Table", ["IsTable"] = true, ["Value"] = JArray.Parse("[{A:'1',B:'1'},{A:'1',B:'2'}]") }],
+            ("DataTableCompareCols", ide.GetBaseActivityFromParameters().ActivityParameters));
+        Assert.Equal("1,no", string.Join(",", ((DataTable)r.Var("t").Value).Rows.Cast<DataRow>().Select(row => row["Same"])));
     }
 }

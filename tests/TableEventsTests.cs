@@ -30,8 +30,8 @@ public class TableEventsTests
     [Theory]
     [InlineData("AddCol", "{ColumnName:'N',ColumnPosition:'2',ColumnType:'String'}", "A,N,B,C|1,,x-1,2|3,,y-2,3")]
     [InlineData("AddCol", "{ColumnName:'N',ColumnType:'Integer'}", "A,B,C,N|1,x-1,2,|3,y-2,3,")]
-    [InlineData("CompareCols", "{ColumnName1:'A',ColumnName2:'C',OperatorComp:'<',ColumnNameComparison:'R',ResultTrue:'FirstColumn',ResultFalse:'Custom',ResultFalseCustom:'no'}", "A,B,C,R|1,x-1,2,1|3,y-2,3,no")]
-    [InlineData("CompareCols", "{ColumnName1:'A',ColumnName2:'C',OperatorComp:'==',ColumnNameComparison:'C',ResultTrue:'Custom',ResultTrueCustom:'eq',ResultFalse:'SecondColumn'}", "A,B,C|1,x-1,2|3,y-2,eq")]
+    [InlineData("CompareCols", "{ColumnName1:'A',ColumnName2:'C',OperatorComp:'<',ColumnNameComparison:'R',ResultTrue:'A',ResultFalseCustom:'no'}", "A,B,C,R|1,x-1,2,1|3,y-2,3,no")]
+    [InlineData("CompareCols", "{ColumnName1:'A',ColumnName2:'C',OperatorComp:'==',ColumnNameComparison:'C',ResultTrueCustom:'eq',ResultFalse:'C'}", "A,B,C|1,x-1,2|3,y-2,eq")]
     [InlineData("DeleteCol", "{ColumnName:'B'}", "A,C|1,2|3,3")]
     [InlineData("DeleteCol", "{ColumnPosition:'3'}", "A,B|1,x-1|3,y-2")]
     [InlineData("JoinCols", "{ColumnsName:'cols',Separator:'/',NewColName:'J',KeepOriginal:false}", "J,C|1/x-1,2|3/y-2,3")]
@@ -79,7 +79,7 @@ public class TableEventsTests
     public void RowFilterComparesDatesByColumnPosition(string op, string expected)
     {
         var r = ActivityFlow.Run(new[] { Table("d", "[{D:'2024-01-01'},{D:'2024-02-01'}]") }, ("DataTableRowFilter",
-            $"{{TableName:'d',Column:'ColumnPosition',Condition:{{ConditionGroups:[{{Conditions:[{{CondInitial:'0',Operator:'{op}',CondEnd:'2024-02-01'}}]}}]}}}}"));
+            $"{{TableName:'d',Column:'ColumnPosition',Condition:{{ConditionGroups:[{{Conditions:[{{CondInitial:'1',Operator:'{op}',CondEnd:'2024-02-01'}}]}}]}}}}"));
         Assert.False(r.Failed, r.Output);
         Assert.Equal(expected, string.Join(",", ((DataTable)r.Var("d").Value).Rows.Cast<DataRow>().Select(row => row[0])));
     }
@@ -112,6 +112,18 @@ public class TableEventsTests
         Assert.Null(r.Var("t"));
         Assert.Null(r.Var("t2"));
         Assert.Equal(4, ((DataTable)r.Var("n").Value).Rows.Count);
+        r = Run("DataTableConcatenateTables", "{Table1:'t',Table2:'t2',NewTableName:'t'}");
+        Assert.Equal(4, ((DataTable)r.Var("t").Value).Rows.Count);
+        Assert.Null(r.Var("t2"));
+    }
+
+    [Fact]
+    public void RowFilterCountsPositionsFromOneAndReadsEmptyCells()
+    {
+        var r = ActivityFlow.Run(new[] { Table("d", "[{A:null,B:'x'},{A:'1',B:'y'}]") }, ("DataTableRowFilter",
+            "{TableName:'d',Column:'ColumnPosition',Condition:{ConditionGroups:[{Conditions:[{CondInitial:'1',Operator:'String:Is empty'}]}]}}"));
+        Assert.False(r.Failed, r.Output);
+        Assert.Equal("A,B|,x", Show(r.Var("d").Value));
     }
 
     [Theory]
@@ -127,6 +139,7 @@ public class TableEventsTests
         var r = Run(ev, json);
         Assert.True(r.Failed);
         Assert.IsType<TableEventsException>(r.Last().Exception);
+        Assert.DoesNotContain("Table_Column", r.Last().Exception.ToString());
         Assert.Equal("A,B,C|1,x-1,2|3,y-2,3", Show(r.Var("t").Value));
     }
 

@@ -54,10 +54,11 @@ public class TextManipulationEventsTests
     [InlineData("StartsWith", "{Text2:'hell'}", true)]
     [InlineData("StartsWith", "{Text2:'world'}", false)]
     [InlineData("IsNullOrEmpty", "{Text:'e'}", true)]
+    [InlineData("IsNullOrEmpty", "{Text:'n'}", true)]
     [InlineData("IsNullOrEmpty", "{}", false)]
     public void ConditionTakesTheMatchingExit(string ev, string json, bool exit)
     {
-        var r = ActivityFlow.Run(new[] { ActivityFlow.Var("s", "String", "Hello World"), ActivityFlow.Var("e", "String", "") },
+        var r = ActivityFlow.Run(new[] { ActivityFlow.Var("s", "String", "Hello World"), ActivityFlow.Var("e", "String", ""), ActivityFlow.Var("n", "String", null) },
             (ev, json.Replace("{", "{Text:'s',")));
         Assert.False(r.Failed, r.Output);
         Assert.Equal(exit, r.Last().Success);

@@ -264,7 +264,7 @@ namespace DatetimeEvents.Methods
 					endDate = datetime2;
 				}
 
-				DatetimeActivity.AddOutputVariable(ref variables, MainFunctionSwitch(endDate, startDate, format), output, "Integer");
+				DatetimeActivity.AddOutputVariable(ref variables, (int)MainFunctionSwitch(endDate, startDate, format), output, "Integer");
 				return true;
 			}
 			catch (Exception exception)
@@ -407,7 +407,7 @@ namespace DatetimeEvents.Methods
 					break;
 			}
 
-			date = new DateTime(cal.GetYear(date), cal.GetMonth(date), cal.GetDayOfMonth(date), cal.GetHour(date), cal.GetMinute(date), cal.GetSecond(date), date.Millisecond);
+			if (cal is not GregorianCalendar) culture.DateTimeFormat.Calendar = cal;
 			return date.ToString(format, culture);
 		}
 

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using DataModels;
+using DataModels.Parameters;
 using DataModels.Interfaces;
 using Logger;
 using Exceptions.generic;
@@ -66,7 +67,7 @@ namespace DatetimeEvents.DatetimeToFormat
 			try
 			{
 				DateTime datetime = (DateTime)variables.GetVariable(_parameters.VariableName).Value;
-				Function.AddOutputVariable(ref variables, CalendarSwitch(_parameters.Calendar, datetime, _parameters.Format), _parameters.Output, "String");
+				Function.AddOutputVariable(ref variables, CalendarSwitch(_parameters.Calendar, datetime, _parameters._Format), _parameters.Output, "String");
 
 				return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
 			}
@@ -112,7 +113,7 @@ namespace DatetimeEvents.DatetimeToFormat
 			}
 
 			if (string.IsNullOrEmpty(format)) format = "yyyy-MM-dd HH:mm:ss";
-			date = new DateTime(cal.GetYear(date), cal.GetMonth(date), cal.GetDayOfMonth(date), cal.GetHour(date), cal.GetMinute(date), cal.GetSecond(date), date.Millisecond);
+			if (cal is not GregorianCalendar) culture.DateTimeFormat.Calendar = cal;
 			return date.ToString(format, culture);
 		}
 		internal static long Julian(DateTime date)
@@ -137,7 +138,10 @@ namespace DatetimeEvents.DatetimeToFormat
         //Mandatory
         public Guid? IdNextActivityTrue { get; set; }
         public string VariableName { get; set; }
+        [ParameterWithVariables]
         public string Format { get; set; }
+        [JsonIgnore]
+        public string _Format { get; set; }
         public string Calendar { get; set; }
         public string Output { get; set; }
     }

@@ -47,10 +47,9 @@ namespace ListEvents.LastIndexOf
                 var cVariable = variables.GetVariable(variableName);
 
                 var list = cVariable.Value as IList;
-                var index = Enumerable.Range(0, list.Count)
-                            .FirstOrDefault(i => list[list.Count - i - 1].Equals(item), -1);
+                var index = ((IList)list.Cast<object>().Reverse().ToList()).IndexOf(cVariable.ExpandedType.Name, item);
 
-                var res = index == -1 ? -1 : list.Count - index - 1;
+                var res = index == -1 ? -1 : list.Count - index;
 
                 BasicMethods.AddOutputVariable(ref variables, res, output, Globals.VariableTypes["Integer"]);
                 

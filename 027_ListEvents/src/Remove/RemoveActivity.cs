@@ -41,7 +41,9 @@ namespace ListEvents.Remove
         {
 
             var cVariable = variables.GetVariable(variableName);
-            ((IList)cVariable.Value).Remove(item);
+            var list = (IList)cVariable.Value;
+            var index = list.IndexOf(cVariable.ExpandedType.Name, item);
+            if (index >= 0) list.RemoveAt(index);
             return true;
         }
     }

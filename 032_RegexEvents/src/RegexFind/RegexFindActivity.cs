@@ -36,7 +36,7 @@ namespace RegexEvents.RegexFind
         {
             try
             {
-                var matchCollection = Regex.Matches(_parameters._Text, _parameters.RegularExpression);
+                var matchCollection = Regex.Matches(_parameters._Text, _parameters.RegularExpression, _parameters.IgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None);
                 if (matchCollection.Count() == 0)
                     return BuildActivityResult(false, false, SingleOutput, 0, _parameters.IdNextActivityTrue, _parameters.IdNextActivityFalse);
 
@@ -47,7 +47,7 @@ namespace RegexEvents.RegexFind
                 if (_parameters.OutputVariable != null) {
                     if (matchCollection.Count <= _parameters._MatchNumber)
                         return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, _parameters.IdNextActivityFalse, new RegexException($"{Localization.Translate("Regex_ExceptionMatchNumber", "BasicPackageTranslator")} {_parameters._MatchNumber}"));
-                    if(matchCollection[_parameters._MatchNumber].Groups.Count < _parameters._Group)
+                    if(matchCollection[_parameters._MatchNumber].Groups.Count <= _parameters._Group)
                         return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, _parameters.IdNextActivityFalse, new RegexException($"{Localization.Translate("Regex_ExceptionGroupNumber", "BasicPackageTranslator")} {_parameters._Group}"));
                     if (variables.ContainsVariable(_parameters.OutputVariable))
                     {

@@ -44,7 +44,7 @@ namespace RegexEvents.RegexGetGroup
                     var nextActivity = _parameters.IdNextActivityTrue;
                     return BuildActivityResult(false, true, SingleOutput,0, nextActivity,null, new RegexException($"{Localization.Translate("Regex_ExceptionMatchNumber", "BasicPackageTranslator")} {_parameters._MatchNumber}"));
                 }
-                if (matchCollection[_parameters._MatchNumber].Groups.Count < _parameters._Group)
+                if (matchCollection[_parameters._MatchNumber].Groups.Count <= _parameters._Group)
                 {
                     var nextActivity = _parameters.IdNextActivityTrue;
                     return BuildActivityResult(false, true, SingleOutput, 0, nextActivity, null, new RegexException($"{Localization.Translate("Regex_ExceptionGroupNumber", "BasicPackageTranslator")} {_parameters._Group}"));

@@ -35,7 +35,7 @@ namespace RegexEvents.RegexMatch
         {
             try
             {
-                if (Regex.IsMatch(_parameters._Text, _parameters.RegularExpression))
+                if (Regex.IsMatch(_parameters._Text, _parameters.RegularExpression, _parameters.IgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None))
                     return BuildActivityResult(true, false, false, 0, _parameters.IdNextActivityTrue);
                 else
                     return BuildActivityResult(false, false, SingleOutput,0, null, _parameters.IdNextActivityFalse);

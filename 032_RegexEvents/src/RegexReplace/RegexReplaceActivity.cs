@@ -35,7 +35,7 @@ namespace RegexEvents.RegexReplace
         {
             try
             {
-                var result = ReplaceRegex(_parameters._Text, _parameters.RegularExpression, _parameters._Replacement, _parameters.Replace_Option);
+                var result = ReplaceRegex(_parameters._Text, _parameters.RegularExpression, _parameters._Replacement, _parameters.Replace_Option, _parameters.IgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None);
                 if (result == null)
                     return BuildActivityResult(false, false, SingleOutput,0, _parameters.IdNextActivityTrue, _parameters.IdNextActivityFalse);
                 if(_parameters.OutputVariable != null)
@@ -51,7 +51,7 @@ namespace RegexEvents.RegexReplace
             }
         }
 
-        private static string ReplaceRegex(string input, string pattern, string replacement, REPLACE_OPTIONS option)
+        private static string ReplaceRegex(string input, string pattern, string replacement, REPLACE_OPTIONS option, RegexOptions options)
         {
             if (replacement == null)
                 replacement = string.Empty;
@@ -59,18 +59,18 @@ namespace RegexEvents.RegexReplace
             switch (option)
             {
                 case REPLACE_OPTIONS.REPLACE_FIRST:
-                    var match = Regex.Match(input, pattern);
-                    return match.Success ? input.Remove(match.Index, match.Length).Insert(match.Index, replacement) : input;
+                    var match = Regex.Match(input, pattern, options);
+                    return match.Success ? input.Remove(match.Index, match.Length).Insert(match.Index, match.Result(replacement)) : input;
 
                 case REPLACE_OPTIONS.REPLACE_LAST:
-                    var matches = Regex.Matches(input, pattern);
+                    var matches = Regex.Matches(input, pattern, options);
                     if (matches.Count == 0)
                         return input;
                     var lastMatch = matches[^1];
-                    return input.Remove(lastMatch.Index, lastMatch.Length).Insert(lastMatch.Index, replacement);
+                    return input.Remove(lastMatch.Index, lastMatch.Length).Insert(lastMatch.Index, lastMatch.Result(replacement));
 
                 case REPLACE_OPTIONS.REPLACE_ALL:
-                    return Regex.Replace(input, pattern, replacement);
+                    return Regex.Replace(input, pattern, replacement, options);
             }
             return null;
         }

@@ -29,7 +29,7 @@ internal class IsNullOrEmptyActivity : BaseActivity
     {
         try
         {
-            var text = variables!.GetVariableValue(_parameters.Text).ToString();
+            var text = variables!.GetVariableValue(_parameters.Text)?.ToString();
             bool result = Methods.IsNullOrEmpty.IsNullOrEmptyMethod(text);
             if (result)
             {

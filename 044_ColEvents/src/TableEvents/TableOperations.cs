@@ -12,7 +12,7 @@ namespace TableEvents
     {
         private static DataColumn Col(DataTable table, string name)
         {
-            return table.Columns[name] ?? throw new TableEventsException($"{Localization.Translate("Table_Column", "BasicPackageTranslator")} {name}");
+            return table.Columns[name] ?? throw new TableEventsException($"{Localization.Translate("Table_ExceptionGeneric", "BasicPackageTranslator")} {name}");
         }
 
         private static Type ColType(string columnType) => columnType switch
@@ -144,12 +144,7 @@ namespace TableEvents
                     _ => throw new TableEventsException($"{Localization.Translate("Table_ExceptionGeneric", "BasicPackageTranslator")} {op}")
                 };
                 string choice = outcome ? resultTrue : resultFalse;
-                row[result] = choice switch
-                {
-                    "FirstColumn" => a,
-                    "SecondColumn" => b,
-                    _ => outcome ? resultTrueCustom : resultFalseCustom
-                };
+                row[result] = string.IsNullOrEmpty(choice) ? (outcome ? resultTrueCustom : resultFalseCustom) : row[Col(table, choice)].ToString();
             }
             return table;
         }

@@ -100,11 +100,11 @@ namespace RowEvents.RowFilter
 
                             if (useRowNumbers)
                             {
-                                rule._CondInitial = (string)row[int.Parse(rule._CondInitial)];
+                                rule._CondInitial = row[int.Parse(rule._CondInitial) - 1].ToString();
                             }
                             else
                             {
-                                rule._CondInitial = (string)row[rule._CondInitial];
+                                rule._CondInitial = row[rule._CondInitial].ToString();
                             }
                         }
 

@@ -62,8 +62,8 @@ namespace TableEvents.ConcatenateTables
                 variables.ModifyVariable(newVariable.Value, _parameters._NewTableName);
                 if(!_parameters.KeepOriginal)
                 {
-                    variables.Remove(Table1);
-                    variables.Remove(Table2);
+                    if (Table1.Name != _parameters._NewTableName) variables.Remove(Table1);
+                    if (Table2.Name != _parameters._NewTableName) variables.Remove(Table2);
                 }
 
                 return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
