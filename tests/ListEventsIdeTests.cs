@@ -43,4 +43,14 @@ public class ListEventsIdeTests
         Assert.False(r.Failed, r.Output);
         Assert.Equal(2, r.Var("n").Value);
     }
+
+    // a new Count names no output variable: Integer is the output variable's type
+    [Fact]
+    public void CountOutputIsAnIntegerVariable()
+    {
+        var ide = DesignerRoundTrip.New("ListEventsIde.CountIde.CountIde, ListEventsIde");
+        ide.LoadActivityParametersDefault();
+        var output = (CompoundDataModels.Parameters.ParameterTemplateVariable)ide.EventParameters["Output"];
+        Assert.Equal((null, "Integer"), (output.ParameterData, output.VariableType));
+    }
 }

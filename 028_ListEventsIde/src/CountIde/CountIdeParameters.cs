@@ -32,7 +32,7 @@ public static class CountIdeParameters
                 name: "Output",
                 inputType: InputTypes.Option,
                 placeholder: "Introduzca el nombre de la variable de salida...",
-                defaultValue: "Integer",
+                variableType: "Integer",
                 parentEvent: parentEvent
             )
         ];
