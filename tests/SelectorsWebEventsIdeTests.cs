@@ -40,6 +40,27 @@ public class SelectorsWebEventsIdeTests
         Assert.Equal("Firefox", ((BrowserData)host.Data.DataManagementInstance.Variables[0].Variable.Value).BrowserName);
     }
 
+    // the "+" beside the browser variable keeps the URL typed before it
+    [Fact]
+    public void OpenBrowserAssistantKeepsTheUrlWhenAVariableIsAdded()
+    {
+        using var host = Open(Defaults<SelectorsWebEventsIde.OpenBrowserIde.OpenBrowserIde>());
+        host.Modal.Find("input[list]").Change("http://127.0.0.1/");
+        host.Modal.Find("input[value='+']").Click();
+        host.Accept();
+
+        Assert.Equal(("BrowserName1", "http://127.0.0.1/"), ((string)host["BrowserName"], (string)host["Url"]));
+    }
+
+    // every group entry has its parameter; Attributes is a list, saved back as loaded
+    [Fact]
+    public void SelectorsWebGroupsNameItsParameters()
+    {
+        var ide = DesignerRoundTrip.Load(typeof(SelectorsWebEventsIde.SelectorsWebIde.SelectorsWebIde), "{'Attributes':['id','class']}");
+        Assert.All(ide.ParameterGroups.SelectMany(g => g.ParameterLeaves), l => Assert.NotNull(ide.EventParameters[l.ParameterName]));
+        Assert.Equal(["id", "class"], Newtonsoft.Json.Linq.JObject.Parse(ide.GetBaseActivityFromParameters().ActivityParameters)["Attributes"].ToObject<string[]>());
+    }
+
     [Theory]
     [InlineData("NavigateTo", "http://127.0.0.1/", "Url")]
     [InlineData("SwitchToTab", "2", "IndexTab")]

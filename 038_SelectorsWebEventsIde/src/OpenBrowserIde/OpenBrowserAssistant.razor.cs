@@ -145,7 +145,6 @@ public partial class OpenBrowserAssistant
             return;
 
         variableName = (string)((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["BrowserName"]).ParameterData;
-        url = null;
         StateHasChanged();
     }
 }

@@ -57,6 +57,7 @@ public class SelectorsWebIde : ParentEventIde
 
         EventParameters["ElementName"].UpdateValue(parameters.ElementName);
         EventParameters["ImageBase64"].UpdateValue(parameters.ImageBase64);    
+        EventParameters["Attributes"].UpdateValue(parameters.Attributes ?? new());
         EventParameters["Output"].UpdateValue(parameters.Output);
         EventParameters["TabUrl"].UpdateValue(parameters.TabUrl);
         EventParameters["Targets"].UpdateValue(parameters.Targets);

@@ -100,6 +100,8 @@ public class SelectorsWebIdeParameters
                     {
                         { "Action", [ "GetSelectedValues" ] }
                     })),
+            new ParameterTemplate(name: "Attributes",
+                inputType: InputTypes.List, defaultValue: new List<string>()),
             new ParameterTemplate(name: "TabUrl",
                 inputType: InputTypes.String, placeholder: "Url de la pestaña en la que buscar el elemento web",
                 validationParameters: new ParameterValidationParameters(
@@ -160,7 +162,7 @@ public class SelectorsWebIdeParameters
             "Text"));
         groupSpecific.ParameterLeaves.Add(new ParameterGroupLeaf("ElementName", "ElementName",
             "Name of the element"));
-        groupSpecific.ParameterLeaves.Add(new ParameterGroupLeaf("imageBase64", "",
+        groupSpecific.ParameterLeaves.Add(new ParameterGroupLeaf("ImageBase64", "",
             ""));
         groupSpecific.ParameterLeaves.Add(new ParameterGroupLeaf("Attributes", "",
            ""));
