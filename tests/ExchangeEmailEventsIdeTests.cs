@@ -34,6 +34,18 @@ public class ExchangeEmailEventsIdeTests
             (string)host["Url"], (string)host["Password"]));
     }
 
+    [Fact]
+    public void ExchangeGetEmailAssistantWritesTheUrl()
+    {
+        var ide = new ExchangeEmailEventsIde.ExchangeGetEmailIde.ExchangeGetEmailIde();
+        ide.LoadActivityParametersDefault();
+        using var host = new AssistantHost(ide);
+        host.Modal.Find("input[placeholder=Url]").Change("https://127.0.0.1/ews");
+        host.Accept();
+
+        Assert.Equal("https://127.0.0.1/ews", (string)host["Url"]);
+    }
+
     [Theory]
     [InlineData("LISTFILTER.FROM", "boss", "FROM:boss")]
     [InlineData("", null, "")]

@@ -174,6 +174,10 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
                     variables, DataIde.DataManagementInstance.SelectedWorkflow.Id,
                     DataIde.DataManagementInstance.SelectedActivity.InternalParameters.Id.Value);
 
+                parameters["Url"].UpdateValue(url,
+                    variables, DataIde.DataManagementInstance.SelectedWorkflow.Id,
+                    DataIde.DataManagementInstance.SelectedActivity.InternalParameters.Id.Value);
+
                 if (isSecurePass)
                 {
                     parameters["SecurePassword"].UpdateValue(securePass, variables,
