@@ -504,7 +504,7 @@ namespace ImagesEventsIde
 
             if (button == MouseEngine.MOUSE_BUTTONS.LEFT)
             {
-                Button = DropDownButton.Find(e => e.Equals("left Button"))!;
+                Button = DropDownButton.Find(e => e.Equals("Left Button"))!;
             }
             else if (button == MouseEngine.MOUSE_BUTTONS.RIGHT)
             {
