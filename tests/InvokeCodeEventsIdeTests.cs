@@ -31,6 +31,7 @@ public class InvokeCodeEventsIdeTests
         Assert.Contains(report, (string)host["CompilationResult"]);
         var dll = host.Data.DataManagementInstance.DllReferences.SingleOrDefault();
         Assert.Equal(ok ? ide.InternalParameters.Id : null, (Guid?)host["DllReferenceId"]);
-        Assert.Equal(ok, dll?.Id == ide.InternalParameters.Id && dll.MainDll.Path.EndsWith(Path.Combine("net8.0", ide.InternalParameters.Id + ".dll")));
+        // kept in the project's folder: Accept deletes the build folder
+        Assert.Equal(ok, dll?.Id == ide.InternalParameters.Id && File.Exists(Path.Combine(GlobalVariables.Globals.Config.DllsPath, dll.Id.ToString(), dll.MainDll.Path)));
     }
 }

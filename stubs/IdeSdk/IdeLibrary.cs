@@ -89,12 +89,22 @@ namespace IDELibrary.Services
 
     public class DllReferenceDataManagement(DataManagement data)
     {
-        public void CreateDllReference(DllReferenceData reference) { data.DllReferences.Add(reference); data.HasChanges = true; }
+        public void CreateDllReference(DllReferenceData reference) { Keep(reference); data.DllReferences.Add(reference); data.HasChanges = true; }
         public void UpdateDllReference(DllReferenceData reference)
         {
+            Keep(reference);
             var i = data.DllReferences.FindIndex(d => d.Id == reference.Id);
             if (i >= 0) data.DllReferences[i] = reference; else data.DllReferences.Add(reference);
             data.HasChanges = true;
+        }
+
+        /// <summary>Copies the reference's DLL into the project's folder (Config.DllsPath/&lt;Id&gt;/), its path then relative to it.</summary>
+        static void Keep(DllReferenceData reference)
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(GlobalVariables.Globals.Config.DllsPath, reference.Id.ToString())).FullName;
+            string source = Path.GetFullPath(reference.MainDll.Path, folder), kept = Path.Combine(folder, reference.MainDll.FileName);
+            if (source != kept) File.Copy(source, kept, true);
+            reference.MainDll.UpdatePath = reference.MainDll.FileName;
         }
     }
 }
