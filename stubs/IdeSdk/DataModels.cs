@@ -92,7 +92,7 @@ namespace DataModels.Parameters
         public bool Tooltip { get; set; }
     }
 
-    /// <summary>Validation descriptor of a parameter (stored; the stand-in designer checks only Required).</summary>
+    /// <summary>Validation descriptor of a parameter (stored only: the stand-in designer checks none of it).</summary>
     public class ParameterValidationParameters
     {
         public ParameterValidationParameters(bool isRequired = false, bool multiLine = false, object validationRules = null, List<string> suffixes = null,
