@@ -150,13 +150,26 @@ public class EmailEventsTests
     {
         string token = MailServer.Token();
         MailServer.Seed(token, html);
-        var r = FlowRunner.Run(Flow.Chain(null, GetEmail(token), GetFirst,
-            (job, new { SMTPHost = H, SMTPPort = MailServer.Smtp.ToString(), User = U, Password = Extensions.StringExtensions.Encrypt(P), Body = "answer", EmailToReply = "mail" })));
+        var r = FlowRunner.Run(Flow.Chain(new[] { Flow.Var("who", "String", "Ana") }, GetEmail(token), GetFirst,
+            (job, new { SMTPHost = H, SMTPPort = MailServer.Smtp.ToString(), User = U, Password = P, Body = "answer {who}", EmailToReply = "mail" })));
 
         Assert.False(r.Failed, r.Output);
         var answer = Assert.Single(MailServer.Find(prefix + token)).Message;
-        Assert.Contains("answer", answer.HtmlBody);
+        Assert.Contains("answer Ana", answer.HtmlBody);
         Assert.Contains("hello", answer.HtmlBody);
+    }
+
+    [Fact]
+    public void ReplyEmailThatSendsNothingFails()
+    {
+        string token = MailServer.Token();
+        MailServer.Seed(token);
+        var r = FlowRunner.Run(Flow.Chain(null, GetEmail(token), GetFirst,
+            ("ReplyEmail", new { SMTPHost = H, SMTPPort = MailServer.Smtp.ToString(), User = U, Password = P, Body = "x", EmailToReply = "mail", AttachmentPath = new[] { "no-such-file.txt" } })));
+
+        Assert.True(r.Failed);
+        Assert.Equal("ReplyEmail", r.Steps[^1].EventName);
+        Assert.Empty(MailServer.Find("Re:" + token));
     }
 
     [Theory]
@@ -167,14 +180,14 @@ public class EmailEventsTests
     {
         string token = MailServer.Token();
         if (action != "SEND") MailServer.Seed(token);
-        var r = FlowRunner.Run(Flow.Chain(null, ("Send", new
+        var r = FlowRunner.Run(Flow.Chain(new[] { Flow.Var("who", "String", "Ana"), Flow.Var("subj", "String", token) }, ("Send", new
         {
             IMAPHost = H, IMAPPort = MailServer.Imap.ToString(), SMTPHost = H, SMTPPort = MailServer.Smtp.ToString(), User = U, Password = P,
-            Action = action, Filter = "SUBJECT", FilterKey = token, NumberEmails = "1", To = U, FromName = "Robot", Subject = token, Body = "legacy"
+            Action = action, Filter = "SUBJECT", FilterKey = "{subj}", NumberEmails = "1", To = U, FromName = "Robot", Subject = token, Body = "legacy {who}"
         })));
 
         Assert.False(r.Failed, r.Output);
-        Assert.Contains("legacy", Assert.Single(MailServer.Find(prefix + token)).Message.HtmlBody);
+        Assert.Contains("legacy Ana", Assert.Single(MailServer.Find(prefix + token)).Message.HtmlBody);
     }
 }
 

@@ -30,7 +30,7 @@ namespace EmailEvents.ForwardEmail
                 var bodyBuilder = new BodyBuilder();
 
                 // Cuerpo del correo de redireccionamiento
-                bodyBuilder.HtmlBody = _parameters.Body.ToString();
+                bodyBuilder.HtmlBody = _parameters._Body;
                 bodyBuilder.HtmlBody += String.Format($" <br><br>");
                 bodyBuilder.HtmlBody += String.Format($" <p><br><br>-----Forwarded message-----<br>");
                 bodyBuilder.HtmlBody += $"{from}";

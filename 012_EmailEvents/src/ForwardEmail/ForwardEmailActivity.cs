@@ -62,10 +62,6 @@ namespace EmailEvents.ForwardEmail
                     {
                         _parameters._Password = ((string)variables.GetVariable(_parameters.SecurePassword).Value).Decrypt();
                     }
-                    else
-                    {
-                        _parameters._Password = _parameters._Password.Decrypt();
-                    }
                     pass = _parameters._Password;
                     user = _parameters._User;
                     smtpHost = _parameters._SMTPHost;
@@ -88,7 +84,7 @@ namespace EmailEvents.ForwardEmail
                                                exception:new EmailException(Localization.Translate("Mail_ExceptionNoOutputSelected", "BasicPackageTranslator"), innerException));
                     }
                    
-                    Forward.ForwardMethod(_parameters, email, client);
+                    if (!Forward.ForwardMethod(_parameters, email, client)) throw new EmailException(Localization.Translate("Mail_ExceptionSending", "BasicPackageTranslator"));
                     client.Disconnect(true);
                 }
                 return BuildActivityResult(true, false, false, 0, _parameters.IdNextActivityTrue);

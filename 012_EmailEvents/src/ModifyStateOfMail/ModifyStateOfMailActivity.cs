@@ -100,7 +100,7 @@ namespace EmailEvents.ModifyStateOfMail
             var user = (string)variables.GetVariable("_User_GetEmailEvent").Value;
             var pass = (string)variables.GetVariable("_Pass_GetEmailEvent").Value;
 
-            imap.ConnectSSL(host);
+            imap.ConnectSSL(host, port);
             imap.Login(user, pass.Decrypt());
         }
 

@@ -55,10 +55,6 @@ namespace EmailEvents.ReplyEmail
                     {
                         _parameters._Password = ((string)variables.GetVariable(_parameters.SecurePassword).Value).Decrypt();
                     }
-                    else
-                    {
-                        _parameters._Password = _parameters._Password.Decrypt();
-                    }
 
                     pass = _parameters._Password;
                     user = _parameters._User;
@@ -80,7 +76,7 @@ namespace EmailEvents.ReplyEmail
                     {
                         return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, exception: new EmailException(Localization.Translate("Mail_ExceptionConnectingSMTPClient"), ex));
                     }
-                    Reply.ReplyMethod(_parameters, mail, clientSmtp, projectPath);
+                    if (!Reply.ReplyMethod(_parameters, mail, clientSmtp, projectPath)) throw new EmailException(Localization.Translate("Mail_ExceptionSending"));
                     clientSmtp.Disconnect(true);
                 }
                 return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);

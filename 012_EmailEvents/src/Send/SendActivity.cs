@@ -131,50 +131,50 @@ namespace EmailEvents.Send
                     searchAux = SearchQuery.Seen;
                     break;
                 case "SUBJECT":
-                    if (_parameters.FilterKey != null && !_parameters.FilterKey.Equals(""))
+                    if (_parameters._FilterKey != null && !_parameters._FilterKey.Equals(""))
                     {
-                        searchAux = SearchQuery.SubjectContains(_parameters.FilterKey);
+                        searchAux = SearchQuery.SubjectContains(_parameters._FilterKey);
                     }
                     break;
                 case "BODY":
-                    if (_parameters.FilterKey != null && !_parameters.FilterKey.Equals(""))
+                    if (_parameters._FilterKey != null && !_parameters._FilterKey.Equals(""))
                     {
-                        searchAux = SearchQuery.BodyContains(_parameters.FilterKey);
+                        searchAux = SearchQuery.BodyContains(_parameters._FilterKey);
                     }
                     break;
                 case "TO":
-                    if (_parameters.FilterKey != null && !_parameters.FilterKey.Equals(""))
+                    if (_parameters._FilterKey != null && !_parameters._FilterKey.Equals(""))
                     {
-                        searchAux = SearchQuery.ToContains(_parameters.FilterKey);
+                        searchAux = SearchQuery.ToContains(_parameters._FilterKey);
                     }
                     break;
                 case "CC":
-                    if (_parameters.FilterKey != null && !_parameters.FilterKey.Equals(""))
+                    if (_parameters._FilterKey != null && !_parameters._FilterKey.Equals(""))
                     {
-                        searchAux = SearchQuery.CcContains(_parameters.FilterKey);
+                        searchAux = SearchQuery.CcContains(_parameters._FilterKey);
                     }
                     break;
                 case "NOT ANSWERED":
                     searchAux = SearchQuery.NotAnswered;
                     break;
                 case "DATE":
-                    if (_parameters.FilterKey != null && !_parameters.FilterKey.Equals(""))
+                    if (_parameters._FilterKey != null && !_parameters._FilterKey.Equals(""))
                     {
-                        DateTime.TryParse(_parameters.FilterKey, out DateTime dateAux);
+                        DateTime.TryParse(_parameters._FilterKey, out DateTime dateAux);
                         searchAux = SearchQuery.DeliveredOn(dateAux);
                     }
                     break;
                 case "DATE BEFORE":
-                    if (_parameters.FilterKey != null && !_parameters.FilterKey.Equals(""))
+                    if (_parameters._FilterKey != null && !_parameters._FilterKey.Equals(""))
                     {
-                        DateTime.TryParse(_parameters.FilterKey, out DateTime dateAux);
+                        DateTime.TryParse(_parameters._FilterKey, out DateTime dateAux);
                         searchAux = SearchQuery.DeliveredBefore(dateAux);
                     }
                     break;
                 case "DATE AFTER":
-                    if (_parameters.FilterKey != null && !_parameters.FilterKey.Equals(""))
+                    if (_parameters._FilterKey != null && !_parameters._FilterKey.Equals(""))
                     {
-                        DateTime.TryParse(_parameters.FilterKey, out DateTime dateAux);
+                        DateTime.TryParse(_parameters._FilterKey, out DateTime dateAux);
                         searchAux = SearchQuery.DeliveredAfter(dateAux);
                     }
                     break;

@@ -34,7 +34,7 @@ namespace EmailEvents.Send.Methods
 
                         // body
                         var builder = new BodyBuilder();
-                        builder.HtmlBody = _parameters.Body.ToString();
+                        builder.HtmlBody = _parameters._Body;
                         builder.HtmlBody += string.Format(" <br><br>");
                         builder.HtmlBody += string.Format(" <p><br><br>-----Forwarded message-----<br>");
 
