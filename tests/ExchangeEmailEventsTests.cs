@@ -27,7 +27,7 @@ public class ExchangeEmailEventsTests
     public void ExchangeConfigureMailAccountThenExchangeEmailSendDeliversHtmlAttachmentCcAndBcc()
     {
         string token = MailServer.Token(), file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "a.txt");
-        File.WriteAllText(file, "attached");
+        File.WriteAllText(file, "attached\n");
         var r = FlowRunner.Run(Flow.Chain(new[] { MailServer.List("ccs", "cc@localhost"), MailServer.List("bccs", U) }, Account,
             ("ExchangeEmailSend", new { ExchangeAccount = "acc", To = "nobody@localhost", Subject = token, Body = "<p>Hi</p>", AttachmentPath = new[] { file }, CcList = "ccs", CcoList = "bccs" })));
 
@@ -39,6 +39,9 @@ public class ExchangeEmailEventsTests
         Assert.Equal("cc@localhost", m.Cc.Mailboxes.Single().Address);
         Assert.Contains("<p>Hi</p>", m.HtmlBody);
         Assert.Equal("a.txt", m.Attachments.Single().ContentDisposition.FileName);
+        using var bytes = new MemoryStream();
+        ((MimePart)m.Attachments.Single()).Content.DecodeTo(bytes);
+        Assert.Equal("attached\n"u8.ToArray(), bytes.ToArray());
     }
 
     [Theory]
@@ -49,8 +52,8 @@ public class ExchangeEmailEventsTests
     {
         string token = MailServer.Token();
         MailServer.Seed(token);
-        var r = FlowRunner.Run(Flow.Chain(new[] { new { Name = "pw", Type = "String", Value = Extensions.StringExtensions.Encrypt(P) } },
-            Account, GetEmail(match ? token : MailServer.Token(), null, securePassword ? "pw" : null)));
+        var r = FlowRunner.Run(Flow.Chain(new[] { Flow.Var("pw", "String", Extensions.StringExtensions.Encrypt(P)), Flow.Var("subj", "String", match ? token : MailServer.Token()) },
+            Account, GetEmail("{subj}", null, securePassword ? "pw" : null)));
 
         Assert.False(r.Failed, r.Output);
         var mails = (List<EmailMessage>)r.Var("mails").Value;

@@ -271,7 +271,7 @@ namespace Microsoft.Exchange.WebServices.Data
             foreach (var a in Attachments.OfType<FileAttachment>())
             {
                 a.Load();
-                builder.Attachments.Add(a.Name, a.Content);
+                if (builder.Attachments.Add(a.Name, a.Content) is MimePart part) part.ContentTransferEncoding = ContentEncoding.Base64;
             }
             message.Body = builder.ToMessageBody();
             Service.Send(message);

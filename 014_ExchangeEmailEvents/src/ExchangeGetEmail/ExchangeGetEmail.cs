@@ -22,7 +22,7 @@ namespace ExchangeEmailEvents.ExchangeGetEmail
     public class ExchangeEmailFilter
     {
         public string Filter{ get; set; }
-        public string FilterKey { get; set; }
+        [ParameterWithVariables] public string FilterKey { get; set; }
 
         public ExchangeEmailFilter(string filter, string filterKey)
         {

@@ -48,6 +48,7 @@ namespace ExchangeEmailEvents.ExchangeGetEmail
         /// <summary>
         /// Filtros de búsqueda en la bandeja de entrada.
         /// </summary>
+        [ClassListWithVariables]
         public List<ExchangeEmailFilter> Filters { get; set; }
         /// <summary>
         /// Variable de salida.
