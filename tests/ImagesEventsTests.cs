@@ -54,6 +54,23 @@ public class ImagesEventsTests
     }
 
     [Fact]
+    public void ImageWithAnchorSavedRelativeToItIsFound()
+    {
+        var (display, image) = Show(4, 300, 200);
+        var (anchorDisplay, anchor) = Show(5, 360, 200);
+        try
+        {
+            string find = Activity(1, $$""" "ImageIds":["{{A}}"],"TimeOut":"10000","MoveToImage":true """, null, 2);
+            string saved = Capture(A, image, 300, 200)[..^1] + $$""","Anchor":true,"AnchorPositionX":60,"AnchorPositionY":0,"AnchorWidth":40,"AnchorHeight":30,"AnchorBase64":"{{anchor}}"}""";
+            int start = MouseEngine.Log.Count;
+            var result = FlowRunner.Run($$"""{ "Images": [ {{saved}} ], "Activities": [ {{find}} ] }""");
+            Assert.True(result.Steps[0].Result.Success, result.Output);
+            Assert.Equal(new[] { "Move 320,215" }, MouseEngine.Log.Skip(start));
+        }
+        finally { display.Kill(); anchorDisplay.Kill(); }
+    }
+
+    [Fact]
     public void ImageNeverFoundTakesTheFalseExitAndCountsAsGoneForCheckImageNotFound()
     {
         var (display, shown) = Show(2, 600, 400);

@@ -60,7 +60,7 @@ namespace Engine.Images
         }
 
         /// <summary>Centre of <paramref name="image"/> found on the screen within its Area margins around its saved position
-        /// (shifted by where <paramref name="anchor"/> was found, when given); (-1,-1) when not found. A margin of -1 reaches the screen edge.</summary>
+        /// (shifted by where <paramref name="anchor"/>, saved relative to the image, was found, when given); (-1,-1) when not found. A margin of -1 reaches the screen edge.</summary>
         public static Point SearchImage(ImageData image, ImageData anchor = null)
         {
             using var screen = CaptureScreen();
@@ -68,9 +68,9 @@ namespace Engine.Images
             var offset = Point.Empty;
             if (anchor != null)
             {
-                var anchorFound = Find(screenPixels, screen.Size, anchor, Point.Empty, out _);
+                var anchorFound = Find(screenPixels, screen.Size, anchor, image.ImagePosition, out _);
                 if (anchorFound.X < 0) return new Point(-1, -1);
-                offset = new Point(anchorFound.X - anchor.ImagePosition.X, anchorFound.Y - anchor.ImagePosition.Y);
+                offset = new Point(anchorFound.X - anchor.ImagePosition.X - image.ImagePosition.X, anchorFound.Y - anchor.ImagePosition.Y - image.ImagePosition.Y);
             }
             var found = Find(screenPixels, screen.Size, image, offset, out var size);
             if (found.X < 0) return found;
