@@ -51,6 +51,7 @@ internal sealed class AssistantHost : IDisposable
 
     public AssistantHost(ParentEventIde ide, Action<DataIdeService> setup = null)
     {
+        Robot.MonoWinForms.Register();
         Ide = ide;
         Ctx.JSInterop.Mode = JSRuntimeMode.Loose;
         Ctx.Services.AddSingleton(Data);

@@ -27,12 +27,13 @@ public class MouseEventsIdeTests
         Assert.Equal(new[] { "Move 120,45", "Click RIGHT 120,45", "Click RIGHT 120,45", "Wheel -1", "Wheel -1" }, MouseEngine.Log.Skip(start));
     }
 
-    // picking the position opens SelectCoordinatesForm, which needs Windows' WinForms (run under Mono in SelectCoordinatesTests)
+    // picking the position first hides the designer's own window (Application.OpenForms[0]; the studio stand-in is no WinForms program),
+    // then shows SelectCoordinatesForm (run under Mono in SelectCoordinatesTests)
     [Fact]
     public void PickingThePositionNeedsWinForms()
     {
+        Robot.MonoWinForms.Register();
         var mouse = DesignerRoundTrip.Load(typeof(MouseIde), "{}");
-        var error = Assert.ThrowsAny<Exception>(() => mouse.EventParameters["Position"].Function("0;0"));
-        Assert.Contains("System.Windows.Forms", (error as FileNotFoundException ?? error.InnerException as FileNotFoundException).FileName);
+        Assert.Throws<ArgumentOutOfRangeException>(() => mouse.EventParameters["Position"].Function("0;0"));
     }
 }

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Engine.Clipboard;
@@ -18,10 +19,8 @@ public class OcrEventsTests
 
     static string TempFile(string extension) => Path.Combine(Path.GetTempPath(), $"ocr-{Guid.NewGuid():N}{extension}");
 
-    [Theory]
-    [InlineData("English")]
-    [InlineData("Español")]
-    public void TextOfAPngGoesToTheVariableAndTheClipboard(string language)
+    // a 420x90 PNG of the text in black on white
+    public static string TextPng(string text)
     {
         string path = TempFile(".png");
         using (var bitmap = new Bitmap(420, 90))
@@ -29,11 +28,19 @@ public class OcrEventsTests
             using (var graphics = Graphics.FromImage(bitmap))
             {
                 graphics.Clear(Color.White);
-                graphics.DrawString("Hello OCR 42", new Font(FontFamily.GenericSansSerif, 32), Brushes.Black, 10, 15);
+                graphics.DrawString(text, new Font(FontFamily.GenericSansSerif, 32), Brushes.Black, 10, 15);
             }
             bitmap.Save(path, ImageFormat.Png);
         }
-        var result = Run(FromFile(path), language);
+        return path;
+    }
+
+    [Theory]
+    [InlineData("English")]
+    [InlineData("Español")]
+    public void TextOfAPngGoesToTheVariableAndTheClipboard(string language)
+    {
+        var result = Run(FromFile(TextPng("Hello OCR 42")), language);
         Assert.False(result.Failed, result.Output);
         Assert.Equal("Hello OCR 42", ((string)result.Var("text").Value).Trim());
         Assert.Equal(result.Var("text").Value, ClipboardEngine.ClipboardGetText());
@@ -61,11 +68,20 @@ public class OcrEventsTests
         Assert.IsType<Exceptions.generic.OcrException>(result.Steps[^1].Result.Exception);
     }
 
+    // a picture of text shown at the top left of the X display (ImageMagick's display): the rectangle over it is read
     [Fact]
-    public void ScreenRectangleNeedsWindowsForms()
+    public void ScreenRectangleIsRead()
     {
-        var result = Run("""{"ReadFromPath":false,"PositionX":0,"PositionY":0,"Width":100,"Height":50}""");
-        Assert.True(result.Failed);
-        Assert.IsType<FileNotFoundException>(result.Steps[^1].Result.Exception.InnerException);
+        string path = TextPng("Screen text 77");
+        using var shown = Process.Start("display", $"-geometry +0+0 {path}");
+        try
+        {
+            Process.Start("timeout", $"20 xdotool search --sync --onlyvisible --name {Path.GetFileName(path)}").WaitForExit();
+            Thread.Sleep(1000);
+            var result = Run("""{"ReadFromPath":false,"PositionX":0,"PositionY":0,"Width":420,"Height":90}""");
+            Assert.False(result.Failed, result.Output);
+            Assert.Equal("Screen text 77", ((string)result.Var("text").Value).Trim());
+        }
+        finally { shown.Kill(); }
     }
 }

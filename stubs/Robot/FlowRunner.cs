@@ -37,6 +37,7 @@ namespace Robot
         {
             if (events != null) return;
             events = new();
+            MonoWinForms.Register();
             IPackage package = (IPackage)Activator.CreateInstance(Assembly.Load("BasicPackage").GetTypes().First(t => typeof(IPackage).IsAssignableFrom(t)));
             package.LoadPackageTranslator();
             Globals.VariableTypes.AddRange(package.VariableTypes);

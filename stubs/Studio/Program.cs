@@ -4,6 +4,7 @@ using IDELibrary.Services;
 using Studio;
 using Studio.Components;
 
+Robot.MonoWinForms.Register();
 var builder = WebApplication.CreateBuilder(args);
 if (string.IsNullOrEmpty(builder.Configuration["urls"])) builder.WebHost.UseUrls("http://127.0.0.1:5050");
 builder.WebHost.UseStaticWebAssets();
