@@ -1,9 +1,7 @@
 using Bunit;
 using Engine.MouseKeyboard;
-using IDELibrary.Shared.Modal.ModalTemplates;
 using KeyboardEventsIde.PulsationKeyIde;
 using KeyboardEventsIde.WriteIde;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BasicPackage.Tests;
@@ -26,24 +24,21 @@ public class KeyboardEventsIdeTests
         Assert.Equal(new[] { "KeyDown CONTROL", "KeyDown VK_C", "KeyUp VK_C", "KeyUp CONTROL", "Write hi Ann" }, MouseEngine.Log.Skip(start));
     }
 
-    // opening the assistant makes Blazor reflect over its KeyCaptureForm property, a Windows Forms form: here that ends in
-    // FileNotFoundException for System.Windows.Forms; its own work, driven through the modal, still shows, changes and saves the keys
+    // the assistant opens in the modal: three keys picked from its list, one deleted, Accept; the saved activity presses the other two
     [Fact]
-    public void KeysAssistantShowsChangesAndSavesTheKeys()
+    public void KeysAssistantPicksTheKeysTheRobotPresses()
     {
-        using var ctx = DesignerRoundTrip.Context();
-        var ide = DesignerRoundTrip.Load(typeof(PulsationKeyIde), """{"Keys":["CONTROL","VK_C"],"PulsationType":"Pulsation"}""");
-        var error = Assert.ThrowsAny<Exception>(() => DesignerRoundTrip.Open(ctx, ide));
-        Assert.Contains("System.Windows.Forms", (error as FileNotFoundException ?? error.InnerException as FileNotFoundException).FileName);
-
-        var modal = ctx.Render<GenericModal>(p => p.Add(m => m.InputValue, ide.EventParameters));
-        var assistant = new OpenedKeysAssistant { Parent = modal.Instance };
-        modal.InvokeAsync(assistant.Open).Wait();
-        Assert.Equal(new[] { "CONTROL", "VK_C" }, assistant.SelectedKeys.Select(k => k.KeyName));
-        assistant.DeleteKey(0);
-        modal.Find("button.accept").Click();
-        Assert.Equal(new[] { "VK_C" }, JObject.Parse(ide.GetBaseActivityFromParameters().ActivityParameters)["Keys"].ToObject<string[]>());
+        using var host = new AssistantHost(DesignerRoundTrip.Load(typeof(PulsationKeyIde), """{"Keys":[],"PulsationType":"Pulsation"}"""));
+        foreach (var key in new[] { "CONTROL", "SHIFT", "VK_A" })
+        {
+            host.Modal.Find(".lannezo-container select").Change(key);
+            host.Modal.Find(".lannezo-container > button").Click();
+        }
+        host.Modal.FindAll(".lannezo-change-pointer span")[1].Click();
+        host.Accept();
+        int start = MouseEngine.Log.Count;
+        var result = DesignerRoundTrip.Run("[]", host.Ide.GetBaseActivityFromParameters());
+        Assert.False(result.Failed, result.Output);
+        Assert.Equal(new[] { "KeyDown CONTROL", "KeyDown VK_A", "KeyUp VK_A", "KeyUp CONTROL" }, MouseEngine.Log.Skip(start));
     }
-
-    class OpenedKeysAssistant : KeysAssistant { public void Open() => OnInitialized(); }
 }
