@@ -168,7 +168,7 @@ namespace OcrEventsIde
                     if (openforms != null)
                     {
                         
-                        openforms[0].Invoke(new Action(() =>
+                        openforms[0].Invoke((Delegate)new Action(() =>
                         {
                             openforms[0].WindowState = System.Windows.Forms.FormWindowState.Minimized;
                         }));
@@ -182,7 +182,7 @@ namespace OcrEventsIde
                     g.FillRectangle(new SolidBrush(Color.FromArgb(50, 255, 0, 0)), new Rectangle((int)ImageOCR.PositionX, (int)ImageOCR.PositionY, (int)ImageOCR.Width, (int)ImageOCR.Height));
                     await Task.Delay(500);
 
-                    openforms[0].Invoke(new Action(() =>
+                    openforms[0].Invoke((Delegate)new Action(() =>
                     {
                         openforms[0].WindowState = System.Windows.Forms.FormWindowState.Normal;
                     }));
@@ -389,7 +389,7 @@ namespace OcrEventsIde
             {
                 if (extension != ".pdf")
                 {
-                    TesseractEngine tesseract = new TesseractEngine(@Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\tessdata", lang);
+                    TesseractEngine tesseract = new TesseractEngine(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tessdata"), lang);
 
                     Pix img = Pix.LoadFromFile(FilePath);
                     Page ocrResult = tesseract.Process(img);
@@ -424,7 +424,7 @@ namespace OcrEventsIde
 
         public static byte[] PerformOCRTesseract(byte[] image)
         {
-            string dataPath = @Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\tessdata";
+            string dataPath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tessdata");
             string outputPath = Path.Combine(dataPath, Path.GetRandomFileName());
 
             string lang = "eng";
