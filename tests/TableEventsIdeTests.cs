@@ -1,7 +1,6 @@
 using System.Data;
 using Bunit;
 using CompoundDataModels.Variables;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BasicPackage.Tests;
@@ -56,7 +55,7 @@ public class TableEventsIdeTests
 
         Assert.Equal(("t", "ColumnName"), ((string)host["TableName"], (string)host["Column"]));
         var json = ide.GetBaseActivityFromParameters().ActivityParameters;
-        var r = ActivityFlow.Run([new JObject { ["Name"] = "t", ["Type"] = "Table", ["IsTable"] = true, ["Value"] = JArray.Parse("[{A:'1'},{A:'2'},{A:'3'}]") }],
+        var r = ActivityFlow.Run([TableEventsTests.Table("t", "[{A:'1'},{A:'2'},{A:'3'}]")],
             ("DataTableRowFilter", json));
         Assert.False(r.Failed, r.Output);
         Assert.Equal("1,3", string.Join(",", ((DataTable)r.Var("t").Value).Rows.Cast<DataRow>().Select(row => row["A"])));
@@ -80,7 +79,7 @@ public class TableEventsIdeTests
 
         Assert.Equal(("t", "A", "B", "Same", "B", null, "no"), ((string)host["TableName"], (string)host["ColumnName1"], (string)host["ColumnName2"],
             (string)host["ColumnNameComparison"], (string)host["ResultTrue"], (string)host["ResultFalse"], (string)host["ResultFalseCustom"]));
-        var r = ActivityFlow.Run([new JObject { ["Name"] = "t", ["Type"] = "Table", ["IsTable"] = true, ["Value"] = JArray.Parse("[{A:'1',B:'1'},{A:'1',B:'2'}]") }],
+        var r = ActivityFlow.Run([TableEventsTests.Table("t", "[{A:'1',B:'1'},{A:'1',B:'2'}]")],
             ("DataTableCompareCols", ide.GetBaseActivityFromParameters().ActivityParameters));
         Assert.Equal("1,no", string.Join(",", ((DataTable)r.Var("t").Value).Rows.Cast<DataRow>().Select(row => row["Same"])));
     }

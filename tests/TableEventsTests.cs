@@ -10,7 +10,7 @@ public class TableEventsTests
 {
     const string Rows = "[{A:'1',B:'x-1',C:'2'},{A:'3',B:'y-2',C:'3'}]";
 
-    static JObject Table(string name, string rows) =>
+    internal static JObject Table(string name, string rows) =>
         new() { ["Name"] = name, ["Type"] = "Table", ["IsTable"] = true, ["Value"] = rows == null ? JValue.CreateNull() : JToken.Parse(rows) };
 
     static FlowResult Run(string ev, string json) => ActivityFlow.Run(new[]
