@@ -10,7 +10,7 @@ public class ImagesEventsTests
     const string A = "00000000-0000-0000-0000-0000000000a1", B = "00000000-0000-0000-0000-0000000000b1";
 
     // A 40x30 picture of random colour blocks (so it matches in one place only), shown at (x, y) on the X screen by ImageMagick's display.
-    static (Process, string) Show(int seed, int x, int y, bool show = true)
+    internal static (Process, string) Show(int seed, int x, int y, bool show = true)
     {
         string path = Path.Combine(Path.GetTempPath(), $"images-{seed}-{Guid.NewGuid():N}.png");
         var random = new Random(seed);
