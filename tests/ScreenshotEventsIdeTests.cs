@@ -14,7 +14,7 @@ public class ScreenshotEventsIdeTests
     public void SavedActivityRunsInTheRobot()
     {
         string folder = Path.Combine(Path.GetTempPath(), $"shots-{Guid.NewGuid():N}");
-        var r = DesignerRoundTrip.Run($"[{{'Name':'n','Type':'String','Value':'shot'}}]",
+        var r = DesignerRoundTrip.Run("[{'Name':'n','Type':'String','Value':'shot'}]",
             (Type.GetType("ScreenshotEventsIde.ScreenshotIde, ScreenshotEventsIde"), $"{{'Path':'{folder}','imageName':'{{n}}'}}"));
         Assert.False(r.Failed, r.Output);
         Assert.True(File.Exists(Path.Combine(folder, "shot.png")));
