@@ -70,6 +70,7 @@ namespace DllEvents
                 typeClass = loadedDll.DllAssembly.GetType(_parameters.TypeClass);
                 
                 method = typeClass?.GetMethod(_parameters.Method);
+                if (method == null) throw new DllException("Method not found");
                 object result;
                 if (method != null && !method.IsStatic)
                 {
@@ -91,7 +92,7 @@ namespace DllEvents
                     {
 
                         await task.ConfigureAwait(false);
-                        if (task.GetType().IsGenericType)
+                        if (method.ReturnType.IsGenericType)
                             result = task.GetType().GetProperty("Result")?.GetValue(task);
                         else
                         {
@@ -147,7 +148,7 @@ namespace DllEvents
         {
             for(int i =0; i < parameters.Length; i++)
             {
-                if (parameters[i].GetType().FullName == parametersInfo[i].ParameterType.FullName) continue;
+                if (parameters[i] == null || parameters[i].GetType().FullName == parametersInfo[i].ParameterType.FullName) continue;
                 parameters[i] = Convert.ChangeType(parameters[i], parametersInfo[i].ParameterType);
             }
             return parameters;
