@@ -249,6 +249,10 @@ namespace DllEventsIde
                     if (!string.IsNullOrEmpty(Pathdll) && System.IO.File.Exists(Pathdll))
                     {
                         LoadDll();
+                    }
+
+                    if (_assemblyDll is not null)
+                    {
                         LoadClasses();
                         SelectedClass = (string)((ParameterTemplateCollection)Parent.InputValue)["TypeClass"].ParameterData;
                         LoadMethods();
@@ -326,6 +330,8 @@ namespace DllEventsIde
         {
             try
             {
+                _alc?.Unload();
+                _alc = null;
                 _alc = new DllCustomLoadContext(Pathdll);
 
                 _assemblyDll = _alc.LoadFromAssemblyPath(Pathdll);
@@ -338,8 +344,10 @@ namespace DllEventsIde
 
                 InvokeAsync(StateHasChanged);
             }
-            catch
+            catch (Exception ex)
             {
+                _assemblyDll = null;
+                ErrorMessage = ex.Message;
                 return;
             }
         }
@@ -445,7 +453,7 @@ namespace DllEventsIde
 
             if (!string.IsNullOrEmpty(SelectedMethod))
             {
-                CurrentMethod = CurrentClass.GetMethod(SelectedMethod);
+                CurrentMethod = FindMethod(SelectedMethod);
             }
             else
             {
@@ -456,13 +464,19 @@ namespace DllEventsIde
             InitializeMethodParameters();
         }
 
+        private MethodInfo FindMethod(string name)
+        {
+            return CurrentClass.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                               .FirstOrDefault(m => m.Name == name);
+        }
+
         private void InitializeMethodParameters()
         {
             MethodParameters = new List<string>();
 
             if (string.IsNullOrEmpty(SelectedMethod)) return;
 
-            CurrentMethod = CurrentClass.GetMethod(SelectedMethod);
+            CurrentMethod = FindMethod(SelectedMethod);
 
             if (CurrentMethod != null)
             {
