@@ -28,9 +28,7 @@ namespace EmailEvents.ConfigureMailAccount
 
         public ActivityResult RunCreateMailAccountEvent(List<Variable> variables, ILogger logger)
         {
-            var artificialVariable = variables.FirstOrDefault(var => var.Name == _parameters.VariableName);
 
-            if (artificialVariable == null)
             {
                 try
                 {
@@ -85,6 +83,7 @@ namespace EmailEvents.ConfigureMailAccount
                         {
                             var variableType = new VariableType(typeName, "BasicPackage", false, false, true, null, typeof(MailAccount), false);
                             variables.ModifyVariableExpandedType(_parameters.VariableName, variableType);
+                            variables.ModifyVariable(mailAccountVariable, _parameters.VariableName);
                         }
                         else
                         {
