@@ -43,6 +43,10 @@ namespace EmailEvents.ForwardEmail
                 {
                     bodyBuilder.HtmlBody += email.HtmlBody + "<br><br>";
                 }
+                else if (email.TextBody != null)
+                {
+                    bodyBuilder.HtmlBody += System.Net.WebUtility.HtmlEncode(email.TextBody).Replace("\n", "<br>") + "<br><br>";
+                }
 
                 // Añadir archivos adjuntos
                 if (email.Attachments != null)
