@@ -282,21 +282,21 @@ namespace EmailEvents.GetEmail
                 case "DATE":
                     if (!String.IsNullOrEmpty(filterKey))
                     {
-                        DateTime.TryParse(filterKey, out DateTime dateTime);
+                        DateTime dateTime = DateTime.Parse(filterKey);
                         return SearchQuery.DeliveredOn(dateTime);
                     }
                     break;
                 case "DATEBEFORE":
                     if (!String.IsNullOrEmpty(filterKey))
                     {
-                        DateTime.TryParse(filterKey, out DateTime dateTime);
+                        DateTime dateTime = DateTime.Parse(filterKey);
                         return SearchQuery.DeliveredBefore(dateTime);
                     }
                     break;
                 case "DATEAFTER":
                     if (!String.IsNullOrEmpty(filterKey))
                     {
-                        DateTime.TryParse(filterKey, out DateTime dateTime);
+                        DateTime dateTime = DateTime.Parse(filterKey);
                         return SearchQuery.DeliveredAfter(dateTime);
                     }
                     break;
