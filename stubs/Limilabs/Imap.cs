@@ -19,6 +19,8 @@ namespace Limilabs.Client.IMAP
         public CommonFolders(List<FolderInfo> folders) { _folders = folders; }
         public FolderInfo Trash => _folders.FirstOrDefault(f => f.Folder.Attributes.HasFlag(FolderAttributes.Trash))
             ?? throw new InvalidOperationException("No Trash folder");
+        public FolderInfo Archive => _folders.FirstOrDefault(f => f.Folder.Attributes.HasFlag(FolderAttributes.Archive))
+            ?? throw new InvalidOperationException("No Archive folder");
     }
 
     public class Imap : IDisposable

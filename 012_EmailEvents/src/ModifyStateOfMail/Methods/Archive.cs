@@ -38,10 +38,12 @@ namespace EmailEvents.ModifyStateOfMail.Methods
                     {
                         imap.SelectInbox();
 
+                        CommonFolders folders = new CommonFolders(imap.GetFolders());
+
                         foreach (long uid in uids)
                         {
 
-                            imap.DeleteMessageByUID(uid);
+                            imap.MoveByUID(uid, folders.Archive);
                         }
                     }
                     
