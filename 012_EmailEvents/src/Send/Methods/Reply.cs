@@ -23,13 +23,13 @@ namespace EmailEvents.Send.Methods
                     //RECORREMOS LOS MAILS A RESPONDER
                     foreach (var emailToForward in emails)
                     {
-                        var message = new MimeMessage();
+                        using var message = new MimeMessage();
 
                         if (emailToForward.To.Count > 0) message.From.AddRange(emailToForward.To);
                         if (emailToForward.From.Count() > 0) message.To.AddRange(emailToForward.From);
                         else if (emailToForward.Sender != null) message.To.Add(emailToForward.Sender);
 
-                        if (!emailToForward.Subject.StartsWith("Re:", StringComparison.OrdinalIgnoreCase)) message.Subject = "Re:" + emailToForward.Subject;
+                        if (!(emailToForward.Subject ?? string.Empty).StartsWith("Re:", StringComparison.OrdinalIgnoreCase)) message.Subject = "Re:" + emailToForward.Subject;
                         else message.Subject = emailToForward.Subject;
 
                         if (!string.IsNullOrEmpty(emailToForward.MessageId))
