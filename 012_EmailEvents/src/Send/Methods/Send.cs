@@ -12,7 +12,7 @@ namespace EmailEvents.Send.Methods
     {
         internal static bool SendMethod(SendParameters _parameters, SmtpClient client)
         {
-            var message = new MimeMessage();
+            using var message = new MimeMessage();
 
             message.From.Add(new MailboxAddress(_parameters._FromName, _parameters._User));
             message.To.Add(new MailboxAddress("", _parameters._To));
@@ -87,7 +87,7 @@ namespace EmailEvents.Send.Methods
 
             // Crear un objeto HtmlDocument
             var doc = new HtmlDocument();
-            doc.LoadHtml(body);
+            doc.LoadHtml(htmlString);
 
             // Buscar todos los nodos que tienen un atributo de clase
             foreach (var node in doc.DocumentNode.Descendants().Where(e => e.Attributes.Contains("class")))
