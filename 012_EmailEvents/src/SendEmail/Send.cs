@@ -59,13 +59,16 @@ namespace EmailEvents.SendEmail
             try
             {
                 client.Send(email);
-                multipart.Dispose();
-                email.Dispose();
                 return true;
             }
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                multipart.Dispose();
+                email.Dispose();
             }
         }
         private static string BodyToHtml(string body)
