@@ -220,11 +220,15 @@ namespace EmailEventsIde.ConfigureMailAccountIde
                         action = "Read";
                         imapHost = ((MailAccount)variable.Variable.Value).ImapHost;
                         imapPort = ((MailAccount)variable.Variable.Value).ImapPort.ToString();
+                        smtpHost = null;
+                        smtpPort = null;
                         break;
                     case "MailAccountW":
                         action = "Send";
                         smtpHost = ((MailAccount)variable.Variable.Value).SmtpHost;
                         smtpPort = ((MailAccount)variable.Variable.Value).SmtpPort.ToString();
+                        imapHost = null;
+                        imapPort = null;
                         break;
                 }
             }
@@ -324,6 +328,7 @@ namespace EmailEventsIde.ConfigureMailAccountIde
         private void StartCheckingMessage()
         {
             int dotCount = 1;
+            timer?.Dispose();
             timer = new System.Threading.Timer((state) =>
             {
                 checkingMessage = "Checking " + new string('.', dotCount);
@@ -342,6 +347,7 @@ namespace EmailEventsIde.ConfigureMailAccountIde
 
             messageImap = null;
             messageSmtp = null;
+            messageClass = null;
             isChecking = true;
 
             if (action.Contains("read", StringComparison.CurrentCultureIgnoreCase))
@@ -356,7 +362,7 @@ namespace EmailEventsIde.ConfigureMailAccountIde
 
             isChecking = false;
 
-            timer.Dispose();
+            timer?.Dispose();
             StateHasChanged();
         }
 
@@ -369,6 +375,12 @@ namespace EmailEventsIde.ConfigureMailAccountIde
                 VariableIde var = DataIde.DataManagementInstance.Variables.Where(v => v.Variable.Name == securePass)
                 .FirstOrDefault();
 
+                if (var == null)
+                {
+                    messageSmtp = "SMTP: No se encontró la variable de contraseña segura.";
+                    messageClass = "error";
+                    return;
+                }
                 pass = (string)var.Variable.Value;
                 pass = Extensions.StringExtensions.Decrypt(pass);
             }
@@ -381,9 +393,10 @@ namespace EmailEventsIde.ConfigureMailAccountIde
 
             try
             {
-                var client = new SmtpClient();
+                using var client = new SmtpClient();
                 client.Connect(smtpHost, _smtpPort, SecureSocketOptions.StartTls);
                 client.Authenticate(user, pass);
+                client.Disconnect(true);
                 messageSmtp = "SMTP: La configuración SMTP es válida. Conexión exitosa.";
             }
             catch (Exception ex)
@@ -396,6 +409,25 @@ namespace EmailEventsIde.ConfigureMailAccountIde
         public async Task TestImap()
         {
             int _imapPort = int.TryParse(imapPort, out int nullPort) ? nullPort : 0;
+            string pass;
+            if (isSecurePass)
+            {
+                VariableIde var = DataIde.DataManagementInstance.Variables.Where(v => v.Variable.Name == securePass)
+                .FirstOrDefault();
+
+                if (var == null)
+                {
+                    messageImap = "IMAP: No se encontró la variable de contraseña segura.";
+                    messageClass = "error";
+                    return;
+                }
+                pass = (string)var.Variable.Value;
+                pass = Extensions.StringExtensions.Decrypt(pass);
+            }
+            else
+            {
+                pass = password;
+            }
 
             StartCheckingMessage();
 
@@ -406,9 +438,13 @@ namespace EmailEventsIde.ConfigureMailAccountIde
                     using (var imapClient = new ImapClient())
                     {
                         await imapClient.ConnectAsync(imapHost, _imapPort, SecureSocketOptions.SslOnConnect);
-                        if (user != null && password != null)
+                        if (user != null && pass != null)
                         {
-                            await imapClient.AuthenticateAsync(user, password);
+                            await imapClient.AuthenticateAsync(user, pass);
+                        }
+                        else
+                        {
+                            throw new AuthenticationException("Se requieren usuario y contraseña.");
                         }
                         messageImap = "IMAP: La configuración IMAP es válida. Conexión exitosa.";
 
