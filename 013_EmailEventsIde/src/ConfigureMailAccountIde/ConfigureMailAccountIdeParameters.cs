@@ -86,6 +86,7 @@ internal class ConfigureMailAccountIdeParameters
 
         var inParameters = new ParameterGroup("DataEntry", false);
         inParameters.ParameterLeaves.Add(new("Action", ""));
+        inParameters.ParameterLeaves.Add(new("ImapHost", ""));
         inParameters.ParameterLeaves.Add(new("ImapPort", ""));
         inParameters.ParameterLeaves.Add(new("SmtpHost", ""));
         inParameters.ParameterLeaves.Add(new("SmtpPort", ""));
