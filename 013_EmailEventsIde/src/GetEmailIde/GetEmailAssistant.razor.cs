@@ -166,6 +166,11 @@ public class GetEmailAssistant : ComponentBase
 
     public async Task ButCancel()
     {
+        foreach (EmailFilter filter in (List<EmailFilter>)((ParameterTemplateCollection)Parent.InputValue)["Filters"].ParameterData)
+        {
+            if (filter.Filter != null && filter.Filter.StartsWith("LISTFILTER."))
+                filter.Filter = filter.Filter.Substring("LISTFILTER.".Length);
+        }
         await Parent.CloseAsync(ModalResult.Ok(Parent.InputValue));
     }
 
