@@ -71,7 +71,7 @@ namespace ExchangeEmailEvents.ExchangeExchangeExtractFromMail
                 if (!string.IsNullOrEmpty(_parameters.SubjectVariable))
                 {
                     outPut = true;
-                    CreateVariable(ref variables, _parameters.SubjectVariable, Mail.Subject.ToString());
+                    CreateVariable(ref variables, _parameters.SubjectVariable, Mail.Subject ?? string.Empty);
                 }
                 if (!string.IsNullOrEmpty(_parameters.AttachmentName))
                 {
