@@ -73,7 +73,7 @@ namespace  ExchangeEmailEvents.ExchangeGetEml
                 EmailMessage message = (EmailMessage)variables.GetVariable(_parameters.MailVariable).Value;
 
                 message.Load(new PropertySet(BasePropertySet.FirstClassProperties, ItemSchema.Subject));
-                String file_name = message.Subject.ToString() + ".eml";
+                String file_name = string.Join("_", (message.Subject ?? string.Empty).Split(Path.GetInvalidFileNameChars())) + ".eml";
 
                 message.Load(new PropertySet(ItemSchema.MimeContent));
                 byte[] content = message.MimeContent.Content;
