@@ -92,7 +92,7 @@ namespace ExchangeEmailEvents.ExchangeSaveFromMail
                 {
                     update = true;
                     message.Load(new PropertySet(BasePropertySet.FirstClassProperties, ItemSchema.Subject));
-                    String file_name = message.Subject.ToString() + ".eml";
+                    String file_name = string.Join("_", (message.Subject ?? string.Empty).Split(Path.GetInvalidFileNameChars())) + ".eml";
 
                     message.Load(new PropertySet(ItemSchema.MimeContent));
                     byte[] content = message.MimeContent.Content;
