@@ -33,6 +33,9 @@ namespace ExchangeEmailEvents.Read.Methods
                             case "JUNKEMAIL":
                                 folderName = WellKnownFolderName.JunkEmail;
                                 break;
+                            case "ARCHIVEFOLDER":
+                                folderName = WellKnownFolderName.ArchiveRoot;
+                                break;
                             default: // by default is inbox
                                 folderName = WellKnownFolderName.Inbox;
                                 break;
