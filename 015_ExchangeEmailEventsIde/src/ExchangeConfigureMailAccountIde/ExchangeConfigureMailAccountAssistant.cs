@@ -222,7 +222,7 @@ namespace ExchangeEmailEventsIde.ExchangeConfigureMailAccountIde
             accVariables.AddRange(DataIde.DataManagementInstance.Variables.Where(v => v.Variable.ExpandedType.Name == "ExchangeMailAccount").Select(v => v.Variable).Select(n => n.Name));
 
             var parameters = (ParameterTemplateCollection)Parent.InputValue;
-            if (parameters["VariableName"] != null)
+            if (parameters["VariableName"].ParameterData != null)
             {
                 variableName = (string)parameters["VariableName"].ParameterData;
                 VariableIde variable = DataIde.DataManagementInstance.Variables.FirstOrDefault(var => var.Variable.Name == variableName);
@@ -403,7 +403,6 @@ namespace ExchangeEmailEventsIde.ExchangeConfigureMailAccountIde
             var workflowVariables = DataIde.DataManagementInstance.SelectedWorkflow.GetVariablesFromWorkflow(DataIde.DataManagementInstance.Variables);
             List<string> accountVariableNames = workflowVariables.Where(v => v.ExpandedType.Name == "ExchangeMailAccount").Select(v => v.Name).ToList();
             List<string> variableNames = workflowVariables.Select(v => v.Name).ToList();
-            List<string> integerVariableNames = workflowVariables.Where(v => v.ExpandedType.Name.Contains("Integer")).Select(v => v.Name).ToList();
 
             builder.AddMarkupContent(0, MailStyles);
             builder.OpenElement(1, "div");
@@ -541,7 +540,7 @@ namespace ExchangeEmailEventsIde.ExchangeConfigureMailAccountIde
             builder.AddComponentParameter(105, "ValueChanged", new Action<object>(UpdateUrl));
             builder.AddComponentParameter(106, "InputValue", (object)url);
             builder.AddComponentParameter(107, "Enabled", true);
-            builder.AddComponentParameter(108, "VariableOptions", (IEnumerable<string>)integerVariableNames);
+            builder.AddComponentParameter(108, "VariableOptions", (IEnumerable<string>)variableNames);
             builder.CloseComponent();
             builder.CloseElement();
             builder.CloseElement();
