@@ -283,7 +283,7 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
             builder.AddAttribute(21, "class", "filter-key");
             builder.OpenComponent<VariableStringInputComponent>(22);
             builder.AddComponentParameter(23, "Id", (Guid?)Guid.Empty);
-            builder.AddComponentParameter(24, "Enabled", isFilterKeyDes);
+            builder.AddComponentParameter(24, "Enabled", !isFilterKeyDes);
             builder.AddComponentParameter(25, "InputValue", (object)Filter.FilterKey);
             builder.AddComponentParameter(26, "ExpandOnLinebreak", false);
             builder.AddComponentParameter(27, "ValueChanged", new Action<object>(ChangeFilterKeyValue));
