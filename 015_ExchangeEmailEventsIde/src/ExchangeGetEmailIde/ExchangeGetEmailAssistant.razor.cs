@@ -155,6 +155,10 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
 
         public async Task ButCancel()
         {
+            foreach (ExchangeEmailFilter filter in (List<ExchangeEmailFilter>)((ParameterTemplateCollection)Parent.InputValue)["Filters"].ParameterData)
+            {
+                filter.Filter = filter.Filter?.Replace("LISTFILTER.", "");
+            }
             await Parent.CloseAsync(IDELibrary.Shared.Modal.Service.ModalResult.Ok(Parent.InputValue));
         }
 
@@ -246,9 +250,7 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
 
             }
 
-            Parent.CloseAsync(IDELibrary.Shared.Modal.Service.ModalResult.Ok(Parent.InputValue));
-
-            Parent.CloseAsync(IDELibrary.Shared.Modal.Service.ModalResult.Ok(parameters));
+            await Parent.CloseAsync(IDELibrary.Shared.Modal.Service.ModalResult.Ok(parameters));
 
 
 
@@ -370,7 +372,7 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
             this.DataIde.ReloadManagement.ReloadVariables();
         }
 
-        public static List<string> listOfSP = new List<string>();
+        public List<string> listOfSP = new List<string>();
 
         public string variableName;
         private string varAccName;
