@@ -67,7 +67,7 @@ namespace ExchangeEmailEventsIde.ExchangeGetEmailIde
                         ),
                     new ParameterTemplateEmbeddedVariable(
                         name: "Password",
-                        inputType: DataModels.InputTypes.checkbox,
+                        inputType: DataModels.InputTypes.textbox,
                         defaultValue: null,
                         placeholder: $"Contraseña de la cuenta de correo",
                         parentEvent,
