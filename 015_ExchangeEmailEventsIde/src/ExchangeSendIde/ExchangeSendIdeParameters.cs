@@ -215,7 +215,7 @@ namespace ExchangeEmailEventsIde.ExchangeSendIde
             // Alternative to manual entry: the whole account is supplied as one ExchangeAccount
             // value. Parameters creates that template with an "ExchangeMailAccount" type entry.
             ParameterGroup groupDataEntryByVariable = new ParameterGroup("Data entry by variable", true);
-            groupDataEntryByVariable.ParameterLeaves.Add(new ParameterGroupLeaf("ExchangeAccount", "Password", "Plain password"));
+            groupDataEntryByVariable.ParameterLeaves.Add(new ParameterGroupLeaf("ExchangeAccount", "Exchange account", "Variable holding the Exchange mail account"));
 
             // Every template from Parameters that is not an account field is placed here. A new
             // message parameter needs a leaf added in this group to appear in any group.
