@@ -41,9 +41,10 @@ internal class ExecuteAppActivity : BaseActivity
 
     private async Task<bool> ExecuteApp(List<Variable> variables, string path, int timeout, string outputVariableName)
     {
+        Process process = null;
         try
         {
-            var process = new Process
+            process = new Process
             {
                 StartInfo = new ProcessStartInfo(path)
             };
@@ -51,10 +52,12 @@ internal class ExecuteAppActivity : BaseActivity
             using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(timeout));
             bool processOpen = await WaitForMainWindowAsync(process, TimeSpan.FromSeconds(timeout), cts.Token);
             if (processOpen) AddVariable(variables, process, outputVariableName);
+            else process.Dispose();
             return processOpen;
         }
         catch (Exception ex)
         {
+            process?.Dispose();
             throw new ExecuteAppException(Localization.Translate("ExecuteApp_ExceptionExecutingApp", "BasicPackageTranslator"), ex);
         }
     }
@@ -72,6 +75,10 @@ internal class ExecuteAppActivity : BaseActivity
         {
             return false;
         }
+        catch (OperationCanceledException)
+        {
+            return false;
+        }
 
         var sw = Stopwatch.StartNew();
 
@@ -86,7 +93,14 @@ internal class ExecuteAppActivity : BaseActivity
             if (sw.Elapsed > timeout)
                 return false;
 
-            await Task.Delay(50, cancellationToken);
+            try
+            {
+                await Task.Delay(50, cancellationToken);
+            }
+            catch (OperationCanceledException)
+            {
+                return false;
+            }
         }
 
         return false;
