@@ -43,6 +43,10 @@ namespace FilesEvents.Files.Decompression
                     Decompress.DecompressMethod(Path.Combine(this._parameters._Path, this._parameters._FileName), this._parameters._DestinationFolder);
 
                 }
+                else
+                {
+                    throw new FileNotFoundException(null, Path.Combine(this._parameters._Path, this._parameters._FileName));
+                }
 
                 return this.BuildActivityResult(true, false, this.SingleOutput, default, this._parameters.IdNextActivityTrue, default);
             }
