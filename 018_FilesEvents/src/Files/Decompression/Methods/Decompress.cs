@@ -42,7 +42,7 @@ namespace FilesEvents.Files.Decompression.Methods
             else
             {
                 string rarPath = path + "\\" + fileName;
-                string outPath = destinationFolder + "\\" + fileName;
+                string outPath = destinationFolder;
                 return DecompressRar(rarPath, outPath);
             }
         }
@@ -62,8 +62,14 @@ namespace FilesEvents.Files.Decompression.Methods
                     CreateNoWindow = false,
                     WindowStyle = ProcessWindowStyle.Hidden
                 };
-                var process = Process.Start(startInfo);
-                process?.WaitForExit();
+                using (var process = Process.Start(startInfo))
+                {
+                    process?.WaitForExit();
+                    if (process != null && process.ExitCode != 0)
+                    {
+                        throw new InvalidOperationException("Extraction failed with exit code " + process.ExitCode + ".");
+                    }
+                }
                 return true;
             }
             catch (Exception)
