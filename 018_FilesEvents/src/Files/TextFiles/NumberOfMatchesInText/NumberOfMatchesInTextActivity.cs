@@ -93,14 +93,14 @@ namespace FilesEvents.Files.TextFiles.NumberOfMatchesInText
             if (!System.IO.File.Exists(filePath))
                 throw new FilesException(Localization.Translate("Files_ExceptionFileDoesntExist", "BasicPackageTranslator"));
     
-            string text = System.IO.File.ReadAllText(filePath).Replace(" ", "");
+            string text = System.IO.File.ReadAllText(filePath);
 
             RegexOptions rgxOptions = RegexOptions.IgnoreCase;
 
             if (matchUppercase)
                 rgxOptions = RegexOptions.None;
 
-            return Regex.Matches(text, Regex.Escape(textToSearch.Replace(" ", "")), rgxOptions).Count();
+            return Regex.Matches(text, Regex.Escape(textToSearch), rgxOptions).Count();
         }
 
         #endregion
