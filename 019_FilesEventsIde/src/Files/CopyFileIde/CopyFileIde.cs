@@ -55,7 +55,7 @@ namespace FilesEventsIde.Files.CopyFileIde
             EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue);
             if (parameters.FileName != null)
             {
-                EventParameters["Path"].UpdateValue(parameters.Path + "\\\\" + parameters.FileName);
+                EventParameters["Path"].UpdateValue(parameters.Path + "\\" + parameters.FileName);
             }
             else
             {
