@@ -8,7 +8,7 @@ namespace FilesEventsIde
         public static bool PathOk(string path)
         {
             if (string.IsNullOrEmpty(path)) return false;
-            else return (Regex.IsMatch(path, @"^(?:[a-zA-Z]\:|\\\\[\w\.]+\\[\w.$]+)\\(?:[\w]+\\)*\w([\w.])+$"));
+            else return (Regex.IsMatch(path, @"^(?:[a-zA-Z]\:|\\\\[\w\.]+\\[\w.$]+)\\(?:[\w \-]+\\)*[\w\-]([\w. \-])*$"));
         }
     }
 }
