@@ -375,13 +375,13 @@ namespace AuxForms
             e.Graphics.DrawLine(
                 CursorLinesPen,
                 new Point(0, mouseLocation.Y),
-                new Point(Screen.PrimaryScreen.Bounds.Width, mouseLocation.Y)
+                new Point(currentScreen.Bounds.Width, mouseLocation.Y)
                 );
 
             e.Graphics.DrawLine(
                 CursorLinesPen,
                 new Point(mouseLocation.X, 0),
-                new Point(mouseLocation.X, Screen.PrimaryScreen.Bounds.Height)
+                new Point(mouseLocation.X, currentScreen.Bounds.Height)
                 );
         }
 
@@ -406,6 +406,7 @@ namespace AuxForms
             if (CapturingRectangle.Height > 0 && CapturingRectangle.Width > 0)
             {
                 Bitmap aux;
+                CapturingRectangle.Intersect(new Rectangle(0, 0, FullScreenCapture.Width, FullScreenCapture.Height));
                 if (CapturingRectangle.Width + CapturingRectangle.X > FullScreenCapture.Width)
                 {
                     CapturingRectangle.Width = FullScreenCapture.Width - CapturingRectangle.X;
@@ -513,9 +514,11 @@ namespace AuxForms
         {
             WindowState = FormWindowState.Minimized;
             Thread.Sleep(SecondsToWait * 1000);
+            Bitmap previous = FullScreenCapture;
             Bitmap aux = ScreenCapture();
             FullScreenCapture = aux;
             PictureBoxImage.Image = aux;
+            previous?.Dispose();
             WindowState = FormWindowState.Maximized;
             Focus();
         }
@@ -536,9 +539,11 @@ namespace AuxForms
             Location = currentScreen.Bounds.Location;
             Size = currentScreen.Bounds.Size;
 
+            Bitmap previous = FullScreenCapture;
             Bitmap aux = ScreenCapture();
             FullScreenCapture = aux;
             PictureBoxImage.Image = aux;
+            previous?.Dispose();
 
             await Task.Delay(50);
             Opacity = 1;
@@ -559,7 +564,8 @@ namespace AuxForms
         {
             Image = null;
 
-            ScreenCaptureParameters.Name = null;
+            if (!IsRecapture)
+                ScreenCaptureParameters.Name = null;
             ScreenCaptureParameters.ImageBase64 = null;
             ScreenCaptureParameters.PositionX = 0;
             ScreenCaptureParameters.PositionY = 0;
