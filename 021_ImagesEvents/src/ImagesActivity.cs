@@ -20,6 +20,7 @@ namespace ImagesEvents
         private object _monitor { get; set; } = new();
         private volatile bool TimedOut = false;
         private volatile bool Finished = false;
+        private volatile bool Errored = false;
 
         private ImagesParameters _parameters;
 
@@ -47,7 +48,7 @@ namespace ImagesEvents
                 {
                     result = await RunImages(images, cancellationToken);
 
-                    if (result.Success || TimedOut)
+                    if (result.Success || TimedOut || Errored)
                     {
                         Finished = true;
                         lock (_monitor)
@@ -72,7 +73,7 @@ namespace ImagesEvents
                     // Mientras no se haya encontrado la imagen y no se haya superado el timeout
                 } while (_parameters._TimeOut != 0);
                 // Si no se encontró la imagen y hubo timeout
-                if (!result.Success)
+                if (!result.Success && !Errored)
                 {
                     if (!_parameters.CheckImageNotFound)
                         logger.Log(ILogger.LogLevel.ERROR, null, Name, Caption, false, Localization.Translate("LogImages_ImageNotFound", "BasicPackageTranslator"));
@@ -149,6 +150,7 @@ namespace ImagesEvents
             }
             catch (Exception ex)
             {
+                Errored = true;
                 return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue, _parameters.IdNextActivityFalse, new ImagesException(Localization.Translate("Images_ExceptionGeneric", "BasicPackageTranslator"), ex));
             }
         }
