@@ -1038,6 +1038,7 @@ namespace ImagesEventsIde
                     DataIde.DataManagementInstance.Images.Add(imageCaptureForm.ScreenCaptureParameters);
                 }
             }
+            imageCaptureForm.Dispose();
             // Restore the first form in the collection for if it was minimized
             if (forms is not null && forms[0] is not null)
             {
