@@ -77,6 +77,7 @@ namespace KeyboardEventsIde.PulsationKeyIde
                 SelectedKeys.Add(new KeysClass { IdKey = IndexKey, KeyName = key.ToString() });
                 IndexKey++;
             }
+            Form.Dispose();
             StateHasChanged();
         }
 
