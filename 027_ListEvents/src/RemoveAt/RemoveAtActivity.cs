@@ -55,7 +55,7 @@ namespace ListEvents.RemoveAt
 
                 position--;
                 
-                if (((IList)cVariable.Value).Count >= position)
+                if (position >= 0 && ((IList)cVariable.Value).Count > position)
                 {
                     ((IList)cVariable.Value).RemoveAt(position);
                 }
