@@ -83,6 +83,7 @@ namespace MouseEventsIde.MouseIde
             SelectCoordinatesForm selectCoordindatesForm = new SelectCoordinatesForm();
             selectCoordindatesForm.ShowDialog();
             coordinates = selectCoordindatesForm.CoordinatesString;
+            selectCoordindatesForm.Dispose();
 
             forms[0].Visible = true;
             return coordinates;
