@@ -56,6 +56,9 @@ namespace RegexEventsIde.RegexFindIde
             EventParameters["OutputVariable"].UpdateValue(parameters.OutputVariable);
             EventParameters["RegexOutputVariable"].UpdateValue(parameters.RegexOutputVariable);
             EventParameters["Patterns"].UpdateValue(parameters.Patterns);
+            EventParameters["StartOfString"].UpdateValue(parameters.StartOfString);
+            EventParameters["EndOfString"].UpdateValue(parameters.EndOfString);
+            EventParameters["IgnoreCase"].UpdateValue(parameters.IgnoreCase);
         }
         #endregion
     }
