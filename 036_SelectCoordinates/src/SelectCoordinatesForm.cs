@@ -131,6 +131,19 @@ namespace SelectCoordinates
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                Image screenImage = PictureBoxImage?.Image;
+                if (PictureBoxImage != null)
+                {
+                    PictureBoxImage.Image = null;
+                }
+                screenImage?.Dispose();
+                CoordinatesTextBrush.Dispose();
+                CoordinatesAreaBrush.Dispose();
+                CursorLinesPen.Dispose();
+                CoordinatesFont.Dispose();
+            }
             base.Dispose(disposing);
         }
 
