@@ -50,7 +50,15 @@ namespace SelectorsWebEvents.OpenBrowser
 
                 if (!string.IsNullOrEmpty(_parameters._Url))
                 {
-                    browserData.Browser.Navigate().GoToUrl(_parameters._Url);
+                    try
+                    {
+                        browserData.Browser.Navigate().GoToUrl(_parameters._Url);
+                    }
+                    catch
+                    {
+                        driver.Quit();
+                        throw;
+                    }
                 }
 
                 variables.ModifyVariable(browserData, _parameters.BrowserName);
