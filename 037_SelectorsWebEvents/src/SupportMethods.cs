@@ -191,7 +191,10 @@ namespace SelectorsWebEvents
         {
             if (frame != null)
             {
-                SelectFrame(browser, frame);
+                if (!SelectFrame(browser, frame))
+                {
+                    return null;
+                }
             }
 
             TimeSpan timeout = TimeSpan.FromMilliseconds(timeOut);
@@ -297,7 +300,7 @@ namespace SelectorsWebEvents
             {
                 "Visible" => wait.Until(ExpectedConditions.ElementIsVisible(by)),
                 "Clickable" => wait.Until(ExpectedConditions.ElementToBeClickable(by)),
-                "Enabled" => wait.Until(drv => webElement),
+                "Enabled" => wait.Until(drv => webElement.Enabled ? webElement : null),
                 "Exists" => wait.Until(ExpectedConditions.ElementExists(by)),
                 _ => webElement,
             };
