@@ -100,6 +100,7 @@ namespace SelectorsWebEventsIde.NavigateIde
                     case "CloseAlert":
                         acceptAlertValue = (bool)parameters["AcceptAlert"].ParameterData;
                         timeOut = (string?)parameters["TimeOut"].ParameterData;
+                        stringValue = timeOut ?? "";
                         break;
                     case "SwitchToTab":
                         tabIndex = (string?)parameters["IndexTab"].ParameterData;
