@@ -37,7 +37,7 @@ public partial class OpenBrowserAssistant
         {
             variableName = parameters["BrowserName"].ParameterData as string;
             var varCreated = DataIde.DataManagementInstance.Variables.FirstOrDefault(var => var.Variable.Name == variableName);
-            if (varCreated != null)
+            if (varCreated != null && varCreated.Variable.Value != null)
             {
                 browserSelected = ((BrowserData)varCreated.Variable.Value).BrowserName;
             }
@@ -71,7 +71,7 @@ public partial class OpenBrowserAssistant
     }
     private async Task buttonCancel()
     {
-        Parent.CloseAsync(ModalResult.Ok());
+        await Parent.CloseAsync(ModalResult.Cancel(Parent.InputValue));
     }
     private async Task buttonAccept()
     {
