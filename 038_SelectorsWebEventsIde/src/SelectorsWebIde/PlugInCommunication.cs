@@ -13,16 +13,19 @@ public static class PlugInCommunication
     {
         var result = "";
         var cancellationToken = new CancellationTokenSource();
+        NamedPipeServerStream? server = null;
+        StreamReader? reader = null;
+        StreamWriter? writer = null;
 
         try
         {
             Task.Run(() => CheckBrowserAlive(browser, cancellationToken.Token));
 
-            var server = new NamedPipeServerStream(PipeName, PipeDirection.InOut);
+            server = new NamedPipeServerStream(PipeName, PipeDirection.InOut);
 
             server.WaitForConnection();
 
-            var reader = new StreamReader(server);
+            reader = new StreamReader(server);
 
             result = reader.ReadLine();
 
@@ -35,7 +38,7 @@ public static class PlugInCommunication
                 return BrowserClosedMessage;
             }
 
-            var writer = new StreamWriter(server);
+            writer = new StreamWriter(server);
 
             writer.WriteLine("execute");
             writer.Flush();
@@ -72,6 +75,9 @@ public static class PlugInCommunication
         catch (Exception)
         {
             result = "";
+            reader?.Dispose();
+            server?.Dispose();
+            try { writer?.Dispose(); } catch (Exception) { }
         }
 
         return result;
@@ -86,11 +92,11 @@ public static class PlugInCommunication
 
         if (!token.IsCancellationRequested)
         {
-            var client = new NamedPipeClientStream(".", PipeName, PipeDirection.InOut);
+            using var client = new NamedPipeClientStream(".", PipeName, PipeDirection.InOut);
 
             client.Connect();
 
-            var writer = new StreamWriter(client);
+            using var writer = new StreamWriter(client);
 
             writer.WriteLine(BrowserClosedMessage);
             writer.Flush();
