@@ -129,7 +129,7 @@ public class SelectorsWebIdeParameters
                 variableType: "String", parentEvent: parentEvent,
                 validationParameters: new ParameterValidationParameters(isRequired: false, validationRules: new Dictionary<string, List<dynamic>>
                 {
-                    { "Action", [ "GetSelectedValues","GetAttribute","GetSelectedValues" ] }
+                    { "Action", [ "GetSelectedOption","GetAttribute","GetSelectedValues" ] }
                 }))
         };
         eventParameters.AddRange(datosAUsar);
