@@ -203,6 +203,7 @@ namespace TableEventsIde.ColEventsIde.CompareColsIde
         {
             base.OnInitialized();
             TableVariables.Clear();
+            onExecution = false;
 
             ParameterTemplateCollection param = (ParameterTemplateCollection)Parent.InputValue;
 
@@ -420,6 +421,12 @@ namespace TableEventsIde.ColEventsIde.CompareColsIde
 
         public async Task ButAccept()
         {
+            if (!Validation())
+            {
+                StateHasChanged();
+                return;
+            }
+
             ParameterTemplateCollection parameters = (ParameterTemplateCollection)Parent.InputValue;
 
             parameters["TableName"].UpdateValue(TableName);
@@ -559,7 +566,7 @@ namespace TableEventsIde.ColEventsIde.CompareColsIde
             {
                 builder.OpenElement(17, "select");
                 builder.AddAttribute(18, "id", "dropdown-2");
-                builder.AddAttribute(19, "style", "brk-comparecols-textbox brk-comparecols-select");
+                builder.AddAttribute(19, "class", "brk-comparecols-textbox brk-comparecols-select");
                 builder.AddAttribute(20, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, updateDropTableName));
                 RenderOptions(builder, 21, TableVariables.Select(x => x.Name), name => name);
                 builder.CloseElement();
