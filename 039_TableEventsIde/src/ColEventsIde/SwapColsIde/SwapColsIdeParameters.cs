@@ -25,7 +25,7 @@ namespace TableEventsIde.ColEventsIde.SwapColsIde
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "ColumnNameStart",
-                    inputType: DataModels.InputTypes.Number,
+                    inputType: DataModels.InputTypes.TextBox,
                     defaultValue: null,
                     placeholder: "Introduzca el nombre de la columna origen",
                     parentEvent: parentEvent,
@@ -49,7 +49,7 @@ namespace TableEventsIde.ColEventsIde.SwapColsIde
                 ),
                 new ParameterTemplateEmbeddedVariable(
                     name: "ColumnNameEnd",
-                    inputType: DataModels.InputTypes.Number,
+                    inputType: DataModels.InputTypes.TextBox,
                     defaultValue: null,
                     placeholder: "Introduzca el nombre de la columna destino",
                     parentEvent: parentEvent,
