@@ -33,7 +33,7 @@ internal class Remove
             }
             else if (endPosition == startPosition)
             {
-                length = 1;
+                length = startPosition < text.Length ? 1 : 0;
             }
             else
             {
