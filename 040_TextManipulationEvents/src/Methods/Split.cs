@@ -11,9 +11,9 @@ internal class Split
         var result = false;
         if (!string.IsNullOrEmpty(outputPosition) && position >= 0)
         {
-            if (position > text.Length)
+            if (position >= text.Split(delimiter).Length)
             {
-                position = text.Length - 1;
+                position = text.Split(delimiter).Length - 1;
             }
 
             result = SplitStringMethod(ref variables, text, delimiter, (int)position, outputPosition);
