@@ -34,6 +34,7 @@ public class LengthIdeParameters
                 InputTypes.InputText, 
                 null, 
                 "Indique el texto donde buscar", 
+                null,
                 type, 
                 parentEvent,
                 null,
