@@ -112,7 +112,7 @@ namespace RowEvents.DeleteRow
         [ParameterWithVariables()]
         public string PositionStart { get; set; }
         [JsonIgnore]
-        public int _PositionStart { get; set; }
+        public int _PositionStart { get; set; } = -1;
         [JsonIgnore]
         public int _RealPosStart { get { return _PositionStart - 1; } }
         [ParameterWithVariables()]
