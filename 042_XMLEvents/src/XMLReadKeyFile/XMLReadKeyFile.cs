@@ -70,7 +70,7 @@ namespace XMLEvents.XMLReadKeyFile
     
         public static bool XMLReadFromFile(ref List<Variable> variables, string path, string fileName, string key, string outputVariableName)
         {
-            if (!fileName.EndsWith(".xml")) fileName += ".xml";
+            if (!fileName.EndsWith(".xml", StringComparison.OrdinalIgnoreCase)) fileName += ".xml";
             
             string filePath = System.IO.Path.Combine(path, fileName);
     

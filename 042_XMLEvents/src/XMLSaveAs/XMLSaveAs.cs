@@ -75,7 +75,7 @@ namespace XMLEvents.XMLSaveAs
     
         public static bool XMLSaveAsFile(ref List<Variable> variables, string? DocumentVariableName, string path, string fileName, bool overwrite)
         {
-            if (!fileName.EndsWith(".xml")) fileName += ".xml";
+            if (!fileName.EndsWith(".xml", StringComparison.OrdinalIgnoreCase)) fileName += ".xml";
             
             string filePath = System.IO.Path.Combine(path, fileName);
 
