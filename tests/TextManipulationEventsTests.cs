@@ -36,6 +36,7 @@ public class TextManipulationEventsTests
     [Theory]
     [InlineData("{OutputList:'o'}", "a,b,c")]
     [InlineData("{Position:'1',OutputPosition:'o'}", "b")]
+    [InlineData("{Position:'5',OutputPosition:'o'}", "c")]
     public void SplitGivesTheListOrOnePart(string json, string expected)
     {
         var r = ActivityFlow.Run(new[] { ActivityFlow.Var("s", "String", "a;b;c") },
