@@ -69,7 +69,8 @@ namespace DllEvents
 
                 typeClass = loadedDll.DllAssembly.GetType(_parameters.TypeClass);
                 
-                method = typeClass?.GetMethod(_parameters.Method);
+                method = typeClass?.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                                   .FirstOrDefault(m => m.Name == _parameters.Method && m.GetParameters().Length == _parameters._ParametersMethod.Count);
                 if (method == null) throw new DllException("Method not found");
                 object result;
                 if (method != null && !method.IsStatic)
