@@ -78,7 +78,7 @@ namespace EmailEvents.ExtractFromMail
                 if (!string.IsNullOrEmpty(_parameters.SubjectVariable))
                 {
                     outputSelected = true;
-                    CreateVariable(ref variables, _parameters.SubjectVariable, mimeMessage.Subject.ToString());
+                    CreateVariable(ref variables, _parameters.SubjectVariable, mimeMessage.Subject ?? string.Empty);
                 }
 
                 if(!string.IsNullOrEmpty(_parameters.AttachmentName)) 
