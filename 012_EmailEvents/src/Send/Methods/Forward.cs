@@ -47,6 +47,10 @@ namespace EmailEvents.Send.Methods
                         {
                             builder.HtmlBody += emailToForward.HtmlBody + "<br><br>";
                         }
+                        else if (emailToForward.TextBody != null)
+                        {
+                            builder.HtmlBody += System.Net.WebUtility.HtmlEncode(emailToForward.TextBody).Replace("\n", "<br>") + "<br><br>";
+                        }
 
                         if (emailToForward.Attachments != null)
                         {
