@@ -160,21 +160,21 @@ namespace EmailEvents.Send
                 case "DATE":
                     if (_parameters._FilterKey != null && !_parameters._FilterKey.Equals(""))
                     {
-                        DateTime.TryParse(_parameters._FilterKey, out DateTime dateAux);
+                        DateTime dateAux = DateTime.Parse(_parameters._FilterKey);
                         searchAux = SearchQuery.DeliveredOn(dateAux);
                     }
                     break;
                 case "DATE BEFORE":
                     if (_parameters._FilterKey != null && !_parameters._FilterKey.Equals(""))
                     {
-                        DateTime.TryParse(_parameters._FilterKey, out DateTime dateAux);
+                        DateTime dateAux = DateTime.Parse(_parameters._FilterKey);
                         searchAux = SearchQuery.DeliveredBefore(dateAux);
                     }
                     break;
                 case "DATE AFTER":
                     if (_parameters._FilterKey != null && !_parameters._FilterKey.Equals(""))
                     {
-                        DateTime.TryParse(_parameters._FilterKey, out DateTime dateAux);
+                        DateTime dateAux = DateTime.Parse(_parameters._FilterKey);
                         searchAux = SearchQuery.DeliveredAfter(dateAux);
                     }
                     break;

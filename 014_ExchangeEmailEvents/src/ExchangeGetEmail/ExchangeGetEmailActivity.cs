@@ -141,7 +141,7 @@ namespace ExchangeEmailEvents.ExchangeGetEmail
                             break;
 
                         case "DATE":
-                            DateTime.TryParse(FilterKey, out date);
+                            date = DateTime.Parse(FilterKey);
                             //from date 12:00 am
                             var searchFilter1 = new SearchFilter.IsGreaterThanOrEqualTo(ItemSchema.DateTimeReceived, date);
                             //to date 11:59 pm
@@ -150,12 +150,12 @@ namespace ExchangeEmailEvents.ExchangeGetEmail
                             break;
 
                         case "DATEBEFORE":
-                            DateTime.TryParse(FilterKey, out date);
+                            date = DateTime.Parse(FilterKey);
                             nextFilter = new SearchFilter.IsLessThan(ItemSchema.DateTimeReceived, date);
                             break;
 
                         case "DATEAFTER":
-                            DateTime.TryParse(FilterKey, out date);
+                            date = DateTime.Parse(FilterKey);
                             nextFilter = new SearchFilter.IsGreaterThan(ItemSchema.DateTimeReceived, date);
                             break;
 

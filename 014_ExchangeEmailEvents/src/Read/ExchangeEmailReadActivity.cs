@@ -54,7 +54,7 @@ namespace ExchangeEmailEvents.Read
 
         private static SearchFilter Filter(string type, string value)
         {
-            DateTime.TryParse(value, out DateTime date);
+            DateTime date = type.ToUpper().StartsWith("DATE") ? DateTime.Parse(value) : default;
             return type.ToUpper() switch
             {
                 "SUBJECT" => new SearchFilter.ContainsSubstring(ItemSchema.Subject, value),
