@@ -17,7 +17,7 @@ namespace EmailEvents.ReplyEmail
 
             try
             {
-                var createReply = new MimeMessage();
+                using var createReply = new MimeMessage();
                 if (email.To.Count > 0)
                 {
                     createReply.From.AddRange(email.To);
@@ -31,7 +31,7 @@ namespace EmailEvents.ReplyEmail
                     createReply.To.Add(email.Sender);
                 }
 
-                if (!email.Subject.StartsWith("Re:", StringComparison.OrdinalIgnoreCase))
+                if (!(email.Subject ?? string.Empty).StartsWith("Re:", StringComparison.OrdinalIgnoreCase))
                     createReply.Subject = "Re:" + email.Subject;
                 else
                     createReply.Subject = email.Subject;
@@ -100,7 +100,7 @@ namespace EmailEvents.ReplyEmail
             string html = "<html><head></head><body>" + body + "</body></html>";
 
             HtmlDocument doc = new HtmlDocument();
-            doc.LoadHtml(body);
+            doc.LoadHtml(html);
 
             // Convert Quill classes to inline styles
             foreach (var node in doc.DocumentNode.Descendants().Where(e => e.Attributes.Contains("class")))

@@ -111,7 +111,7 @@ namespace EmailEvents.Send.Methods
 
             // Crear un objeto HtmlDocument
             var doc = new HtmlDocument();
-            doc.LoadHtml(body);
+            doc.LoadHtml(htmlString);
 
             // Buscar todos los nodos que tienen un atributo de clase
             foreach (var node in doc.DocumentNode.Descendants().Where(e => e.Attributes.Contains("class")))
