@@ -76,7 +76,7 @@ namespace EmailEvents.SendEmail
             string html = "<html><head></head><body>" + body + "</body></html>";
 
             HtmlDocument doc = new HtmlDocument();
-            doc.LoadHtml(body);
+            doc.LoadHtml(html);
 
             // Convert Quill classes to inline styles
             foreach (var node in doc.DocumentNode.Descendants().Where(e => e.Attributes.Contains("class")))
