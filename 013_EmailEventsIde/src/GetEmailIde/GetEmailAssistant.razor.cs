@@ -46,7 +46,7 @@ public class GetEmailAssistant : ComponentBase
 
     public List<EmailFilter> finalFilters = new List<EmailFilter>();
 
-    public static List<string> listOfSP = new List<string>();
+    public List<string> listOfSP = new List<string>();
 
     private int activeTabIndex = 1;
 
@@ -229,9 +229,7 @@ public class GetEmailAssistant : ComponentBase
         }
 
 
-        Parent.CloseAsync(ModalResult.Ok(Parent.InputValue));
-
-        Parent.CloseAsync(ModalResult.Ok(parameters));
+        await Parent.CloseAsync(ModalResult.Ok(parameters));
     }
 
 
