@@ -72,7 +72,7 @@ namespace EmailEvents.SaveFromMail
                 if (!string.IsNullOrEmpty( _parameters._DownloadPathEml))
                 {
                     success=true;
-                    string title = email.Subject;
+                    string title = string.Join("_", (email.Subject ?? string.Empty).Split(Path.GetInvalidFileNameChars()));
                     using (FileStream emlStream = new FileStream(TargetPath(_parameters._DownloadPathEml, title + ".eml"), FileMode.Create))
                         email.WriteTo(emlStream);
                 }
