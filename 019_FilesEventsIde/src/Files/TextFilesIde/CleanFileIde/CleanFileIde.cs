@@ -40,7 +40,7 @@ namespace FilesEventsIde.Files.TextFilesIde.CleanFileIde
             EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue);
             if (parameters.FileName != null)
             {
-                EventParameters["Path"].UpdateValue(parameters.Path + "\\\\" + parameters.FileName);
+                EventParameters["Path"].UpdateValue(parameters.Path + "\\" + parameters.FileName);
             }
             else
             {

@@ -38,7 +38,7 @@ namespace FilesEventsIde.Files.TextFilesIde.ConcatenateInFileIde
             EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue);
             if (parameters.FileName != null)
             {
-                EventParameters["Path"].UpdateValue(parameters.Path + "\\\\" + parameters.FileName);
+                EventParameters["Path"].UpdateValue(parameters.Path + "\\" + parameters.FileName);
             }
             else
             {

@@ -39,7 +39,7 @@ namespace FilesEventsIde.Files.TextFilesIde.LocateTextInFileIde
             EventParameters["IdNextActivityFalse"].UpdateValue(parameters.IdNextActivityFalse);
             if (parameters.FileName != null)
             {
-                EventParameters["Path"].UpdateValue(parameters.Path + "\\\\" + parameters.FileName);
+                EventParameters["Path"].UpdateValue(parameters.Path + "\\" + parameters.FileName);
             }
             else
             {

@@ -28,7 +28,7 @@ namespace FilesEventsIde.Files.TextFilesIde.NumberOfMatchesInTextIde
             EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue);
             if (parameters.FileName != null)
             {
-                EventParameters["Path"].UpdateValue(parameters.Path + @"\\" + parameters.FileName);
+                EventParameters["Path"].UpdateValue(parameters.Path + @"\" + parameters.FileName);
             }
             else
             {

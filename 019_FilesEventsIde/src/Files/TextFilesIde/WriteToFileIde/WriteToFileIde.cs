@@ -47,7 +47,7 @@ namespace FilesEventsIde.Files.TextFilesIde.WriteToFileIde
         {
             EventParameters["IdNextActivityTrue"].UpdateValue(parameters.IdNextActivityTrue);
             if (parameters.FileName != null!)
-                EventParameters["Path"].UpdateValue($"{parameters.Path}\\\\{parameters.FileName}");
+                EventParameters["Path"].UpdateValue($"{parameters.Path}\\{parameters.FileName}");
             else
                 EventParameters["Path"].UpdateValue(parameters.Path);
             EventParameters["TextToWrite"].UpdateValue(parameters.TextToWrite!);
