@@ -180,6 +180,7 @@ namespace AuxForms
                             imgNameSelForm.ShowDialog();
                             ScreenCaptureParameters.Name = imgNameSelForm.ImageName;
                             ScreenCaptureParameters.AnchorName = imgNameSelForm.ImageName + "_anchor";
+                            imgNameSelForm.Dispose();
                         }
                     }
                     Close();

@@ -567,6 +567,7 @@ namespace OcrEventsIde
                     PositionX = ImageOCR.PositionX;
                     PositionY = ImageOCR.PositionY;            
                 }
+                captureForm.Dispose();
 
                 openforms[0].Visible = true;
                 this.InvokeAsync(this.StateHasChanged);
