@@ -14,7 +14,8 @@ public class DllEventsIdeTests
 
     static readonly Guid DllId = Guid.NewGuid();
     static readonly string Dll = DllEventsTests.Compile(
-        "public class Calc { int b = 100; public Calc() { } public Calc(int b) { this.b = b; } public static int Add(int x, int y) => x + y; public int AddBase(int x) => b + x; }");
+        "public class Calc { int b = 100; public Calc() { } public Calc(int b) { this.b = b; } public static int Add(int x, int y) => x + y; public int AddBase(int x) => b + x; }" +
+        "public class More { static int Half(int x) => x / 2; public static int Add(int x, int y) => x + y; public static int Add(int x, int y, int z) => x + y + z; }");
 
     // a DLL reference of the workflow: Calc (static Add(x, y), instance AddBase(x) with constructors () and (b))
     static AssistantHost Open()
@@ -71,5 +72,18 @@ public class DllEventsIdeTests
         Select(host, 2, method);
         Assert.Equal(parameters, host.Modal.FindAll("tr").Count - 1);
         Assert.Equal(constructors, host.Modal.FindAll("select").Count == 5 ? string.Join("|", host.Modal.FindAll("select")[3].QuerySelectorAll("option").Select(o => o.GetAttribute("value"))) : null);
+    }
+
+    // a private method, and an overloaded name (its first overload), show their parameters
+    [Theory]
+    [InlineData("Half", 1)]
+    [InlineData("Add", 2)]
+    public void PrivateOrOverloadedMethodShowsItsParameters(string method, int parameters)
+    {
+        using var host = Open();
+        Select(host, 0, DllId.ToString());
+        Select(host, 1, "More");
+        Select(host, 2, method);
+        Assert.Equal(parameters, host.Modal.FindAll("tr").Count - 1);
     }
 }

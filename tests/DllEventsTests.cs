@@ -43,6 +43,10 @@ namespace BasicPackage.Tests
                 public Calc() { }
                 public Calc(int b) { this.b = b; }
                 public static int Add(int x, int y) => x + y;
+                public static int Add(int x, int y, int z) => x + y + z;
+                static int Twice(int x) => 2 * x;
+                public static int Len(string s) => s == null ? -1 : s.Length;
+                public static async System.Threading.Tasks.Task Idle() => await System.Threading.Tasks.Task.Yield();
                 public int AddBase(int x) => b + x;
                 public static string Cwd() => System.IO.Directory.GetCurrentDirectory();
             }
@@ -84,12 +88,27 @@ namespace BasicPackage.Tests
             Assert.NotEqual(folder, Directory.GetCurrentDirectory());
         }
 
-        [Fact]
-        public void MissingDllReferenceFails()
+        [Theory]
+        [InlineData("22222222-2222-2222-2222-222222222222", "Add")]
+        [InlineData("11111111-1111-1111-1111-111111111111", "Nope")]
+        public void MissingDllReferenceOrMethodFails(string dllReferenceId, string method)
         {
-            FlowResult r = RunDll(new { DllReferenceId = "22222222-2222-2222-2222-222222222222", TypeClass = "Calc", Method = "Add", VariableResult = "r" });
+            FlowResult r = RunDll(new { DllReferenceId = dllReferenceId, TypeClass = "Calc", Method = method, VariableResult = "r" });
             Assert.True(r.Failed);
             Assert.IsType<DllException>(r.Steps[^1].Result.Exception);
+        }
+
+        // an overload is found by its argument count, a private method by name; an unset variable is passed as null; a plain Task gives no result
+        [Theory]
+        [InlineData("Add", new[] { "1", "2", "3" }, 6)]
+        [InlineData("Twice", new[] { "{x}" }, 4)]
+        [InlineData("Len", new[] { "{r}" }, -1)]
+        [InlineData("Idle", new string[0], null)]
+        public void MethodIsFoundAndCalled(string method, string[] arguments, object expected)
+        {
+            FlowResult r = RunDll(new { DllReferenceId = "11111111-1111-1111-1111-111111111111", TypeClass = "Calc", Method = method, ParametersMethod = arguments, VariableResult = "r" });
+            Assert.False(r.Failed, r.Output);
+            Assert.Equal(expected, r.Var("r").Value);
         }
     }
 }

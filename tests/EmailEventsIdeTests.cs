@@ -57,4 +57,16 @@ public class EmailEventsIdeTests
 
         Assert.Equal(expected, string.Join(",", ((List<EmailFilter>)host["Filters"]).Select(f => $"{f.Filter}:{f.FilterKey}")));
     }
+
+    [Fact]
+    public void GetEmailAssistantCancelKeepsTheFilters()
+    {
+        var ide = new EmailEventsIde.GetEmailIde.GetEmailIde();
+        ide.LoadActivityParametersDefault();
+        ide.EventParameters["Filters"].ParameterData = new List<EmailFilter> { new("SUBJECT", "hello") };
+        using var host = new AssistantHost(ide);
+        host.Cancel();
+
+        Assert.Equal("SUBJECT", ((List<EmailFilter>)host["Filters"]).Single().Filter);
+    }
 }

@@ -55,6 +55,27 @@ public class EmailEventsTests
         Assert.Equal(match ? 1 : 0, ((List<MimeMessage>)r.Var("mails").Value).Count);
     }
 
+    // run again with other settings, the account variable takes them, and the new type
+    [Fact]
+    public void ConfigureMailAccountRunAgainUpdatesTheAccount()
+    {
+        var r = FlowRunner.Run(Flow.Chain(null,
+            ("ConfigureMailAccount", new { ImapHost = "old", ImapPort = "1", Username = U, Password = P, VariableName = "acc", Action = "Read" }),
+            ("ConfigureMailAccount", new { ImapHost = H, SmtpHost = H, ImapPort = "2", SmtpPort = "3", Username = U, Password = P, VariableName = "acc", Action = "ReadWrite" })));
+
+        Assert.False(r.Failed, r.Output);
+        Assert.Equal("MailAccountRW", r.Var("acc").ExpandedType.Name);
+        var account = (BasicPackageCommonData.MailAccount)r.Var("acc").Value;
+        Assert.Equal((H, 2, 3), (account.ImapHost, account.ImapPort, account.SmtpPort));
+    }
+
+    [Fact]
+    public void GetEmailWithADateFilterThatIsNoDateFails()
+    {
+        var r = FlowRunner.Run(Flow.Chain(null, ("GetEmail", Merge(Imap, new { VariableName = "mails", NumberEmails = "", Filters = new[] { new { Filter = "DATE", FilterKey = "no date" } } }))));
+        Assert.True(r.Failed);
+    }
+
     [Theory]
     [InlineData("GetEmail")]
     [InlineData("SendEmail", "wrong", "robot@localhost")]
@@ -127,7 +148,7 @@ public class EmailEventsTests
     [InlineData("READ", "INBOX", true)]
     [InlineData("READ,UNSEEN", "INBOX", false)]
     [InlineData("DELETE", "Trash", false)]
-    [InlineData("ARCHIVE", null, false)]
+    [InlineData("ARCHIVE", "Archive", false)]
     public void ModifyStateOfMailChangesTheMailOnTheServer(string actions, string folder, bool seen)
     {
         string token = MailServer.Token();
@@ -146,6 +167,7 @@ public class EmailEventsTests
     [InlineData("ReplyEmail", "Re:", true)]
     [InlineData("ReplyEmail", "Re:", false)]
     [InlineData("ForwardEmail", "FW: ", true)]
+    [InlineData("ForwardEmail", "FW: ", false)]
     public void ReplyAndForwardSendTheAnswer(string job, string prefix, bool html)
     {
         string token = MailServer.Token();

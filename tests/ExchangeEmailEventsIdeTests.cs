@@ -35,6 +35,19 @@ public class ExchangeEmailEventsIdeTests
     }
 
     [Fact]
+    public void ExchangeConfigureMailAccountAssistantKeepsTheTypedAccount()
+    {
+        var ide = new ExchangeEmailEventsIde.ExchangeConfigureMailAccountIde.ExchangeConfigureMailAccountIde();
+        ide.LoadActivityParametersDefault();
+        ide.EventParameters["User"].ParameterData = "me";
+        ide.EventParameters["Url"].ParameterData = "https://127.0.0.1/ews";
+        using var host = new AssistantHost(ide);
+        host.Accept();
+
+        Assert.Equal(("me", "https://127.0.0.1/ews"), ((string)host["User"], (string)host["Url"]));
+    }
+
+    [Fact]
     public void ExchangeGetEmailAssistantWritesTheUrl()
     {
         var ide = new ExchangeEmailEventsIde.ExchangeGetEmailIde.ExchangeGetEmailIde();
@@ -60,5 +73,17 @@ public class ExchangeEmailEventsIdeTests
         host.Accept();
 
         Assert.Equal(expected, string.Join(",", ((List<ExchangeEmailFilter>)host["Filters"]).Select(f => $"{f.Filter}:{f.FilterKey}")));
+    }
+
+    [Fact]
+    public void ExchangeGetEmailAssistantCancelKeepsTheFilters()
+    {
+        var ide = new ExchangeEmailEventsIde.ExchangeGetEmailIde.ExchangeGetEmailIde();
+        ide.LoadActivityParametersDefault();
+        ide.EventParameters["Filters"].ParameterData = new List<ExchangeEmailFilter> { new("FROM", "boss") };
+        using var host = new AssistantHost(ide);
+        host.Cancel();
+
+        Assert.Equal("FROM", ((List<ExchangeEmailFilter>)host["Filters"]).Single().Filter);
     }
 }

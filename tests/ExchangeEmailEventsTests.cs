@@ -124,6 +124,19 @@ public class ExchangeEmailEventsTests
         Assert.Equal(token, MimeMessage.Load(Path.Combine(dirs[3], token + ".eml")).Subject);
     }
 
+    [Fact]
+    public void ExchangeGetEmlAndSaveFromMailSaveAMailWhoseSubjectHasASlash()
+    {
+        string token = MailServer.Token();
+        string[] dirs = { Directory.CreateTempSubdirectory().FullName, Directory.CreateTempSubdirectory().FullName };
+        MailServer.Seed(token + "/x");
+        var r = FlowRunner.Run(Flow.Chain(null, Account, GetEmail(token), GetFirst, ("ExchangeGetEml", new { MailVariable = "mail", DownloadPathEml = dirs[0] }),
+            ("ExchangeSaveFromMail", new { MailVariable = "mail", DownloadPathEml = dirs[1] })));
+
+        Assert.False(r.Failed, r.Output);
+        Assert.All(dirs, d => Assert.True(File.Exists(Path.Combine(d, token + "_x.eml"))));
+    }
+
     [Theory]
     [InlineData("READ", "INBOX", true)]
     [InlineData("READ,UNSEEN", "INBOX", false)]
@@ -161,5 +174,19 @@ public class ExchangeEmailEventsTests
         Assert.Equal(match ? null : Flow.Id(99), r.Steps[0].Result.NextActivity?.ToString());
         Assert.Equal(match ? token : null, ((List<EmailMessage>)r.Var("mails").Value).SingleOrDefault()?.Subject);
         Assert.Equal(match ? "Junk" : "INBOX", Assert.Single(MailServer.Find(token)).Folder);
+    }
+
+    [Fact]
+    public void ExchangeEmailReadMovesToTheArchiveByDefault()
+    {
+        string token = MailServer.Token();
+        MailServer.Seed(token);
+        var r = FlowRunner.Run(Flow.Chain(null, ("ExchangeEmailRead", new
+        {
+            User = U, _Password = Extensions.StringExtensions.Encrypt(P), Domain = "", TypeFilter = "SUBJECT", ValueFilter = token, MailFolder = "Inbox", ResponseVariable = "mails"
+        })));
+
+        Assert.False(r.Failed, r.Output);
+        Assert.Equal("Archive", Assert.Single(MailServer.Find(token)).Folder);
     }
 }

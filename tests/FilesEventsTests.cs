@@ -178,6 +178,7 @@ public class FilesEventsTests : IDisposable
     [InlineData("WriteToFile", """{"Path":"{d}/none.txt","TextToWrite":"b","CreateFile":false}""")]
     [InlineData("RenameFolder", """{"Path":"{d}","FolderName":"none","NewFolderName":"b"}""")]
     [InlineData("LocateFile", """{"InitialFolder":"{d}/none","FileName":"a.txt","VariableName":"v"}""")]
+    [InlineData("Decompression", """{"Path":"{d}","FileName":"none.zip","DestinationFolder":"{d}/out"}""")]
     public void MissingSource_Fails(string eventName, string parameters)
     {
         var r = Run(eventName, JsonDocument.Parse(parameters).RootElement);
@@ -188,7 +189,6 @@ public class FilesEventsTests : IDisposable
     // Missing source: these activities check it and do nothing.
     [Theory]
     [InlineData("DeleteFile", """{"Path":"{d}","FileName":"none.txt"}""")]
-    [InlineData("Decompression", """{"Path":"{d}","FileName":"none.zip","DestinationFolder":"{d}/out"}""")]
     [InlineData("DeleteFolder", """{"Path":"{d}","FolderName":"none"}""")]
     [InlineData("ClearFolder", """{"Path":"{d}","FolderName":"none"}""")]
     public void MissingSource_IsSkipped(string eventName, string parameters) =>
@@ -228,6 +228,7 @@ public class FilesEventsTests : IDisposable
 
     [Theory]
     [InlineData("a b", false, 2)]
+    [InlineData("ab", false, 0)]
     [InlineData("A", false, 3)]
     [InlineData("A", true, 1)]
     public void NumberOfMatchesInText_CountsIntoNewVariable(string text, bool matchUppercase, int count)

@@ -89,4 +89,13 @@ public class ImagesEventsTests
         }
         finally { display.Kill(); }
     }
+
+    [Fact]
+    public void ImageThatCannotBeDecodedFailsAtOnceWithItsError()
+    {
+        string find = Activity(1, $$""" "ImageIds":["{{A}}"],"TimeOut":"10000" """, null);
+        var result = FlowRunner.Run($$"""{ "Images": [ {{Capture(A, "AAAA", 0, 0)}} ], "Activities": [ {{find}} ] }""");
+        Assert.True(result.Failed);
+        Assert.DoesNotContain(Translator.Localization.Translate("LogImages_ImageNotFound", "BasicPackageTranslator"), result.Output);
+    }
 }
