@@ -50,7 +50,7 @@ namespace ListEvents.InsertAt
                 {
                     ((IList)cVariable.Value).Add(item);
                 }
-                else if (((IList)cVariable.Value).Count >= position)
+                else if (position >= 0 && ((IList)cVariable.Value).Count >= position)
                 {
                     ((IList)cVariable.Value).Insert(position, item);
                 }

@@ -46,7 +46,7 @@ namespace ListEvents.RemoveRange
                 var cVariableIList = ((IList)cVariable.Value);
                 rangeStartPosition--;
 
-                if (cVariableIList.Count >= rangeStartPosition + rangeLength)
+                if (rangeStartPosition >= 0 && cVariableIList.Count >= rangeStartPosition + rangeLength)
                 {
                     for (int i = 0, j = rangeStartPosition; i < rangeLength; i++)
                     {
