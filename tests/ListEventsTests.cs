@@ -152,6 +152,7 @@ public class ListEventsTests
     [InlineData("ListSum", "{}", "String", "Lists_ExceptionNumericType")]
     [InlineData("ListGet", "{Method:'Position',Position:'4'}", "String", "Lists_ExceptionOutOfRange")]
     [InlineData("ListInsertAt", "{Item:'1',Position:'9'}", "String", "Lists_ExceptionOutOfRange")]
+    [InlineData("ListRemoveAt", "{Method:'Position',Position:'4'}", "String", "Lists_ExceptionOutOfRange")]
     [InlineData("ListRemoveRange", "{RangeStart:'2',RangeLength:'3'}", "String", "Lists_ExceptionOutOfRange")]
     [InlineData("ListConcat", "{VariableName2:'s'}", "String", "Lists_ExceptionConcatNotListType")]
     public void RejectsWithTheRuleMessage(string ev, string json, string type, string key)

@@ -57,6 +57,14 @@ public class RegexEventsIdeTests
         Assert.Empty((List<RegexElement>)host["Patterns"]);
     }
 
+    // a saved Find's anchors and case flag load, so Accept rebuilds the expression with them
+    [Fact]
+    public void FindLoadsItsFlags()
+    {
+        var ide = DesignerRoundTrip.Load(typeof(RegexEventsIde.RegexFindIde.RegexFindIde), "{StartOfString:true,EndOfString:true,IgnoreCase:true}");
+        Assert.All(new[] { "StartOfString", "EndOfString", "IgnoreCase" }, n => Assert.True((bool)ide.EventParameters[n].ParameterData, n));
+    }
+
     // the builder's elements: each pattern kind with each quantifier kind gives its piece of the expression
     [Theory]
     [InlineData("Regex_Text", "1+1", "Regex_Exactly", "3", null, @"(?:1\+1){3}")]

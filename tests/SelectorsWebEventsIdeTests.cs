@@ -52,6 +52,16 @@ public class SelectorsWebEventsIdeTests
         Assert.Equal(("BrowserName1", "http://127.0.0.1/"), ((string)host["BrowserName"], (string)host["Url"]));
     }
 
+    // a browser variable still without a value (made by "+", then cancelled): the assistant opens on it
+    [Fact]
+    public void OpenBrowserAssistantOpensOnAVariableWithoutValue()
+    {
+        var ide = DesignerRoundTrip.Load(typeof(SelectorsWebEventsIde.OpenBrowserIde.OpenBrowserIde), "{'BrowserName':'n','BrowserType':'Edge'}");
+        using var host = new AssistantHost(ide, d => d.DataManagementInstance.Variables.Add(new VariableIde(new DataModels.Variable { Name = "n", ExpandedType = VariableTypeDefinitions.VariableTypes["BrowserData"] })));
+        host.Accept();
+        Assert.Equal(("n", "Edge"), ((string)host["BrowserName"], (string)host["BrowserType"]));
+    }
+
     // every group entry has its parameter; Attributes is a list, saved back as loaded
     [Fact]
     public void SelectorsWebGroupsNameItsParameters()
@@ -72,6 +82,26 @@ public class SelectorsWebEventsIdeTests
         host.Accept();
 
         Assert.Equal(("b", action, value), ((string)host["Browser"], (string)host["Action"], host[parameter]?.ToString()));
+    }
+
+    // a saved close-alert step accepted unchanged keeps its timeout
+    [Fact]
+    public void NavigateAssistantKeepsTheCloseAlertTimeOut()
+    {
+        using var host = Open(DesignerRoundTrip.Load(typeof(SelectorsWebEventsIde.NavigateIde.NavigateIde), "{'Browser':'b','Action':'CloseAlert','AcceptAlert':true,'TimeOut':'7'}"));
+        host.Accept();
+        Assert.Equal("7", host["TimeOut"]);
+    }
+
+    // getting the selected option shows its output variable, and Accept writes it
+    [Fact]
+    public void SelectorsWebAssistantWritesTheOutputOfGetSelectedOption()
+    {
+        using var host = Open(Defaults<SelectorsWebEventsIde.SelectorsWebIde.SelectorsWebIde>());
+        host.Modal.Find("select.brk-selectors-web-action").Change("GetSelectedOption");
+        host.Modal.Find("input[list]").Change("out");
+        host.Accept();
+        Assert.Equal("out", host["Output"]);
     }
 
     // the action's own fields and targets entered by hand; capture without the browser extension says so and keeps them

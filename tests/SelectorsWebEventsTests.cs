@@ -33,6 +33,7 @@ namespace BasicPackage.Tests
                 ["/done"] = "<html><body><p id='done'>done</p></body></html>",
                 ["/second"] = "<html><body style='height:3000px'>second</body></html>",
                 ["/late"] = "<html><body><script>setTimeout(() => document.body.innerHTML = '<p id=late>late</p>', 3000)</script></body></html>",
+                ["/enable"] = "<html><body><input id='d' disabled><script>setTimeout(() => d.disabled = false, 1000)</script></body></html>",
                 ["/alert"] = "<html><body><script>setTimeout(() => alert('hi'), 100)</script></body></html>",
             };
             readonly HttpListener listener = new();
@@ -167,6 +168,14 @@ namespace BasicPackage.Tests
 
             Assert.True(r.Steps.Select(s => s.Result.Success).SequenceEqual([true, false, true, true, true]), r.Output);
             Assert.Equal("late", r.Var("text").Value);
+        }
+
+        /// <summary>Type waits within its time-out for a disabled field to become enabled.</summary>
+        [Fact]
+        public void TypeWaitsForTheElementToBeEnabled()
+        {
+            FlowResult r = Run(Open("enable"), Web("Type", "ID", "d", new { Text = "x", TimeOut = "5" }), Close());
+            Assert.True(r.Steps.All(s => s.Result.Success), r.Output);
         }
 
         [Theory]

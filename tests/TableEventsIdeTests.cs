@@ -83,4 +83,15 @@ public class TableEventsIdeTests
             ("DataTableCompareCols", ide.GetBaseActivityFromParameters().ActivityParameters));
         Assert.Equal("1,no", string.Join(",", ((DataTable)r.Var("t").Value).Rows.Cast<DataRow>().Select(row => row["Same"])));
     }
+
+    // opened once over a filled table, then where no table variable has rows: it opens on the activity's own table
+    [Fact]
+    public void CompareColsAssistantOpensAgainWithoutTables()
+    {
+        var ide = new TableEventsIde.ColEventsIde.CompareColsIde.CompareColsIde();
+        ide.LoadActivityParametersDefault();
+        new AssistantHost(ide, d => d.DataManagementInstance.Variables.Add(Table("t", 1))).Dispose();
+        using var host = new AssistantHost(ide);
+        Assert.NotNull(host.Modal.Find("#brk-validation-tablename"));
+    }
 }
