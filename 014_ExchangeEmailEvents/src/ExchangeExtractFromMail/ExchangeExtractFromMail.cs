@@ -1,7 +1,6 @@
 using DataModels;
 using DataModels.ExecutionContext.V1;
 using DataModels.Interfaces;
-using ExchangeEmailEvents.ExchangeExchangeExtractFromMail;
 using Logger;
 
 namespace ExchangeEmailEvents.ExchangeExtractFromMail

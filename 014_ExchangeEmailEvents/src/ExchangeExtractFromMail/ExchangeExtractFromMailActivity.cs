@@ -10,7 +10,7 @@ using Microsoft.Exchange.WebServices.Data;
 using Parser;
 using Translator;
 
-namespace ExchangeEmailEvents.ExchangeExchangeExtractFromMail
+namespace ExchangeEmailEvents.ExchangeExtractFromMail
 {
     public class ExchangeExtractFromMailActivity : BaseActivity
     {
