@@ -59,13 +59,16 @@ namespace EmailEvents.SendEmail
             try
             {
                 client.Send(email);
-                multipart.Dispose();
-                email.Dispose();
                 return true;
             }
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                multipart.Dispose();
+                email.Dispose();
             }
         }
         private static string BodyToHtml(string body)
@@ -73,7 +76,7 @@ namespace EmailEvents.SendEmail
             string html = "<html><head></head><body>" + body + "</body></html>";
 
             HtmlDocument doc = new HtmlDocument();
-            doc.LoadHtml(body);
+            doc.LoadHtml(html);
 
             // Convert Quill classes to inline styles
             foreach (var node in doc.DocumentNode.Descendants().Where(e => e.Attributes.Contains("class")))

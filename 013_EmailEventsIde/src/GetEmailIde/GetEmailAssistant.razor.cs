@@ -46,7 +46,7 @@ public class GetEmailAssistant : ComponentBase
 
     public List<EmailFilter> finalFilters = new List<EmailFilter>();
 
-    public static List<string> listOfSP = new List<string>();
+    public List<string> listOfSP = new List<string>();
 
     private int activeTabIndex = 1;
 
@@ -166,6 +166,11 @@ public class GetEmailAssistant : ComponentBase
 
     public async Task ButCancel()
     {
+        foreach (EmailFilter filter in (List<EmailFilter>)((ParameterTemplateCollection)Parent.InputValue)["Filters"].ParameterData)
+        {
+            if (filter.Filter != null && filter.Filter.StartsWith("LISTFILTER."))
+                filter.Filter = filter.Filter.Substring("LISTFILTER.".Length);
+        }
         await Parent.CloseAsync(ModalResult.Ok(Parent.InputValue));
     }
 
@@ -224,9 +229,7 @@ public class GetEmailAssistant : ComponentBase
         }
 
 
-        Parent.CloseAsync(ModalResult.Ok(Parent.InputValue));
-
-        Parent.CloseAsync(ModalResult.Ok(parameters));
+        await Parent.CloseAsync(ModalResult.Ok(parameters));
     }
 
 

@@ -10,7 +10,7 @@ using Microsoft.Exchange.WebServices.Data;
 using Parser;
 using Translator;
 
-namespace ExchangeEmailEvents.ExchangeExchangeExtractFromMail
+namespace ExchangeEmailEvents.ExchangeExtractFromMail
 {
     public class ExchangeExtractFromMailActivity : BaseActivity
     {
@@ -71,7 +71,7 @@ namespace ExchangeEmailEvents.ExchangeExchangeExtractFromMail
                 if (!string.IsNullOrEmpty(_parameters.SubjectVariable))
                 {
                     outPut = true;
-                    CreateVariable(ref variables, _parameters.SubjectVariable, Mail.Subject.ToString());
+                    CreateVariable(ref variables, _parameters.SubjectVariable, Mail.Subject ?? string.Empty);
                 }
                 if (!string.IsNullOrEmpty(_parameters.AttachmentName))
                 {
