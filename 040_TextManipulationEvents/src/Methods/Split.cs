@@ -11,9 +11,10 @@ internal class Split
         var result = false;
         if (!string.IsNullOrEmpty(outputPosition) && position >= 0)
         {
-            if (position >= text.Split(delimiter).Length)
+            int parts = text.Split(delimiter).Length;
+            if (position >= parts)
             {
-                position = text.Split(delimiter).Length - 1;
+                position = parts - 1;
             }
 
             result = SplitStringMethod(ref variables, text, delimiter, (int)position, outputPosition);
