@@ -42,4 +42,23 @@ public class CmdEventsTests
         Assert.False(r.Failed);
         Assert.Equal("broken", r.Var("out").Value);
     }
+
+    [Fact]
+    public void CmdWaitingForExitReadsAnOutputLargerThanThePipe()
+    {
+        var run = Task.Run(() => FlowRunner.Run(Flow.Chain(null,
+            ("Cmd", new { ExecuteIn = "Cmd", Command = "seq 1 100000", WaitForExit = true, SaveAs = "Variable", VariableName = "out" }))));
+
+        Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "the command never ended");
+        Assert.EndsWith("100000", ((string)run.Result.Var("out").Value).TrimEnd());
+    }
+
+    [Fact]
+    public void PowerShellCommandKeepsItsQuotedText()
+    {
+        var r = FlowRunner.Run(Flow.Chain(null,
+            ("Cmd", new { ExecuteIn = "PowerShell", Command = "echo \"a  b\"", WaitForExit = true, SaveAs = "Variable", VariableName = "out" })));
+
+        Assert.Equal("a  b", r.Var("out").Value);
+    }
 }

@@ -89,7 +89,7 @@ namespace CmdEvents
                 var startInfo = new ProcessStartInfo
                 {
                     FileName = "powershell.exe",
-                    Arguments = $"-NoProfile -Command \"{command}\"",
+                    ArgumentList = { "-NoProfile", "-Command", command },
                     RedirectStandardOutput = true,
                     RedirectStandardError = true,
                     RedirectStandardInput = true,
@@ -172,12 +172,13 @@ namespace CmdEvents
                 {
                     using (var process = Process.Start(startInfo))
                     {
+                        var output = process.StandardOutput.ReadToEndAsync(); // se lee mientras se espera, para que no se llene la tubería
                         if (_parameters.WaitForExit)
                         {
                             process.WaitForExit(); // Esperar a que el proceso termine
                         }
 
-                        response = process.StandardOutput.ReadToEnd();
+                        response = output.Result;
                     }
                 }
                 catch (Exception ex)
