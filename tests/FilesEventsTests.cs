@@ -186,6 +186,17 @@ public class FilesEventsTests : IDisposable
         Assert.IsAssignableFrom<Exceptions.CustomException>(r.Steps[^1].Result.Exception);
     }
 
+    // A folder on the path that is a file: the I/O error ends the activity in its error.
+    [Theory]
+    [InlineData("CreateFile", """{"Path":"{d}/a.txt/sub","FileName":"f","Extension":"txt","CreatePath":true}""")]
+    [InlineData("WriteToFile", """{"Path":"{d}/a.txt/f.txt","TextToWrite":"b","CreateFile":true}""")]
+    [InlineData("ConcatenateInFile", """{"Path":"{d}/a.txt/f.txt","TextToWrite":"b","CreateFile":true}""")]
+    public void FolderThatIsAFile_Fails(string eventName, string parameters)
+    {
+        Write("a.txt");
+        MissingSource_Fails(eventName, parameters);
+    }
+
     // Missing source: these activities check it and do nothing.
     [Theory]
     [InlineData("DeleteFile", """{"Path":"{d}","FileName":"none.txt"}""")]

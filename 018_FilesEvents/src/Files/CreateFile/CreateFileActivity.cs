@@ -43,7 +43,7 @@ namespace FilesEvents.Files.CreateFile
 
                 return this.BuildActivityResult(true, false, this.SingleOutput, default, this._parameters.IdNextActivityTrue, default);
             }
-            catch (FilesException ex)
+            catch (Exception ex)
             {
                 // Error response
                 return this.BuildActivityResult(false, true, this.SingleOutput, default, this._parameters.IdNextActivityTrue, default, new FilesException(ex.Message));

@@ -39,7 +39,7 @@ namespace FilesEvents.Files.TextFiles.CleanFile
                 this.CleanFile(_parameters._Path, projectPath);
                 return BuildActivityResult(true, false, this.SingleOutput, 0, this._parameters.IdNextActivityTrue);
             }
-            catch (FilesException ex)
+            catch (Exception ex)
             {
                 return BuildActivityResult(false, true, this.SingleOutput, 0, this._parameters.IdNextActivityTrue, null, new FilesException(ex.Message));
             }

@@ -40,7 +40,7 @@ namespace FilesEvents.Files.TextFiles.ConcatenateInFile
                 this.ConcatenateInFile(_parameters._Path, projectPath, this._parameters._TextToWrite, this._parameters.CreateFile, this._parameters.AddNewLine);
                 return BuildActivityResult(true, false, this.SingleOutput, 0, this._parameters.IdNextActivityTrue);
             }
-            catch (FilesException ex)
+            catch (Exception ex)
             {
                 return BuildActivityResult(false, true, this.SingleOutput, 0, this._parameters.IdNextActivityTrue, null, new FilesException(ex.Message));
             }

@@ -43,7 +43,7 @@ namespace FilesEvents.Files.TextFiles.LocateTextInFile
                 else
                     return BuildActivityResult(false, false, this.SingleOutput, 0, this._parameters.IdNextActivityTrue, this._parameters.IdNextActivityFalse);
             }
-            catch (FilesException ex)
+            catch (Exception ex)
             {
                 return BuildActivityResult(false, true, this.SingleOutput, 0, this._parameters.IdNextActivityTrue, this._parameters.IdNextActivityFalse, new FilesException(ex.Message));
             }

@@ -48,7 +48,7 @@ namespace FilesEvents.Files.TextFiles.ReadTextFile
                 return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
 
             }
-            catch (FilesException ex)
+            catch (Exception ex)
             {
                 return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue,
                     default(Guid?), new FilesException(ex.Message));

@@ -49,7 +49,7 @@ namespace FilesEvents.Files.TextFiles.WriteToFile
                 return BuildActivityResult(true, false, SingleOutput, 0, _parameters.IdNextActivityTrue);
 
             }
-            catch (FilesException ex)
+            catch (Exception ex)
             {
                 return BuildActivityResult(false, true, SingleOutput, 0, _parameters.IdNextActivityTrue,
                     default(Guid?), new FilesException(ex.Message));
