@@ -81,6 +81,7 @@ public class DatetimeEventsTests
     [InlineData("", "{f}", "2024-01-31 10:20:30.000")]
     [InlineData("ThaiBuddhistCalendar", "d MMMM yyyy", "31 มกราคม 2567")]
     [InlineData("JapaneseCalendar", "yy/MM/dd dddd", "06/01/31 水曜日")]
+    [InlineData("HijriCalendar", "yyyy-MM-dd", "1445-07-21")]
     public void DatetimeToFormatWritesTheDateInTheCalendar(string calendar, string format, string expected)
     {
         var r = FlowRunner.Run(Flow.Chain(Date.Append(Flow.Var("f", "String", "yyyy-MM-dd HH:mm:ss.fff")).ToArray(),
@@ -110,6 +111,20 @@ public class DatetimeEventsTests
         Assert.Equal(366, r.Var("diff").Value);
         Assert.Equal("2023-02-28 00:00:00.000", r.Var("text").Value);
         Assert.True(r.Steps[^1].Result.Success);
+    }
+
+    [Fact]
+    public void LegacyAddAndSubtractOfHoursAloneLeaveTheDay()
+    {
+        var r = FlowRunner.Run(Flow.Chain(Date,
+            ("Datetime", new { Method = "Add", VariableName = "d", Hours = "2" }),
+            ("Datetime", new { Method = "Subtract", VariableName = "d", Hours = "3", Output = "s" }),
+            ("Datetime", new { Method = "ToFormat", VariableName = "d", Format = "yyyy-MM-dd", Calendar = "HijriCalendar", Output = "text" })));
+
+        Assert.False(r.Failed);
+        Assert.Equal(new DateTime(2024, 1, 31, 12, 20, 30), r.Var("d").Value);
+        Assert.Equal(new DateTime(2024, 1, 31, 9, 20, 30), r.Var("s").Value);
+        Assert.Equal("1445-07-21", r.Var("text").Value);
     }
 
     [Theory]

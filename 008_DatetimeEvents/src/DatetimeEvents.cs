@@ -128,13 +128,13 @@ namespace DatetimeEvents
 		public int _Years { get; set; }
 
 		[ParameterWithVariables]
-		public string Months { get; set; } = "1";
+		public string Months { get; set; } = "0";
 
 		[JsonIgnore]
 		public int _Months { get; set; }
 
 		[ParameterWithVariables]
-		public string Days { get; set; } = "1";
+		public string Days { get; set; } = "0";
 
 		[JsonIgnore]
 		public int _Days { get; set; }
@@ -192,6 +192,8 @@ namespace DatetimeEvents.Methods
 			try
 			{
 				if (year == 0) year = DateTime.Now.Year;
+				if (month == 0) month = 1;
+				if (day == 0) day = 1;
 
 				DatetimeActivity.AddOutputVariable(ref variables, CreateDatetimeSwitch(format, year, month, day, hour, minute, second), output, "Datetime");
 				return true;
@@ -379,6 +381,7 @@ namespace DatetimeEvents.Methods
 			switch (calendar)
 			{
 				case "HijriCalendar":
+					cal = new HijriCalendar();
 					culture = CultureInfo.CreateSpecificCulture("ar-SA");
 					break;
 				case "JapaneseCalendar":

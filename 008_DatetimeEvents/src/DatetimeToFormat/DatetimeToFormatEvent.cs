@@ -84,6 +84,7 @@ namespace DatetimeEvents.DatetimeToFormat
 			switch (calendar)
 			{
 				case "HijriCalendar":
+					cal = new HijriCalendar();
 					culture = CultureInfo.CreateSpecificCulture("ar-SA");
 					break;
 				case "JapaneseCalendar":
