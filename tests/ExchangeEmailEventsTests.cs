@@ -61,6 +61,29 @@ public class ExchangeEmailEventsTests
         if (match) Assert.Equal(token, mails[0].Subject);
     }
 
+    [Fact]
+    public void ExchangeGetEmailOnTheServersBaseUrlTakesNotAnsweredAndSkipsAFromFilterWithNoKey()
+    {
+        string token = MailServer.Token();
+        MailServer.Seed(token);
+        MailServer.Seed(token);
+        using (var client = new MailKit.Net.Imap.ImapClient())
+        {
+            client.Connect(MailServer.Host, MailServer.Imap, MailKit.Security.SecureSocketOptions.SslOnConnect);
+            client.Authenticate(U, P);
+            client.Inbox.Open(MailKit.FolderAccess.ReadWrite);
+            client.Inbox.Store(client.Inbox.Search(MailKit.Search.SearchQuery.SubjectContains(token))[0], new MailKit.StoreFlagsRequest(MailKit.StoreAction.Add, MailKit.MessageFlags.Answered));
+        }
+        var r = FlowRunner.Run(Flow.Chain(null, ("ExchangeGetEmail", new
+        {
+            User = U, Password = P, Url = $"https://{MailServer.Host}:{MailServer.Imap}", NumberOfMessages = "5", VariableName = "mails",
+            Filters = new[] { new { Filter = "SUBJECT", FilterKey = token }, new { Filter = "FROM", FilterKey = "" }, new { Filter = "NOTANSWERED", FilterKey = "" } }
+        })));
+
+        Assert.False(r.Failed, r.Output);
+        Assert.Single((List<EmailMessage>)r.Var("mails").Value);
+    }
+
     [Theory]
     [InlineData("ExchangeGetEmail")]
     [InlineData("ExchangeEmailSend")]

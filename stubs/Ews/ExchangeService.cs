@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Exchange.WebServices.Data (EWS Managed API, not served): only the members
 // 014_ExchangeEmailEvents calls, handing the work on to MailKit. The service Url
-// (https://HOST:PORT/EWS/Exchange.asmx) selects the IMAPS server at HOST:PORT, used for finding,
+// (https://HOST:PORT/EWS/Exchange.asmx, any other path is not found) selects the IMAPS server at HOST:PORT, used for finding,
 // reading, flagging, moving and deleting mail; sending goes to the SMTPS server named by the
 // environment variable EWS_SMTP_SERVER (HOST:PORT). EWS_HOST_MAP (HOST=HOST:PORT[,...]) points a
 // host the code names (e.g. a fixed cloud URL) at another server. Both use the service credentials.
@@ -90,6 +90,7 @@ namespace Microsoft.Exchange.WebServices.Data
         internal ImapClient Connect()
         {
             if (Url == null) throw new InvalidOperationException("The Url property on the ExchangeService object must be set.");
+            if (!Url.AbsolutePath.Equals("/EWS/Exchange.asmx", StringComparison.OrdinalIgnoreCase)) throw new InvalidOperationException("The request failed. The remote server returned an error: (404) Not Found.");
             var (host, port) = Server(Url.Host, Url.Port);
             var client = new ImapClient();
             UseProxy(client);

@@ -24,6 +24,14 @@ namespace Microsoft.Exchange.WebServices.Data
             IsRead = new("IsRead"), IsResponseRequested = new("IsResponseRequested");
     }
 
+    public enum MapiPropertyType { Integer }
+
+    /// <summary>A MAPI property by its tag; the IMAP \Answered flag stands for 0x1081 (the last verb executed: reply or forward).</summary>
+    public class ExtendedPropertyDefinition : PropertyDefinition
+    {
+        public ExtendedPropertyDefinition(int tag, MapiPropertyType mapiType) : base("0x" + tag.ToString("X4")) { }
+    }
+
     public class PropertySet
     {
         public PropertySet(BasePropertySet basePropertySet, params PropertyDefinition[] additionalProperties) { }
@@ -61,7 +69,6 @@ namespace Microsoft.Exchange.WebServices.Data
             internal override SearchQuery ToQuery() => _p.Name switch
             {
                 "IsRead" => (bool)_value ? SearchQuery.Seen : SearchQuery.NotSeen,
-                "IsResponseRequested" => (bool)_value ? SearchQuery.NotAnswered : SearchQuery.Answered,
                 _ => Text(_p, Convert.ToString(_value))
             };
         }
@@ -87,11 +94,29 @@ namespace Microsoft.Exchange.WebServices.Data
             internal override SearchQuery ToQuery() => SearchQuery.DeliveredBefore(Date(_p, _value));
         }
 
+        public class Exists : SearchFilter
+        {
+            private readonly PropertyDefinition _p;
+            public Exists(PropertyDefinition propertyDefinition) { _p = propertyDefinition; }
+            internal override SearchQuery ToQuery() => _p.Name == "0x1081" ? SearchQuery.Answered : throw new NotSupportedException("Search on " + _p.Name);
+        }
+
+        public class Not : SearchFilter
+        {
+            private readonly SearchFilter _filter;
+            public Not(SearchFilter searchFilter) { _filter = searchFilter; }
+            internal override SearchQuery ToQuery() => SearchQuery.Not(_filter.ToQuery());
+        }
+
         public class SearchFilterCollection : SearchFilter
         {
             private readonly LogicalOperator _op; private readonly SearchFilter[] _filters;
-            public SearchFilterCollection(LogicalOperator logicalOperator, params SearchFilter[] searchFilters) { _op = logicalOperator; _filters = searchFilters; }
-            internal override SearchQuery ToQuery() => _filters.Where(f => f != null).Select(f => f.ToQuery())
+            public SearchFilterCollection(LogicalOperator logicalOperator, params SearchFilter[] searchFilters)
+            {
+                _op = logicalOperator;
+                _filters = searchFilters.Contains(null) ? throw new ArgumentNullException(nameof(searchFilters)) : searchFilters;
+            }
+            internal override SearchQuery ToQuery() => _filters.Select(f => f.ToQuery())
                 .DefaultIfEmpty(SearchQuery.All).Aggregate((a, b) => _op == LogicalOperator.And ? a.And(b) : a.Or(b));
         }
     }

@@ -107,9 +107,9 @@ namespace ExchangeEmailEvents.ExchangeGetEmail
             // Set the URL to the Exchange Web Service (EWS)
             if (!string.IsNullOrEmpty(_parameters._Url))
             {
-                if (!_parameters._Url.Contains("//ews//exchange.asmx"))
+                if (!_parameters._Url.Contains("/ews/exchange.asmx", StringComparison.OrdinalIgnoreCase))
                 {
-                    service.Url = new Uri(_parameters._Url + "//ews//exchange.asmx");
+                    service.Url = new Uri(_parameters._Url.TrimEnd('/') + "/ews/exchange.asmx");
                 }
                 else
                 {
@@ -234,7 +234,8 @@ namespace ExchangeEmailEvents.ExchangeGetEmail
                             break;
 
                         case "NOTANSWERED":
-                            nextFilter = new SearchFilter.IsEqualTo(EmailMessageSchema.IsResponseRequested, true);
+                            // 0x1081, the last verb executed, is set once the mail is replied to or forwarded
+                            nextFilter = new SearchFilter.Not(new SearchFilter.Exists(new ExtendedPropertyDefinition(0x1081, MapiPropertyType.Integer)));
                             break;
                         default:
                             nextFilter = null;
@@ -244,7 +245,7 @@ namespace ExchangeEmailEvents.ExchangeGetEmail
                     {
                         finalFilter = nextFilter;
                     }
-                    else
+                    else if (nextFilter != null)
                     {
                         finalFilter = new SearchFilter.SearchFilterCollection(LogicalOperator.And, finalFilter, nextFilter);
                     }
