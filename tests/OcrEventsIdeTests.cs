@@ -27,4 +27,13 @@ public class OcrEventsIdeTests
         Assert.False(result.Failed, result.Output);
         Assert.Equal("Invoice 2026", ((string)result.Var("text").Value).Trim());
     }
+
+    // an activity saved without screen data: the assistant opens on it, and Accept saves one
+    [Fact]
+    public void OcrAssistantOpensOnAnActivityWithoutScreenData()
+    {
+        using var host = new AssistantHost(DesignerRoundTrip.Load(typeof(OcrIde), """{"Language":"Ingles","VariableName":"text"}"""));
+        host.Accept();
+        Assert.IsType<OcrData>(host["ScreenData"]);
+    }
 }

@@ -120,7 +120,7 @@ namespace OcrEvents
             {
                 if (extension.ToLower() != ".pdf")
                 {
-                    TesseractEngine engine = new(@"./tessdata", language);
+                    TesseractEngine engine = new(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tessdata"), language);
                     Pix imagePix = Pix.LoadFromFile(_parameters.ScreenData._FilePath);
                     Page page = engine.Process(imagePix);
 
@@ -151,7 +151,7 @@ namespace OcrEvents
         }
         public byte[] PerformOCRTesseract(byte[] image)
         {
-            var datadir = @"./tessdata";
+            var datadir = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tessdata");
             var rnd = Path.Combine(datadir, Path.GetRandomFileName());
 
             try
@@ -228,7 +228,7 @@ namespace OcrEvents
                 language = "eng";
             }
 
-            TesseractEngine engine = new(@"./tessdata", language);
+            TesseractEngine engine = new(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tessdata"), language);
             byte[] imageBytes;
 
             using (MemoryStream ms = new())

@@ -85,7 +85,7 @@ namespace OcrEventsIde
             OcrData data = (OcrData)inputValue["ScreenData"].ParameterData;
 
             Language = (string)inputValue["Language"].ParameterData;
-            ReadFromPath = data.ReadFromPath;
+            ReadFromPath = data != null && data.ReadFromPath;
 
             if (ReadFromPath)
             {
@@ -517,7 +517,7 @@ namespace OcrEventsIde
             if (Language == "Español")
                 lang = "spa";
 
-            TesseractEngine tesseract = new TesseractEngine(@".\tessdata", lang);
+            TesseractEngine tesseract = new TesseractEngine(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tessdata"), lang);
 
             byte[] imageBytes;
 
