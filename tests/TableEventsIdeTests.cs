@@ -61,6 +61,19 @@ public class TableEventsIdeTests
         Assert.Equal("1,3", string.Join(",", ((DataTable)r.Var("t").Value).Rows.Cast<DataRow>().Select(row => row["A"])));
     }
 
+    // ConditionalAssistant: the "+" beside the table drop-down adds a table variable and takes it as the table
+    [Fact]
+    public void ConditionalAssistantPlusAddsATableVariable()
+    {
+        var ide = new TableEventsIde.RowEventsIde.RowFilterIde.RowFilterIde();
+        ide.LoadActivityParametersDefault();
+        using var host = new AssistantHost(ide);
+        host.Modal.Find("input.brk-rowfilter-addvariable-button").Click();
+
+        Assert.Contains(host.Data.DataManagementInstance.Variables, v => v.Variable.Name == "TableName1" && v.Variable.ExpandedType.Name == "Table");
+        Assert.Equal("TableName1", host["TableName"]);
+    }
+
     // CompareColsAssistant: the chosen result column is saved as that column's name, a custom result as its text
     [Fact]
     public void CompareColsAssistantSavesTheChosenColumns()

@@ -40,7 +40,7 @@ namespace TableEventsIde.TableEventsIde.JoinTablesIde
 
                    new ParameterTemplateEmbeddedVariable(
                      "ColumnNameTable1",
-                     InputTypes.Email,
+                     InputTypes.TextBox,
                      null,
                      "Indique la columna de la primera tabla...",
                      parentEvent,
@@ -50,7 +50,7 @@ namespace TableEventsIde.TableEventsIde.JoinTablesIde
 
                     new ParameterTemplateEmbeddedVariable(
                      "ColumnNameTable2",
-                     InputTypes.Email,
+                     InputTypes.TextBox,
                      null,
                      "Indique la columna de la segunda tabla...",
                      parentEvent,

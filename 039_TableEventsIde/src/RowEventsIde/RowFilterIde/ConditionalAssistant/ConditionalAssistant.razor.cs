@@ -91,6 +91,17 @@ namespace TableEventsIde.RowEventsIde.RowFilterIde.ConditionalAssistant
 
         private void UpdateOutputTableName(object newValue) => TableName = (string)newValue;
 
+        private async void AddOutputTableVariable()
+        {
+            bool variableCreated = await DataIde.AddVariableFromParameter((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["TableName"]);
+
+            if (!variableCreated)
+                return;
+
+            TableName = (string)((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["TableName"]).ParameterData;
+            StateHasChanged();
+        }
+
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             builder.AddMarkupContent(0, Styles);
@@ -122,7 +133,15 @@ namespace TableEventsIde.RowEventsIde.RowFilterIde.ConditionalAssistant
             builder.CloseComponent();
             builder.CloseElement();
             builder.AddMarkupContent(19, "\r\n            ");
-            builder.AddMarkupContent(20, "<div style=\"width:5%;\"><input class=\"brk-rowfilter-addvariable-button\" type=\"button\" value=\"+\" @onclick=\"AddOutputTableVariable\"></div>");
+            builder.OpenElement(20, "div");
+            builder.AddAttribute(20, "style", "width:5%;");
+            builder.OpenElement(20, "input");
+            builder.AddAttribute(20, "class", "brk-rowfilter-addvariable-button");
+            builder.AddAttribute(20, "type", "button");
+            builder.AddAttribute(20, "value", "+");
+            builder.AddAttribute(20, "onclick", EventCallback.Factory.Create(this, AddOutputTableVariable));
+            builder.CloseElement();
+            builder.CloseElement();
             builder.CloseElement();
             builder.CloseElement();
 
