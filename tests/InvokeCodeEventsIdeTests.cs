@@ -34,4 +34,20 @@ public class InvokeCodeEventsIdeTests
         // kept in the project's folder: Accept deletes the build folder
         Assert.Equal(ok, dll?.Id == ide.InternalParameters.Id && File.Exists(Path.Combine(GlobalVariables.Globals.Config.DllsPath, dll.Id.ToString(), dll.MainDll.Path)));
     }
+
+    // a saved return variable that the workflow no longer has: Accept reports the code as not compiled
+    [Fact]
+    public void AssistantReportsAReturnVariableThatIsGone()
+    {
+        var ide = new InvokeCodeIde();
+        ide.LoadActivityParametersDefault();
+        ide.EventParameters["ReturnArgument"].UpdateValue("gone");
+        ide.EventParameters["Code"].UpdateValue("return 1;");
+        using var host = new AssistantHost(ide);
+        host.Modal.Find(".modal-footer button.accept").Click();
+        host.Modal.WaitForAssertion(() => Assert.NotNull(host.Result), TimeSpan.FromMinutes(3));
+
+        Assert.False((bool)host["CompilationOk"]);
+        Assert.Contains("error CS", (string)host["CompilationResult"]);
+    }
 }

@@ -160,7 +160,17 @@ namespace InvokeCodeEventsIde
             isCompiling = true;
             timer = new System.Threading.Timer(UpdateMessage, null, 0, 500); // Cada 500 ms
 
-            await Task.Run(() => Compilation());
+            try
+            {
+                await Task.Run(() => Compilation());
+            }
+            catch (Exception ex)
+            {
+                timer.Dispose();
+                compilationResult = "Código con errores: " + Environment.NewLine + " " + ex.Message;
+                textColor = "red";
+                isCompilationOk = false;
+            }
 
             isCompiling = false;
         }
@@ -270,7 +280,7 @@ namespace InvokeCodeEventsIde
             isCodeExpanded = !isCodeExpanded;
         }
 
-        private async void Compilation()
+        private async Task Compilation()
         {
             var tempPath = Path.Combine(Globals.LocalUserPath, "InvokeCodeProject");
 
@@ -288,7 +298,7 @@ namespace InvokeCodeEventsIde
             var returnType = "void";
 
             if (!string.IsNullOrEmpty(returnVariable))
-                returnType = DataIde.DataManagementInstance.Variables.Where(v => v.Variable.Name == returnVariable).Select(v => v.Variable.ExpandedType.DotnetType).FirstOrDefault().ToString();
+                returnType = DataIde.DataManagementInstance.Variables.Where(v => v.Variable.Name == returnVariable).Select(v => v.Variable.ExpandedType.DotnetType).FirstOrDefault()?.ToString();
 
             string fakeCode = $@"{usings}
                                      public static class InvokeCode
