@@ -58,6 +58,8 @@ namespace OcrEvents
     {
         private string language { get; set; } = "spa";
         private readonly OcrParameters _parameters;
+        // the language data beside this assembly, wherever the robot is started from
+        private static readonly string TessdataPath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tessdata");
         public OcrActivity(BaseActivity activity, List<Variable> variables)
         {
             foreach (var property in activity.GetType().GetProperties())
@@ -120,7 +122,7 @@ namespace OcrEvents
             {
                 if (extension.ToLower() != ".pdf")
                 {
-                    TesseractEngine engine = new(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tessdata"), language);
+                    TesseractEngine engine = new(TessdataPath, language);
                     Pix imagePix = Pix.LoadFromFile(_parameters.ScreenData._FilePath);
                     Page page = engine.Process(imagePix);
 
@@ -151,7 +153,7 @@ namespace OcrEvents
         }
         public byte[] PerformOCRTesseract(byte[] image)
         {
-            var datadir = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tessdata");
+            var datadir = TessdataPath;
             var rnd = Path.Combine(datadir, Path.GetRandomFileName());
 
             try
@@ -228,7 +230,7 @@ namespace OcrEvents
                 language = "eng";
             }
 
-            TesseractEngine engine = new(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "tessdata"), language);
+            TesseractEngine engine = new(TessdataPath, language);
             byte[] imageBytes;
 
             using (MemoryStream ms = new())

@@ -366,27 +366,31 @@ namespace EmailEventsIde.ConfigureMailAccountIde
             StateHasChanged();
         }
 
+        // the password the check logs in with: the secure password's variable decrypted, or the typed one;
+        // false when the workflow has no such variable
+        private bool TryGetPassword(out string pass)
+        {
+            pass = password;
+            if (!isSecurePass)
+                return true;
+
+            VariableIde var = DataIde.DataManagementInstance.Variables.Where(v => v.Variable.Name == securePass)
+            .FirstOrDefault();
+            if (var == null)
+                return false;
+
+            pass = Extensions.StringExtensions.Decrypt((string)var.Variable.Value);
+            return true;
+        }
+
         public async Task TestSmtp()
         {
             int _smtpPort = int.TryParse(smtpPort, out int nullPort) ? nullPort : 0;
-            string pass;
-            if (isSecurePass)
+            if (!TryGetPassword(out string pass))
             {
-                VariableIde var = DataIde.DataManagementInstance.Variables.Where(v => v.Variable.Name == securePass)
-                .FirstOrDefault();
-
-                if (var == null)
-                {
-                    messageSmtp = "SMTP: No se encontró la variable de contraseña segura.";
-                    messageClass = "error";
-                    return;
-                }
-                pass = (string)var.Variable.Value;
-                pass = Extensions.StringExtensions.Decrypt(pass);
-            }
-            else
-            {
-                pass = password;
+                messageSmtp = "SMTP: No se encontró la variable de contraseña segura.";
+                messageClass = "error";
+                return;
             }
 
             StartCheckingMessage();
@@ -409,24 +413,11 @@ namespace EmailEventsIde.ConfigureMailAccountIde
         public async Task TestImap()
         {
             int _imapPort = int.TryParse(imapPort, out int nullPort) ? nullPort : 0;
-            string pass;
-            if (isSecurePass)
+            if (!TryGetPassword(out string pass))
             {
-                VariableIde var = DataIde.DataManagementInstance.Variables.Where(v => v.Variable.Name == securePass)
-                .FirstOrDefault();
-
-                if (var == null)
-                {
-                    messageImap = "IMAP: No se encontró la variable de contraseña segura.";
-                    messageClass = "error";
-                    return;
-                }
-                pass = (string)var.Variable.Value;
-                pass = Extensions.StringExtensions.Decrypt(pass);
-            }
-            else
-            {
-                pass = password;
+                messageImap = "IMAP: No se encontró la variable de contraseña segura.";
+                messageClass = "error";
+                return;
             }
 
             StartCheckingMessage();

@@ -93,12 +93,12 @@ namespace TableEventsIde.RowEventsIde.RowFilterIde.ConditionalAssistant
 
         private async void AddOutputTableVariable()
         {
-            bool variableCreated = await DataIde.AddVariableFromParameter((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["TableName"]);
+            var tableParameter = (ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["TableName"];
 
-            if (!variableCreated)
+            if (!await DataIde.AddVariableFromParameter(tableParameter))
                 return;
 
-            TableName = (string)((ParameterTemplateVariable)((ParameterTemplateCollection)Parent.InputValue)["TableName"]).ParameterData;
+            TableName = (string)tableParameter.ParameterData;
             StateHasChanged();
         }
 
